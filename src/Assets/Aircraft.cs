@@ -1,0 +1,203 @@
+using UnityEngine;
+
+public class Aircraft : Troop
+{
+	public Aircraft ()
+	{
+	}
+
+	public void init (GameObject mR, GameObject eR, GameObject b, bool pIsLeft, GameObject t)
+	{
+		isLeft = pIsLeft;
+
+		myRacks = mR;
+		enemyRacks = eR;
+		border = b;
+		troop = t;
+		weaponType = Parameter.AIRCRAFT_WEAPON_TYPE;
+
+		if (isLeft) {
+			xUnhideVector = new Vector3 (15, 0, 0);
+		} else {
+			xUnhideVector = new Vector3 (-15, 0, 0);
+		}
+
+		animation = troop.AddComponent<SoldierSpritesheet> ();
+
+		xMove = 6.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+			
+		//-- Initial sprite
+		if (isLeft) {
+			if (Random.Range (0, 2) == 1) {
+				troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.leftPlane);
+			} else {
+				troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.leftJetFighter);
+			}
+		} else {
+			if (Random.Range (0, 2) == 1) {
+				troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.rightPlane);
+			} else {
+				troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.rightJetFighter);
+			}
+		}
+
+		imageXScale = 4.8f;
+		imageYScale = 1.5f;
+
+		//-- spritesheet related setup
+		animation.animationSize = (int)Battlefield.animationFighter.animationSize;
+		animation.animationStart = Battlefield.animationFighter.animationStart;
+		animation.animationSpeed = Battlefield.animationFighter.animationSpeed;
+		animation.columns = Battlefield.animationFighter.columns;
+		animation.rows = Battlefield.animationFighter.rows;
+		animation.framesPerSecond = Battlefield.animationFighter.framesPerSecond;
+		animation.index = Random.Range (1, 3);
+
+		//-- Decide the hidden vector based on which side
+		if (isLeft) {
+			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_LEFT;
+		} else {
+			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_RIGHT;
+		}
+
+		//-- Start off as hidden troops
+		currentState = Parameter.HIDDEN_TROOP;
+		deathCounter = 0;
+		fired = false;
+
+		appropriateScale = new Vector3 (troop.transform.localScale.x * imageXScale, troop.transform.localScale.y, troop.transform.localScale.z * imageYScale);
+		troop.transform.localScale = appropriateScale;
+
+		aPosition = new Vector3 (0, 0, 0);
+
+		yVar = new Vector3 (0, 0, 0);
+
+		if (isLeft) {
+			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.25f * GameLoop.battlefield.troopLeftCount),
+				troop.transform.localScale.y, 
+				troop.transform.localScale.z *  (1 - 0.25f * GameLoop.battlefield.troopLeftCount));
+			yVar.Set (0, myRacks.transform.position.y + 42 + 4 * GameLoop.battlefield.troopLeftCount, 10);
+			GameLoop.battlefield.troopLeftCount++;
+		} else {
+			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.25f * GameLoop.battlefield.troopRightCount),
+				troop.transform.localScale.y, 
+				troop.transform.localScale.z *  (1 - 0.25f * GameLoop.battlefield.troopRightCount));
+			yVar.Set (0, myRacks.transform.position.y + 42 + 4 * GameLoop.battlefield.troopRightCount + 2, 10);
+			GameLoop.battlefield.troopRightCount++;
+		}
+		yMove = 0.0f;
+		zMove = yVar.y / Parameter.TROOP_DEPTH_CHANGE_DIVIDER;
+		troop.transform.localScale = appropriateScale;
+	}
+
+	public void updatePosition (bool updateAnim)
+	{
+		if (hidden == true) {
+			if (isLeft) {
+				if (Random.Range (0, 3) == 0) {
+					troop.renderer.material = (Material)Object.Instantiate (Battlefield.leftPlane);
+				} else {
+					troop.renderer.material = (Material)Object.Instantiate (Battlefield.leftJetFighter);
+				}	
+			} else {
+				if (Random.Range (0, 3) == 0) {
+					troop.renderer.material = (Material)Object.Instantiate (Battlefield.rightPlane);
+				} else {
+					troop.renderer.material = (Material)Object.Instantiate (Battlefield.rightJetFighter);
+				}	
+			}	
+		} else {
+			if (updateAnimation (updateAnim)) {
+				aPosition.Set (troop.transform.position.x + xMove, troop.transform.position.y + yMove, troop.transform.position.z);
+				troop.transform.position = aPosition;
+			}
+		}
+	}
+
+	private bool updateAnimation (bool updateAnim)
+	{
+		bool goMove = true;
+
+		if (updateAnim) {
+			animation.updateTiling ();
+		}
+
+		switch (currentState) {
+		//ZeroHealth
+		case Parameter.IN_DEATH:
+			goMove = false;
+			if (animation.isDone) {
+				animation.resetAnimation ();
+			}
+
+			deathCounter++;
+			if (deathCounter >= 5) {
+				deathCounter = 0;
+				fromDeathToHidden ();
+			}
+			break;
+		//Missile Hit
+		case Parameter.FAILED_FIRING:
+
+			if (animation.isDone) {
+				currentState = Parameter.IN_DEATH;
+				animation.currentAnimation = Parameter.IN_DEATH;
+				animation.resetAnimation ();
+			}
+			goMove = false;
+			break;
+		case Parameter.FIRING_NO_DELAY:
+			if (animation.isDone) {
+				if (beyondEnemyNation ()) {
+					fromHiddenToShown ();
+				} else {
+					animation.currentAnimation = Parameter.MOVING;
+					currentState = Parameter.MOVING;
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		case Parameter.MOVING:
+			if (animation.isDone) {
+				if (beyondBorder ()) {
+					if (beyondEnemyNation ()) {
+						animation.currentAnimation = Parameter.MOVING;
+						currentState = Parameter.IN_DEATH;
+					} else {
+						if(Random.Range(0, 2) == 0) {
+							GameLoop.battlefield.dropBomb (isLeft, this.troop.transform, weaponType);
+							animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+							currentState = Parameter.FIRING_NO_DELAY;
+						}
+					}
+				} else {
+					GameLoop.battlefield.targetEnemyPlane (isLeft, this.troop.transform);
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		}
+
+		return goMove;
+	}
+
+	public bool beyondBorder ()
+	{
+		if (isLeft) {
+			return troop.transform.position.x > border.transform.position.x;
+		} else {
+			return troop.transform.position.x < border.transform.position.x;
+		}
+	}
+
+	private bool beyondEnemyNation ()
+	{
+		if (isLeft) {
+			return troop.transform.position.x > (enemyRacks.transform.position.x + (enemyRacks.transform.position.x - myRacks.transform.position.x)); 
+		} else {
+			return troop.transform.position.x < (enemyRacks.transform.position.x + (enemyRacks.transform.position.x - myRacks.transform.position.x)); 
+		}
+	}
+}

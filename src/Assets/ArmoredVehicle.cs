@@ -1,0 +1,198 @@
+using UnityEngine;
+
+public class ArmoredVehicle : Troop
+{
+	public ArmoredVehicle ()
+	{
+	}
+
+	public void init (GameObject mR, GameObject eR, GameObject b, bool pIsLeft, GameObject t)
+	{
+		isLeft = pIsLeft;
+		myRacks = mR;
+		enemyRacks = eR;
+		border = b;
+		troop = t;
+		weaponType = Parameter.ARMORED_VEHICLE_WEAPON_TYPE;
+
+		if (isLeft) {
+			xUnhideVector = new Vector3 (15, 0, 0);
+		} else {
+			xUnhideVector = new Vector3 (-15, 0, 0); 
+		}
+
+		animation = troop.AddComponent<SoldierSpritesheet> ();
+
+		xMove = 0.8f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+
+		//-- Initial sprite
+		if (isLeft) {
+			troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.leftTank);
+		} else {
+			troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.rightTank);
+		}
+
+		imageXScale = 2.8f;
+		imageYScale = 2.25f;
+
+		//-- spritesheet related setup
+		animation.animationSize = (int)Battlefield.animationTank.animationSize;
+		animation.animationStart = Battlefield.animationTank.animationStart;
+		animation.animationSpeed = Battlefield.animationTank.animationSpeed;
+		animation.columns = Battlefield.animationTank.columns;
+		animation.rows = Battlefield.animationTank.rows;
+		animation.framesPerSecond = Battlefield.animationTank.framesPerSecond;
+		animation.index = Random.Range (1, 3);
+
+		//-- Decide the hidden vector based on which side
+		if (isLeft) {
+			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_LEFT;
+		} else {
+			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_RIGHT;
+		}
+
+		//-- Start off as hidden troops
+		currentState = Parameter.HIDDEN_TROOP;
+		deathCounter = 0;
+		fired = false;
+
+		appropriateScale = new Vector3 (troop.transform.localScale.x * imageXScale, troop.transform.localScale.y, troop.transform.localScale.z * imageYScale);
+		troop.transform.localScale = appropriateScale;
+
+		aPosition = new Vector3 (0, 0, 0);
+
+		yVar = new Vector3 (0, 0, 0);
+
+		if (isLeft) {
+			float incrementCount = 6;
+			float casted = GameLoop.battlefield.tankLeftCount % incrementCount;
+			appropriateScale.Set (troop.transform.localScale.x * (0.7f + (1 - casted / incrementCount) * 0.3f),
+				troop.transform.localScale.y, 
+				troop.transform.localScale.z * (0.7f + (1  - casted / incrementCount) * 0.3f));
+			yVar.Set (0, 6 + 3 * (GameLoop.battlefield.tankLeftCount % incrementCount), 0);
+			GameLoop.battlefield.tankLeftCount++;
+		} else {
+			float incrementCount = 6;
+			float casted = (GameLoop.battlefield.tankRightCount % incrementCount);
+			appropriateScale.Set (troop.transform.localScale.x * (0.7f + (1 - casted / incrementCount) * 0.3f),
+				troop.transform.localScale.y, 
+				troop.transform.localScale.z * (0.7f + (1 - casted / incrementCount) * 0.3f));
+			yVar.Set (0, 6 + 3 * (GameLoop.battlefield.tankRightCount % incrementCount), 0);
+			GameLoop.battlefield.tankRightCount++;
+		}
+		yMove = 0.0f;
+
+		if (weaponType == 2) {
+			zMove = (yVar.y - 2.2f) / Parameter.TROOP_DEPTH_CHANGE_DIVIDER;
+		}
+
+		troop.transform.localScale = appropriateScale;
+	}
+
+	public void updatePosition (bool updateAnim)
+	{
+		if (hidden == false) {
+			if (updateAnimation (updateAnim)) {
+				aPosition.Set (troop.transform.position.x + xMove, troop.transform.position.y + yMove, troop.transform.position.z);
+				troop.transform.position = aPosition;
+			}
+		}
+	}
+
+	private bool updateAnimation (bool updateAnim)
+	{
+		bool goMove = true;
+
+		if (updateAnim) {
+			animation.updateTiling ();
+		}
+			
+		switch (currentState) {
+		//ZeroHealth
+		case Parameter.IN_DEATH:
+			goMove = false;
+			if (animation.isDone) {
+				animation.resetAnimation ();
+			}
+                
+			deathCounter++;
+			if (deathCounter >= 75) {
+				deathCounter = 0;
+				fromDeathToHidden ();
+			}
+			break;
+		//Missile Hit
+		case Parameter.FAILED_FIRING:
+			if (animation.isDone) {
+				currentState = Parameter.IN_DEATH;
+				animation.currentAnimation = Parameter.IN_DEATH;
+				animation.resetAnimation ();
+			}
+			goMove = false;
+			break;
+		case Parameter.STANDING:
+			goMove = false;
+			if (animation.isDone) {
+				if (Random.Range (0, 10) == 0) {
+					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					SoundSystem.troopShoots (weaponType);
+				} else if (Random.Range (0, 3) == 0) {
+					currentState = Parameter.MOVING;					
+					animation.currentAnimation = Parameter.MOVING;
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		//Tank after shooting with no target
+		case Parameter.FIRING_NO_DELAY:
+			goMove = false;
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+				fired = true;
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+					//Requires rocket impact 
+					animation.currentAnimation = Parameter.FAILED_FIRING;
+					currentState = Parameter.FAILED_FIRING;
+					SoundSystem.unitDies (weaponType);
+				}
+			} else if (animation.isDone) {
+				if (Random.Range (0, 3) == 0) {
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+					SoundSystem.troopShoots (weaponType);
+				} else {
+					currentState = Parameter.STANDING;					
+					animation.currentAnimation = Parameter.MOVING;
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		//Tank moving (with or without target)
+		case Parameter.MOVING:
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+				fired = true;
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+					animation.currentAnimation = Parameter.FAILED_FIRING;
+					SoundSystem.unitDies (weaponType);
+					currentState = Parameter.FAILED_FIRING;
+
+				} else {
+					SoundSystem.troopShoots (weaponType);
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+				}
+			} else if (animation.isDone) {
+				if (Random.Range (0, 10) == 0) {
+					//more shooting
+					SoundSystem.troopShoots (weaponType);
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		}
+
+		return goMove;
+	}
+}

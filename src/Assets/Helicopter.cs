@@ -1,0 +1,175 @@
+using UnityEngine;
+
+public class Helicopter : Troop
+{
+	public Helicopter ()
+	{
+	}
+
+	public void init (GameObject mR, GameObject eR, GameObject b, bool pIsLeft, GameObject t)
+	{
+		isLeft = pIsLeft;
+		myRacks = mR;
+		enemyRacks = eR;
+		border = b;
+		troop = t;
+		weaponType = Parameter.HELICOPTER_WEAPON_TYPE;
+
+		if (isLeft) {
+			xUnhideVector = new Vector3 (15, 0, 0);
+		} else {
+			xUnhideVector = new Vector3 (-15, 0, 0);
+		}
+
+		animation = troop.AddComponent<SoldierSpritesheet> ();
+
+		xMove = 2.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+
+		//-- Initial sprite
+		if (isLeft) {
+			troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.leftChoppa);
+		} else {
+			troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.rightChoppa);
+		}
+
+		imageXScale = 2.4f;
+		imageYScale = 1.6f;
+
+		//-- spritesheet related setup
+		animation.animationSize = (int)Battlefield.animationChoppa.animationSize;
+		animation.animationStart = Battlefield.animationChoppa.animationStart;
+		animation.animationSpeed = Battlefield.animationChoppa.animationSpeed;
+		animation.columns = Battlefield.animationChoppa.columns;
+		animation.rows = Battlefield.animationChoppa.rows;
+		animation.framesPerSecond = Battlefield.animationChoppa.framesPerSecond;
+		animation.index = Random.Range (1, 3);
+
+		//-- Decide the hidden vector based on which side
+		if (isLeft) {
+			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_LEFT;
+		} else {
+			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_RIGHT;
+		}
+
+		//-- Start off as hidden troops
+		currentState = Parameter.HIDDEN_TROOP;
+		deathCounter = 0;
+		fired = false;
+
+		appropriateScale = new Vector3 (troop.transform.localScale.x * imageXScale, troop.transform.localScale.y, troop.transform.localScale.z * imageYScale);
+		troop.transform.localScale = appropriateScale;
+
+		aPosition = new Vector3 (0, 0, 0);
+
+		yVar = new Vector3 (0, 0, 0);
+
+		if (isLeft) {
+			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.1f * GameLoop.battlefield.troopLeftCount),
+				troop.transform.localScale.y, 
+				troop.transform.localScale.z *  (1 - 0.1f * GameLoop.battlefield.troopLeftCount));
+			yVar.Set (0, myRacks.transform.position.y + 25 + 5 * GameLoop.battlefield.troopLeftCount, -2);
+			GameLoop.battlefield.troopLeftCount++;
+		} else {
+			yVar.Set (0, myRacks.transform.position.y + 25 + 5 * GameLoop.battlefield.troopRightCount, -2);
+			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.1f * GameLoop.battlefield.troopRightCount),
+				troop.transform.localScale.y, 
+				troop.transform.localScale.z *  (1 - 0.1f * GameLoop.battlefield.troopRightCount));
+			GameLoop.battlefield.troopRightCount++;
+		}
+		yMove = 0.0f;
+		zMove = yVar.y / Parameter.TROOP_DEPTH_CHANGE_DIVIDER;
+		troop.transform.localScale = appropriateScale;
+	}
+
+	public void updatePosition (bool updateAnim)
+	{
+		if (hidden == false) {
+			if (updateAnimation (updateAnim)) {
+				aPosition.Set (troop.transform.position.x + xMove, troop.transform.position.y + yMove, troop.transform.position.z);
+				troop.transform.position = aPosition;
+			}
+		}
+	}
+
+	private bool updateAnimation (bool updateAnim)
+	{
+		bool goMove = true;
+
+		if (updateAnim) {
+			animation.updateTiling ();
+		}
+
+		switch (currentState) {
+		//ZeroHealth
+		case Parameter.IN_DEATH:
+			goMove = false;
+			if (animation.isDone) {
+				animation.resetAnimation ();
+			}
+
+			deathCounter++;
+			if (deathCounter >= 5) {
+				deathCounter = 0;
+				fromDeathToHidden ();
+			}
+			break;
+		//Missile Hit
+		case Parameter.FAILED_FIRING:
+
+			if (animation.isDone) {
+				currentState = Parameter.IN_DEATH;
+				animation.currentAnimation = Parameter.IN_DEATH;
+				animation.resetAnimation ();
+			}
+			goMove = false;
+			break;
+		case Parameter.FIRING_NO_DELAY:
+			goMove = false;
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+				fired = true;
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+					//Requires rocket impact 
+					animation.currentAnimation = Parameter.FAILED_FIRING;
+					currentState = Parameter.FAILED_FIRING;
+					SoundSystem.unitDies (Parameter.HELICOPTER_WEAPON_TYPE);
+				}
+			} else if (animation.isDone) {
+				if (Random.Range (0, 3) == 0) {
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+					SoundSystem.troopShoots (weaponType);
+				} else {
+					currentState = Parameter.MOVING;		
+					animation.currentAnimation = Parameter.MOVING;				
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		case Parameter.MOVING:
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+				fired = true;
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+					//Requires rocket impact 
+					SoundSystem.unitDies (Parameter.HELICOPTER_WEAPON_TYPE);
+					animation.currentAnimation = Parameter.FAILED_FIRING;
+					currentState = Parameter.FAILED_FIRING;
+				} else {
+					SoundSystem.troopShoots (weaponType);
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+				}
+			} else if (animation.isDone) {
+				if (Random.Range (0, 10) == 0) {
+					//more shooting
+					SoundSystem.troopShoots (weaponType);
+					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.FIRING_NO_DELAY;
+				}
+				animation.resetAnimation ();
+			}
+			break;
+		}
+
+		return goMove;
+	}
+}
