@@ -45,7 +45,7 @@ public class Aircraft : Troop
 		imageYScale = 1.5f;
 
 		//-- spritesheet related setup
-		animation.animationSize = (int)Battlefield.animationFighter.animationSize;
+		animation.animationSize = Battlefield.animationFighter.animationSize;
 		animation.animationStart = Battlefield.animationFighter.animationStart;
 		animation.animationSpeed = Battlefield.animationFighter.animationSpeed;
 		animation.columns = Battlefield.animationFighter.columns;

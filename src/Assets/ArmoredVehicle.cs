@@ -36,7 +36,7 @@ public class ArmoredVehicle : Troop
 		imageYScale = 2.25f;
 
 		//-- spritesheet related setup
-		animation.animationSize = (int)Battlefield.animationTank.animationSize;
+		animation.animationSize = Battlefield.animationTank.animationSize;
 		animation.animationStart = Battlefield.animationTank.animationStart;
 		animation.animationSpeed = Battlefield.animationTank.animationSpeed;
 		animation.columns = Battlefield.animationTank.columns;

@@ -36,7 +36,7 @@ public class Helicopter : Troop
 		imageYScale = 1.6f;
 
 		//-- spritesheet related setup
-		animation.animationSize = (int)Battlefield.animationChoppa.animationSize;
+		animation.animationSize = Battlefield.animationChoppa.animationSize;
 		animation.animationStart = Battlefield.animationChoppa.animationStart;
 		animation.animationSpeed = Battlefield.animationChoppa.animationSpeed;
 		animation.columns = Battlefield.animationChoppa.columns;

@@ -1,0 +1,144 @@
+// Stands in for Unity: the scene's objects, their components and transforms.
+// Plain: no hierarchy, no physics, no rendering; only what the game's scripts call.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		public virtual string name { get; set; }
+
+		public static void Destroy(Object pObject)
+		{
+			GameObject aObject = pObject as GameObject;
+			if (aObject != null) Host.remove(aObject);
+		}
+
+		public static Object Instantiate(Object pOriginal)
+		{
+			Material aMaterial = pOriginal as Material;
+			if (aMaterial != null) return new Material(aMaterial);
+			GameObject aOriginal = (GameObject)pOriginal;
+			GameObject aCopy = new GameObject(aOriginal.name + "(Clone)");
+			aCopy.transform.position = aOriginal.transform.position;
+			aCopy.transform.localScale = aOriginal.transform.localScale;
+			aCopy.transform.eulerAngles = aOriginal.transform.eulerAngles;
+			aCopy.renderer.sharedMaterial = aOriginal.renderer.sharedMaterial;
+			aCopy.renderer.enabled = aOriginal.renderer.enabled;
+			return aCopy;
+		}
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject;
+		public Transform transform { get { return gameObject.transform; } }
+		public Renderer renderer { get { return gameObject.renderer; } }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
+	}
+
+	public class Behaviour : Component
+	{
+		public bool enabled = true;
+	}
+
+	// Awake, Start, FixedUpdate and Update are found by name, as Unity does.
+	public class MonoBehaviour : Behaviour
+	{
+		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+
+		internal void call(string pMethod)
+		{
+			string aKey = GetType().FullName + "." + pMethod;
+			MethodInfo aMethod;
+			if (!methods.TryGetValue(aKey, out aMethod))
+			{
+				for (Type aType = GetType(); aType != null && aMethod == null; aType = aType.BaseType)
+				{
+					aMethod = aType.GetMethod(pMethod, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+				}
+				methods[aKey] = aMethod;
+			}
+			if (aMethod != null)
+			{
+				try { aMethod.Invoke(this, null); }
+				catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			}
+		}
+	}
+
+	public class GameObject : Object
+	{
+		private readonly List<Component> components = new List<Component>();
+		public Transform transform { get; private set; }
+
+		public GameObject(string pName)
+		{
+			name = pName;
+			transform = attach(new Transform());
+			Host.add(this);
+		}
+
+		// The engine's own parts are on every object, blank, made on first use.
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+		public T GetComponent<T>() where T : Component
+		{
+			foreach (Component aComponent in components)
+			{
+				if (aComponent is T) return (T)aComponent;
+			}
+			if (typeof(T) == typeof(Renderer) || typeof(T) == typeof(SpriteRenderer)) return (T)(Component)attach(new SpriteRenderer());
+			if (typeof(T) == typeof(TextMesh) || typeof(T) == typeof(AudioSource) || typeof(T) == typeof(Camera)) return attach((T)Activator.CreateInstance(typeof(T)));
+			return null;
+		}
+
+		public T AddComponent<T>() where T : Component
+		{
+			T aComponent = attach((T)Activator.CreateInstance(typeof(T), true));
+			MonoBehaviour aBehaviour = aComponent as MonoBehaviour;
+			if (aBehaviour != null)
+			{
+				aBehaviour.call("Awake");
+				Host.started(aBehaviour);
+			}
+			return aComponent;
+		}
+
+		private T attach<T>(T pComponent) where T : Component
+		{
+			pComponent.gameObject = this;
+			components.Add(pComponent);
+			return pComponent;
+		}
+
+		internal IEnumerable<Component> all() { return components; }
+
+		public static GameObject Find(string pName)
+		{
+			return Host.find(pName) ?? new GameObject(pName);
+		}
+
+		public static GameObject CreatePrimitive(PrimitiveType pType)
+		{
+			return new GameObject(pType.ToString());
+		}
+	}
+
+	// No parents: localPosition is position. Translate moves along the world axes.
+	public class Transform : Component
+	{
+		public Vector3 position;
+		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 eulerAngles;
+		public Vector3 localPosition { get { return position; } set { position = value; } }
+
+		public void Translate(Vector3 pMove) { position += pMove; }
+		public void Translate(float x, float y, float z) { position += new Vector3(x, y, z); }
+		public void Rotate(Vector3 pAngles) { eulerAngles += pAngles; }
+		public void Rotate(float x, float y, float z) { eulerAngles += new Vector3(x, y, z); }
+	}
+}
