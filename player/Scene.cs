@@ -109,7 +109,7 @@ public static class Scene
 		progress(button("Building_population_" + aSide, x + aMirror * 40, 5, 30, 30));
 		progress(make(aSide + "WeaponInterest", aMirror * 75, -30)).gameObject.AddComponent<InterestProgress>();
 
-		PopUp aPopUp = with<PopUp>(button("PopUp" + aSide, aMirror * 50, 10, 16, 16));
+		PopUp aPopUp = with<PopUp>(touchable("PopUp" + aSide, aMirror * 50, 10, 16, 16));
 		aPopUp.aDollarSign = make("PopUpDollar" + aSide, aMirror * 50, 20);
 		text("Offer" + aSide, aMirror * 50, 10);
 		text("Combo" + aSide, aMirror * 50, 20);
@@ -160,7 +160,7 @@ public static class Scene
 	private static void buildMarket()
 	{
 		make("FactoryScreen", 0, MARKET_Y);
-		Research aResearch = with<Research>(button("WeaponStatsScreen", 40, -70, 30, 15));
+		Research aResearch = with<Research>(touchable("WeaponStatsScreen", 40, -70, 30, 15));
 		aResearch.aFirePower = text("FirePower", 30, -66);
 		aResearch.aCost = text("Cost", 50, -66);
 		aResearch.aCollateralDmg = text("CollateralDmg", 30, -74);
@@ -171,7 +171,7 @@ public static class Scene
 		for (int i = 1; i <= Parameter.WEAPON_MAX_COUNT; i++)
 		{
 			int aType = i <= 5 ? 0 : i <= 10 ? 1 : i <= 17 ? 2 : i <= 22 ? 3 : i <= 28 ? 4 : i <= 35 ? 5 : 6;
-			Weapon aWeapon = with<Weapon>(button("Weapon" + i, -82.5f + 15 * ((i - 1) % 12), -105 - 10 * ((i - 1) / 12), 12, 8));
+			Weapon aWeapon = with<Weapon>(touchable("Weapon" + i, -82.5f + 15 * ((i - 1) % 12), -105 - 10 * ((i - 1) / 12), 12, 8));
 			aWeapon.aName = TYPE_NAMES[aType] + " " + i;
 			aWeapon.aDescription = string.Empty;
 			aWeapon.aType = aType;
@@ -241,12 +241,19 @@ public static class Scene
 		return aObject;
 	}
 
-	// A touchable button: the game's Interact and a collider of w by h at its spot.
-	private static GameObject button(string pName, float x, float y, float w, float h)
+	// A touchable object: a collider of w by h at its spot.
+	private static GameObject touchable(string pName, float x, float y, float w, float h)
 	{
 		GameObject aObject = make(pName, x, y);
-		aObject.AddComponent<Interact>();
 		aObject.AddComponent<Collider>().size = new Vector3(w, h, 1);
+		return aObject;
+	}
+
+	// A button: touchable, with the game's Interact.
+	private static GameObject button(string pName, float x, float y, float w, float h)
+	{
+		GameObject aObject = touchable(pName, x, y, w, h);
+		aObject.AddComponent<Interact>();
 		return aObject;
 	}
 
