@@ -19,7 +19,6 @@ public static class Scene
 		GameObject aSystem = make("System", 0, 0);
 		GameObject aCamera = make("Camera", 0, 0);
 		aCamera.transform.position = new Vector3(0, 0, -10);
-		GameObject.Find("SoundListener");
 
 		buildMenu();
 		buildHome();
@@ -50,7 +49,7 @@ public static class Scene
 		aGameOver.aScore = text("Score", 0, 10);
 		aGameOver.aCivilianDeaths = text("CivilianDeaths", -20, 0);
 		aGameOver.aMilitaryDeaths = text("MilitaryDeaths", 20, 0);
-		aGameOver.aGameOverState = building("GameOverState", 0, -20, 2, 2);
+		aGameOver.aGameOverState = building(make("GameOverState", 0, -20));
 		aGameOver.aReason = text("Reason", 0, 25);
 		aMenu.GetComponent<SpriteRenderer>().sprite = aGameOver.mainMenuSprite;
 	}
@@ -100,14 +99,13 @@ public static class Scene
 		string[] aBuildings = { "Building" + aSide + "1", "Building" + aSide + "2", "City_" + aSide, "Barracks" + aSide + "Extension1", "Barracks" + aSide + "Extension2", "Government" + aSide, aSide + "NationScreen", "Barracks" + aSide, "News" + aSide };
 		foreach (string aName in aBuildings)
 		{
-			if (Host.find(aName) == null) make(aName, x, 20);
-			building(aName, 2, 2);
+			building(Host.find(aName) ?? make(aName, x, 20));
 		}
 
 		// the government building is the one nearer home
-		progress(button("Building_government_" + aSide, x - aMirror * 40, 5, 30, 30));
-		progress(button("Building_population_" + aSide, x + aMirror * 40, 5, 30, 30));
-		progress(make(aSide + "WeaponInterest", aMirror * 75, -30)).gameObject.AddComponent<InterestProgress>();
+		progress<BuildingProgress>(button("Building_government_" + aSide, x - aMirror * 40, 5, 30, 30));
+		progress<BuildingProgress>(button("Building_population_" + aSide, x + aMirror * 40, 5, 30, 30));
+		progress<InterestProgress>(make(aSide + "WeaponInterest", aMirror * 75, -30));
 
 		PopUp aPopUp = with<PopUp>(touchable("PopUp" + aSide, aMirror * 50, 10, 16, 16));
 		aPopUp.aDollarSign = make("PopUpDollar" + aSide, aMirror * 50, 20);
@@ -257,28 +255,22 @@ public static class Scene
 		return aObject;
 	}
 
-	private static GameObject building(string pName, float x, float y, int pColumns, int pRows)
+	// A building: four damage frames, two by two.
+	private static GameObject building(GameObject pObject)
 	{
-		return building(make(pName, x, y).name, pColumns, pRows);
+		BuildingSpritesheet aSheet = pObject.AddComponent<BuildingSpritesheet>();
+		aSheet.columns = aSheet.rows = 2;
+		pObject.AddComponent<Building>();
+		return pObject;
 	}
 
-	private static GameObject building(string pName, int pColumns, int pRows)
-	{
-		GameObject aObject = GameObject.Find(pName);
-		BuildingSpritesheet aSheet = aObject.AddComponent<BuildingSpritesheet>();
-		aSheet.columns = pColumns;
-		aSheet.rows = pRows;
-		aObject.AddComponent<Building>();
-		return aObject;
-	}
-
-	private static BuildingSpritesheet progress(GameObject pObject)
+	// A progress bar: twelve frames, four by three.
+	private static void progress<T>(GameObject pObject) where T : Component
 	{
 		BuildingSpritesheet aSheet = pObject.AddComponent<BuildingSpritesheet>();
 		aSheet.columns = 4;
 		aSheet.rows = 3;
-		if (pObject.name.StartsWith("Building_")) pObject.AddComponent<BuildingProgress>();
-		return aSheet;
+		pObject.AddComponent<T>();
 	}
 
 	// A game class as the inspector left it: its materials, fonts and sprites blank.

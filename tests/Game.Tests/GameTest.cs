@@ -92,6 +92,15 @@ public abstract class GameTest : IDisposable
 		tap("PopUpL");
 	}
 
+	// The blue nation's view with its government building selected, at this money and government.
+	protected static void openBlueGovernment(int pMoney, float pGovernment)
+	{
+		GameLoop.factory.aMoney = pMoney;
+		GameLoop.lNation.aGovernment = pGovernment;
+		swipe("right");
+		tap("Building_government_L");
+	}
+
 	// Waits for the next month on the home view.
 	protected static void nextMonth()
 	{

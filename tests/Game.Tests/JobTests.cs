@@ -193,11 +193,8 @@ public class JobTests : GameTest
 	public void NationScreen_BribeEliminateHelpAndMediaFundingHeld()
 	{
 		startGame();
-		GameLoop.factory.aMoney = 1000;
-		GameLoop.lNation.aGovernment = 50;
-		swipe("right");
+		openBlueGovernment(1000, 50);
 		Assert.Equal("Building_government_R is not on the screen", Player.tap("Building_government_R"));
-		tap("Building_government_L");
 		Assert.True(GameLoop.lNation.bGovernmentSelected);
 
 		int aPrice = GameLoop.lNation.bribePrice;
@@ -228,10 +225,7 @@ public class JobTests : GameTest
 	public void Events_ManyBribesLeadToACorruptionScandal_PostedAndFeltAfterItsDeadline()
 	{
 		startWar();
-		GameLoop.factory.aMoney = 5000;
-		GameLoop.lNation.aGovernment = 30;
-		swipe("right");
-		tap("Building_government_L");
+		openBlueGovernment(5000, 30);
 		for (int i = 0; i < 17; i++) tap("NationLGovButton1");
 		swipe("left");
 		nextMonth();

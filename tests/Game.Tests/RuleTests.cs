@@ -190,10 +190,7 @@ public class RuleTests : GameTest
 	public void HarmlessMistakes_ABribeWithTooLittleMoney_AndDraggingALockedWeapon_DoNothing()
 	{
 		startGame();
-		GameLoop.factory.aMoney = 10;
-		GameLoop.lNation.aGovernment = 50;
-		swipe("right");
-		tap("Building_government_L");
+		openBlueGovernment(10, 50);
 		tap("NationLGovButton1");
 		Assert.Equal(10, GameLoop.factory.aMoney);
 		Assert.Equal(50f, GameLoop.lNation.aGovernment);
