@@ -18,7 +18,7 @@ public class SoundMixable : MonoBehaviour
 	public void init(List<AudioSource> pSources, float pC, float pCInit, int pMax, float pMinVolume, float pMaxVolume, float pMinPitch, float pMaxPitch)
 	{
 		sources = pSources;
-		c = pCInit;
+		c = pC;
 		max = pMax;
 		minVolume = pMinVolume;
 		maxVolume = pMaxVolume;

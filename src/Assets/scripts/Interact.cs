@@ -13,7 +13,7 @@ public class Interact : MonoBehaviour
 	{
 		string aButton = gameObject.name;
 
-		//main menu, whose buttons go with it
+		//main menu's own buttons
 		if (GameLoop.bMainMenu)
 		{
 			if (aButton == "StartButton")
@@ -34,22 +34,22 @@ public class Interact : MonoBehaviour
 				GameLoop.bAchievements = false;
 				showMenuPage(GameLoop.bCredits ? GameLoop.aGameOver.creditsSprite : GameLoop.aGameOver.mainMenuSprite);
 			}
-			else if (aButton == "SplashScreen")
-			{
-				GameLoop.bPugClicked = true;
-			}
-			else if (aButton == "AchievementsUp")
-			{
-				GameLoop.achievements.bGoUp = true;
-			}
-			else if (aButton == "AchievementsDown")
-			{
-				GameLoop.achievements.bGoDown = true;
-			}
 		}
 
+		if (aButton == "SplashScreen")
+		{
+			GameLoop.bPugClicked = true;
+		}
+		else if (aButton == "AchievementsUp")
+		{
+			GameLoop.achievements.bGoUp = true;
+		}
+		else if (aButton == "AchievementsDown")
+		{
+			GameLoop.achievements.bGoDown = true;
+		}
 		//tutorial
-		if (aButton == "TutorialNextButton" && renderer.enabled)
+		else if (aButton == "TutorialNextButton")
 		{
 			GameLoop.tutorial.next();
 			GameLoop.tutorial.updateStatus();
