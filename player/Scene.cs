@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static class Scene
 {
-	public const float HOME_Y = 0f, MARKET_Y = -83f, NEWS_Y = 92.5f, LEFT_X = -179f, RIGHT_X = 179f;
+	public const float MARKET_Y = -83f, LEFT_X = -179f, RIGHT_X = 179f;
 
 	// Types by weapon number, as Achievements groups them; collateral damage grows with the type.
 	private static readonly string[] TYPE_NAMES = { "Pistol", "Rifle", "Armoured vehicle", "Helicopter", "Aircraft", "Missile", "WMD" };
