@@ -61,9 +61,7 @@ public static class Player
 		Vector2 aPoint;
 		string aError = locate(pName, out aPoint);
 		if (aError != null) return aError;
-		touch(aPoint, TouchPhase.Began);
-		for (int i = 0; i < pHold; i++) touch(aPoint, TouchPhase.Moved);
-		touch(aPoint, TouchPhase.Ended);
+		stroke(aPoint, aPoint, pHold);
 		return null;
 	}
 
@@ -73,9 +71,7 @@ public static class Player
 		Vector2 aFrom, aTo = new Vector2();
 		string aError = locate(pName, out aFrom) ?? locate(pOnto, out aTo);
 		if (aError != null) return aError;
-		touch(aFrom, TouchPhase.Began);
-		touch(aTo, TouchPhase.Moved);
-		touch(aTo, TouchPhase.Ended);
+		stroke(aFrom, aTo, 1);
 		return null;
 	}
 
@@ -89,9 +85,7 @@ public static class Player
 		else if (pDirection == "up") aTo.y += SWIPE_LENGTH;
 		else if (pDirection == "down") aTo.y -= SWIPE_LENGTH;
 		else return "swipe left, right, up or down";
-		touch(aFrom, TouchPhase.Began);
-		touch(aTo, TouchPhase.Moved);
-		touch(aTo, TouchPhase.Ended);
+		stroke(aFrom, aTo, 1);
 		return null;
 	}
 
@@ -124,8 +118,11 @@ public static class Player
 		return null;
 	}
 
-	private static void touch(Vector2 pPoint, TouchPhase pPhase)
+	// A finger down at pFrom, moved to pTo for pMoves frames, lifted there: one frame each.
+	private static void stroke(Vector2 pFrom, Vector2 pTo, int pMoves)
 	{
-		Host.frame(new Touch { position = pPoint, phase = pPhase });
+		Host.frame(new Touch { position = pFrom, phase = TouchPhase.Began });
+		for (int i = 0; i < pMoves; i++) Host.frame(new Touch { position = pTo, phase = TouchPhase.Moved });
+		Host.frame(new Touch { position = pTo, phase = TouchPhase.Ended });
 	}
 }
