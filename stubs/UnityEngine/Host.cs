@@ -35,8 +35,8 @@ namespace UnityEngine
 				toStart.Clear();
 				foreach (MonoBehaviour aBehaviour in aStarting) aBehaviour.call("Start");
 			}
-			foreach (MonoBehaviour aBehaviour in new List<MonoBehaviour>(behaviours)) if (behaviours.Contains(aBehaviour)) aBehaviour.call("FixedUpdate");
-			foreach (MonoBehaviour aBehaviour in new List<MonoBehaviour>(behaviours)) if (behaviours.Contains(aBehaviour)) aBehaviour.call("Update");
+			foreach (MonoBehaviour aBehaviour in behaviours.ToArray()) if (!aBehaviour.gameObject.destroyed) aBehaviour.call("FixedUpdate");
+			foreach (MonoBehaviour aBehaviour in behaviours.ToArray()) if (!aBehaviour.gameObject.destroyed) aBehaviour.call("Update");
 			Time.time += Time.fixedDeltaTime;
 			Input.touches = new Touch[0];
 			if (bLoadRequested) load(sceneBuilder);
@@ -71,6 +71,7 @@ namespace UnityEngine
 		internal static void remove(GameObject pObject)
 		{
 			objects.Remove(pObject);
+			pObject.destroyed = true;
 			foreach (Component aComponent in pObject.all())
 			{
 				behaviours.Remove(aComponent as MonoBehaviour);

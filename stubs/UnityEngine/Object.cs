@@ -48,11 +48,11 @@ namespace UnityEngine
 	// Awake, Start, FixedUpdate and Update are found by name, as Unity does.
 	public class MonoBehaviour : Behaviour
 	{
-		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		internal void call(string pMethod)
 		{
-			string aKey = GetType().FullName + "." + pMethod;
+			(Type, string) aKey = (GetType(), pMethod);
 			MethodInfo aMethod;
 			if (!methods.TryGetValue(aKey, out aMethod))
 			{
@@ -73,6 +73,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		private readonly List<Component> components = new List<Component>();
+		internal bool destroyed;
 		public Transform transform { get; private set; }
 
 		public GameObject(string pName)
