@@ -1,6 +1,6 @@
 // The start: does Unity's part for the game. It loads the scene stand-in, runs the frames, feeds the touches
-// typed on standard input, one command a line, and prints the screen's texts. The tests drive the game
-// through the same calls.
+// typed on standard input, one command a line, and prints the screen's texts; at the end of its input it quits
+// as Unity does. The tests drive the game through the same calls.
 using System;
 using System.IO;
 using System.Text;
@@ -17,6 +17,7 @@ public static class Player
 		Console.OutputEncoding = Encoding.UTF8;
 		start();
 		run(Console.In, Console.Out);
+		Host.quit();
 	}
 
 	// Loads the scene and runs its first frame (the scripts' Start), as Unity does before it first shows.

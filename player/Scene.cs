@@ -1,7 +1,8 @@
 // Stands in for the game's Unity scene: it builds what the scene held and the scripts expect, and no more.
 // Missing art stays blank: every material, font and sprite is a blank one. Touchable objects get a collider
 // at their spot in the view where they show. Views: home x 0, left nation x -179, right nation x 179 (y 0),
-// the weapon market below at y -83 and the news above at y 92.5.
+// the weapon market below at y -83 and the news above at y 92.5. Parts that another held in the Unity scene
+// are its children here, and the screens that follow the camera are turned as Unity planes facing it are.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -42,6 +43,7 @@ public static class Scene
 		button("SplashScreen", 0, 20, 20, 20);
 		button("AchievementsUp", 70, 20, 8, 8);
 		button("AchievementsDown", 70, -20, 8, 8);
+		hold(aMenu, "HighScore", "StartButton", "AchievementsButton", "CreditsButton", "AchievementsUp", "AchievementsDown");
 
 		GameOver aGameOver = with<GameOver>(make("PlayAgain", 0, 0));
 		aGameOver.aQuit = button("Quit", 0, -35, 16, 6);
@@ -59,9 +61,13 @@ public static class Scene
 		button("HomeButton", -80, 44, 8, 8);
 		button("TutorialIcon", 80, 44, 8, 8);
 		button("TutorialNextButton", 20, -5, 12, 6);
-		make("Tutorial", 0, 8).transform.localScale = new Vector3(10, 1, 6);
+		GameObject aTutorial = make("Tutorial", 0, 8);
+		aTutorial.transform.localScale = new Vector3(10, 1, 6);
 		text("TutorialText", 0, 8);
 		text("TutorialNext", 20, -5);
+		hold(aTutorial, "TutorialText", "TutorialNextButton", "TutorialNext");
+		// the tutorial places its box from the camera, also on the frame a swipe starts: it goes with the camera
+		hold(GameObject.Find("Camera"), "Tutorial");
 		make("ExitPrompt", 0, -20).transform.localScale = new Vector3(6, 1, 4);
 		text("ExitText", 0, -15, "回到主菜单？");
 		button("YesButton", -15, -25, 10, 6);
@@ -125,8 +131,9 @@ public static class Scene
 		}
 		aAgent.currentAnimations = aAgent.allAnimations[0];
 
-		NationWindow aGovWindow = with<NationWindow>(make("Nation" + aSide + "WindowGov", aMirror * 378, -30));
-		NationWindow aPopWindow = with<NationWindow>(make("Nation" + aSide + "WindowPop", aMirror * 378, -30));
+		// the windows are built shown, with their parts, then hidden off the screen
+		NationWindow aGovWindow = with<NationWindow>(make("Nation" + aSide + "WindowGov", aMirror * Parameter.RNATION_WINDOW_VISIBLE_POSITION, -30));
+		NationWindow aPopWindow = with<NationWindow>(make("Nation" + aSide + "WindowPop", aMirror * Parameter.RNATION_WINDOW_VISIBLE_POSITION, -30));
 		aGovWindow.bIsR = aPopWindow.bIsR = bIsR;
 		aGovWindow.aDescription = text("Nation" + aSide + "GovDescription", x, -20).GetComponent<TextMesh>();
 		aPopWindow.aDescription = text("Nation" + aSide + "PopDescription", x, -20).GetComponent<TextMesh>();
@@ -141,6 +148,9 @@ public static class Scene
 		text("Nation" + aSide + "MinFunding", x + 15, -44);
 		text("Nation" + aSide + "MaxFunding", x + 45, -44);
 		text("Nation" + aSide + "MediaFunding", x + 30, -36);
+		hold(aGovWindow.gameObject, "Nation" + aSide + "GovButton1", "Nation" + aSide + "GovHelpButton1", "Nation" + aSide + "GovButton2", "Nation" + aSide + "GovHelpButton2", "Nation" + aSide + "NameButton1", "Nation" + aSide + "NameButton2", "Nation" + aSide + "GovDescription");
+		hold(aPopWindow.gameObject, "Nation" + aSide + "PopScrollArrowL", "Nation" + aSide + "PopScrollArrowR", "Nation" + aSide + "MinFunding", "Nation" + aSide + "MaxFunding", "Nation" + aSide + "MediaFunding", "Nation" + aSide + "PopDescription");
+		aGovWindow.transform.position = aPopWindow.transform.position = new Vector3(aMirror * Parameter.RNATION_WINDOW_HIDDEN_POSITION, -30, 0);
 		text("GovernmentNumber" + aSide, x - aMirror * 40, 25);
 		text("PopulationNumber" + aSide, x + aMirror * 40, 25);
 
@@ -157,7 +167,8 @@ public static class Scene
 
 	private static void buildMarket()
 	{
-		make("FactoryScreen", 0, MARKET_Y);
+		GameObject aFactory = make("FactoryScreen", 0, MARKET_Y);
+		aFactory.transform.eulerAngles = new Vector3(90, 180, 0);
 		Research aResearch = with<Research>(touchable("WeaponStatsScreen", 40, -70, 30, 15));
 		aResearch.aFirePower = text("FirePower", 30, -66);
 		aResearch.aCost = text("Cost", 50, -66);
@@ -181,18 +192,21 @@ public static class Scene
 			aWeapon.rightWeap = GameObject.Find("WeaponRight");
 			if (aPrevious != null) aPrevious.aNextWeapon1 = aWeapon;
 			aPrevious = aWeapon;
+			hold(aFactory, aWeapon.name);
 		}
+		hold(aFactory, "WeaponStatsScreen", "FirePower", "Cost", "CollateralDmg", "WeaponName", "WeaponDescription", "LWeaponFrame", "RWeaponFrame", "WeaponLeft", "WeaponRight", "LFirePower", "RFirePower", "LCollateralDmg", "RCollateralDmg");
 	}
 
 	private static void buildNews()
 	{
-		make("TopUIScreen", 0, 0);
-		button("MainNewsHeadline", 0, 44, 60, 8);
+		make("TopUIScreen", 0, 0).transform.eulerAngles = new Vector3(90, 180, 0);
+		// the banner rests above the top edge and slides in when a headline comes
+		button("MainNewsHeadline", 0, 44 + Parameter.NEWS_MAIN_MOVE_DELAY * Parameter.NEWS_MAIN_SPEED, 60, 8).transform.eulerAngles = new Vector3(270, 0, 0);
 		text("MainNewsHeadlineText", 0, 44);
 		text("MainNewsTitle", -35, 110);
 		text("MainNewsLogo", -35, 125);
 		text("MainNewsSign", -35, 130);
-		make("MainNews", -35, 201);
+		make("MainNews", -35, 201).transform.eulerAngles = new Vector3(270, 0, 0);
 		text("SecondaryNewsHeadLine", 0, 50);
 		text("SecondaryNewsLogo", -80, 50);
 		// the agent cards rest at the left edge, where a part of them shows
@@ -217,11 +231,13 @@ public static class Scene
 
 	private static void buildAchievements()
 	{
-		make("AchievementsObj", 0, -4);
+		GameObject aList = make("AchievementsObj", 0, -4);
+		hold(GameObject.Find("MainMenu"), aList.name);
 		string[] aNames = { "GunDealer", "WarSympathizer", "WarProfiteer", "MerchantOfDeath", "WarAgent", "LordOfWar", "MoneyUnderTheTable", "ExtremeMeasures", "Brainwasher", "Faithful", "Idealist", "LieWithinALie", "SinsOfTheFather", "IncompetentHitman", "BombMalfunction", "BackFire", "Extremist", "ThePacifist", "AngryMob", "VivaLaRevolucion", "CitiesOnFire", "TheStrategist", "TeachersPet", "PugLife", "ANewChallangeHasArrived", "TopOfTheMarket", "FirstBlood", "TheCollector", "GunSmith", "CavalryHasArrived", "DeathFromAbove", "CriticalHit", "TheLastResort" };
 		for (int i = 0; i < aNames.Length; i++)
 		{
 			make((i + 1) + "." + aNames[i], -20, 30).AddComponent<Achievement>();
+			hold(aList, (i + 1) + "." + aNames[i]);
 		}
 	}
 
@@ -230,6 +246,12 @@ public static class Scene
 		GameObject aObject = new GameObject(pName);
 		aObject.transform.position = new Vector3(x, y, 0);
 		return aObject;
+	}
+
+	// Parts that pParent holds: they keep their spot and move with it.
+	private static void hold(GameObject pParent, params string[] pNames)
+	{
+		foreach (string aName in pNames) Host.find(aName).transform.parent = pParent.transform;
 	}
 
 	private static GameObject text(string pName, float x, float y, string pText = "")

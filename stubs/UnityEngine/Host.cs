@@ -42,6 +42,12 @@ namespace UnityEngine
 			if (bLoadRequested) load(sceneBuilder);
 		}
 
+		// The application ends: Unity's message to the scripts.
+		public static void quit()
+		{
+			foreach (MonoBehaviour aBehaviour in behaviours.ToArray()) aBehaviour.call("OnApplicationQuit");
+		}
+
 		// The live object of that name, or null (GameObject.Find makes a placeholder instead).
 		public static GameObject find(string pName)
 		{

@@ -1,5 +1,5 @@
 // Stands in for Unity: the scene's objects, their components and transforms.
-// Plain: no hierarchy, no physics, no rendering; only what the game's scripts call.
+// Plain: parents carry their children's positions only; no physics, no rendering; only what the game's scripts call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -13,7 +13,9 @@ namespace UnityEngine
 		public static void Destroy(Object pObject)
 		{
 			GameObject aObject = pObject as GameObject;
-			if (aObject != null) Host.remove(aObject);
+			if (aObject == null || aObject.destroyed) return;
+			Host.remove(aObject);
+			foreach (Transform aChild in aObject.transform.children.ToArray()) Destroy(aChild.gameObject);
 		}
 
 		public static Object Instantiate(Object pOriginal)
@@ -129,17 +131,50 @@ namespace UnityEngine
 		}
 	}
 
-	// No parents: localPosition is position. Translate moves along the world axes.
+	// A child moves with its parent (position only: no turned or scaled children). Translate moves along the
+	// object's own axes, turned by its eulerAngles as Unity turns them: z, then x, then y.
 	public class Transform : Component
 	{
-		public Vector3 position;
+		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Vector3 eulerAngles;
-		public Vector3 localPosition { get { return position; } set { position = value; } }
+		private Transform aParent;
+		internal readonly List<Transform> children = new List<Transform>();
 
-		public void Translate(Vector3 pMove) { position += pMove; }
-		public void Translate(float x, float y, float z) { position += new Vector3(x, y, z); }
+		public Vector3 position
+		{
+			get { return aParent == null ? localPosition : aParent.position + localPosition; }
+			set { localPosition = aParent == null ? value : value - aParent.position; }
+		}
+
+		// Set by the scene; the child keeps its world position.
+		public Transform parent
+		{
+			get { return aParent; }
+			set
+			{
+				Vector3 aPosition = position;
+				if (aParent != null) aParent.children.Remove(this);
+				aParent = value;
+				if (aParent != null) aParent.children.Add(this);
+				position = aPosition;
+			}
+		}
+
+		public void Translate(Vector3 pMove) { position += turn(turn(turn(pMove, eulerAngles.z, 0, 1), eulerAngles.x, 1, 2), eulerAngles.y, 2, 0); }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 pAngles) { eulerAngles += pAngles; }
 		public void Rotate(float x, float y, float z) { eulerAngles += new Vector3(x, y, z); }
+
+		// pVector turned by pDegrees from its axis pFrom towards its axis pTo (x 0, y 1, z 2); exact at right angles.
+		private static Vector3 turn(Vector3 pVector, float pDegrees, int pFrom, int pTo)
+		{
+			float[] aAxes = { pVector.x, pVector.y, pVector.z };
+			float aSin = (float)double.SinPi(pDegrees / 180.0), aCos = (float)double.CosPi(pDegrees / 180.0);
+			float aFrom = aAxes[pFrom], aTo = aAxes[pTo];
+			aAxes[pFrom] = aFrom * aCos - aTo * aSin;
+			aAxes[pTo] = aFrom * aSin + aTo * aCos;
+			return new Vector3(aAxes[0], aAxes[1], aAxes[2]);
+		}
 	}
 }

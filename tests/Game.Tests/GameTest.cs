@@ -44,6 +44,13 @@ public abstract class GameTest : IDisposable
 		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
 	}
 
+	// Whether the object shows on the screen, where a tap reaches it.
+	protected static bool shows(string pName)
+	{
+		Vector2 aPoint;
+		return Player.locate(pName, out aPoint) == null;
+	}
+
 	protected static void waitFor(Func<bool> pCondition, int pMaxFrames)
 	{
 		for (int i = 0; i < pMaxFrames && !pCondition(); i++) Player.wait(1);
@@ -99,6 +106,14 @@ public abstract class GameTest : IDisposable
 		GameLoop.lNation.aGovernment = pGovernment;
 		swipe("right");
 		tap("Building_government_L");
+		waitFor(() => GameLoop.lNation.govWindow.transform.position.x > Parameter.LNATION_WINDOW_VISIBLE_POSITION, 60);
+	}
+
+	// The tutorial's Next button, tapped where it shows once it shows.
+	protected static void next()
+	{
+		waitFor(() => find<Renderer>("TutorialNextButton").enabled, 3 * Parameter.MONTH_DURATION);
+		tap("TutorialNextButton");
 	}
 
 	// Waits for the next month on the home view.

@@ -28,6 +28,13 @@ public class JobTests : GameTest
 		aScale = find<Transform>("SplashScreen").localScale.x;
 		Player.wait(10);
 		Assert.Equal(aScale, find<Transform>("SplashScreen").localScale.x);
+
+		//the player quits as Unity does: the next start is a first run again
+		Host.quit();
+		launch();
+		aScale = find<Transform>("SplashScreen").localScale.x;
+		Player.wait(10);
+		Assert.True(find<Transform>("SplashScreen").localScale.x > aScale);
 	}
 
 	[Fact]
@@ -64,6 +71,11 @@ public class JobTests : GameTest
 	public void Views_TurnBySwipesArrowsAndHeadline_AndTimePassesOnlyAtHome()
 	{
 		startWar();
+		waitFor(() => shows("MainNewsHeadline"), 60);
+		tap("MainNewsHeadline");
+		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
+		Assert.Equal(5, GameLoop.aView);
+		swipe("up");
 		string aMonth = text("Month");
 		swipe("right");
 		Assert.Equal(2, GameLoop.aView);
@@ -90,10 +102,6 @@ public class JobTests : GameTest
 		tap("ArrowR");
 		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
 		Assert.Equal(3, GameLoop.aView);
-		swipe("left");
-		tap("MainNewsHeadline");
-		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
-		Assert.Equal(5, GameLoop.aView);
 	}
 
 	[Fact]
@@ -121,7 +129,9 @@ public class JobTests : GameTest
 	public void Sell_DraggingOntoTheBlueFlagSetsItsInterestAndItsOffer()
 	{
 		startGame();
+		swipe("right");
 		swipe("up");
+		Assert.Equal(Parameter.CAMERA_LEFT_X, GameLoop.camera.transform.position.x);
 		buy(1);
 		drag("Weapon1", "LWeaponFrame");
 		Assert.Same(weapon(1), GameLoop.factory.aLWeapon);
@@ -129,6 +139,7 @@ public class JobTests : GameTest
 		Assert.Equal(8, GameLoop.lNation.aPopUp.aAmount);
 		Assert.Same(GameLoop.rNation.aWeapon, GameLoop.factory.aRWeapon);
 		swipe("down");
+		swipe("left");
 		waitFor(() => text("OfferL") == "8" && find<TextMesh>("OfferL").renderer.enabled, 60);
 	}
 
@@ -213,6 +224,7 @@ public class JobTests : GameTest
 		Assert.Equal(Parameter.NATION_GOVERNMENT_BUTTON1_DESCRIPTION, GameLoop.lNation.govWindow.aDescription.text);
 
 		tap("Building_population_L");
+		waitFor(() => GameLoop.lNation.popWindow.transform.position.x > Parameter.LNATION_WINDOW_VISIBLE_POSITION, 60);
 		Assert.True(GameLoop.lNation.bPopulationSelected);
 		tap("NationLPopScrollArrowR", 4 * Parameter.INPUT_DURATION - 1);
 		Assert.Equal("$80", text("NationLMediaFunding"));
@@ -295,40 +307,74 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Tutorial_FollowsThePlayer_NextShowsTheNextStep_AndOffIsKept()
+	public void Tutorial_FollowedStepByStep_ReachesItsEnd_WithNextTappedWhereItShows_AndTheIconTurnsItOnAndOff()
 	{
 		startGame();
+		GameLoop.factory.aMoney = 1000;
 		Assert.StartsWith("欢迎！", text("TutorialText"));
-		tap("TutorialNextButton");
-		Player.wait(25);
-		Assert.Equal("点击此返回主菜单。", text("TutorialText"));
+		for (int i = 0; i < 4; i++) next();
 		swipe("up");
-		Player.wait(25);
-		Assert.StartsWith("要关闭教程", text("TutorialText"));
+		buy(1);
+		next();
+		drag("Weapon1", "LWeaponFrame");
+		drag("Weapon1", "RWeaponFrame");
 		swipe("down");
-		Player.wait(25);
-		Assert.StartsWith("欢迎！", text("TutorialText"));
+		waitFor(() => find<TextMesh>("OfferL").renderer.enabled, 200);
+		tap("PopUpL");
+		next();
+		next();
+		//the weapon interest falls month by month until the tutorial sends the player to the market
+		waitFor(() => find<Renderer>("Tutorial").enabled, 4 * Parameter.MONTH_DURATION);
+		swipe("up");
+		buy(2);
+		drag("Weapon2", "LWeaponFrame");
+		swipe("down");
+		GameLoop.rNation.aWeaponInterest = 20;
+		waitFor(() => find<Renderer>("Tutorial").enabled, Parameter.MONTH_DURATION);
+		swipe("up");
+		buy(3);
+		drag("Weapon3", "RWeaponFrame");
+		swipe("down");
+		swipe("right");
+		next();
+		next();
+		tap("Building_government_L");
+		next();
+		next();
+		tap("Building_population_L");
+		next();
+		next();
+		swipe("left");
+		next();
+		next();
+		swipe("down");
+		for (int i = 0; i < 7; i++) next();
+		Assert.Equal(0, PlayerPrefs.GetInt("23.TeachersPet"));
+		swipe("up");
+		Player.wait(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("23.TeachersPet"));
+		Assert.False(GameLoop.tutorial.activeT);
 
-		tap("TutorialIcon");
-		Assert.Equal("N", PlayerPrefs.GetString("Tutorial"));
-		Assert.False(find<Renderer>("Tutorial").enabled);
 		startGame();
 		Assert.False(GameLoop.tutorial.activeT);
 		tap("TutorialIcon");
 		Assert.Equal("Y", PlayerPrefs.GetString("Tutorial"));
-		Assert.True(GameLoop.tutorial.activeT);
+		Assert.True(find<Renderer>("Tutorial").enabled);
+		tap("TutorialIcon");
+		Assert.Equal("N", PlayerPrefs.GetString("Tutorial"));
+		Assert.False(find<Renderer>("Tutorial").enabled);
 	}
 
 	[Fact]
 	public void Achievements_UnlockOnTheirCondition_AndStayUnlockedAfterAReload()
 	{
 		startGame();
-		Assert.True(find<Achievement>("1.GunDealer").isLocked());
+		Assert.Equal(0, PlayerPrefs.GetInt("1.GunDealer"));
 		GameLoop.factory.aMoney = 1000;
 		Player.wait(1);
-		Assert.False(find<Achievement>("1.GunDealer").isLocked());
+		Assert.Equal(1, PlayerPrefs.GetInt("1.GunDealer"));
 		Assert.Equal("成就解锁枪支经销商", text("AchievementUnlockedText"));
-		Assert.True(find<Achievement>("2.WarSympathizer").isLocked());
+		Assert.Equal(0, PlayerPrefs.GetInt("2.WarSympathizer"));
 
 		launch();
 		Assert.False(find<Achievement>("1.GunDealer").isLocked());

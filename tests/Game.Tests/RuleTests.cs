@@ -207,10 +207,11 @@ public class RuleTests : GameTest
 	public void Achievements_TheStrategistNeedsBothAgentReports()
 	{
 		startGame();
+		swipe("right");
 		swipe("down");
 		tap("AgentBlue");
-		Assert.True(find<Achievement>("22.TheStrategist").isLocked());
+		Assert.Equal(0, PlayerPrefs.GetInt("22.TheStrategist"));
 		tap("AgentRed");
-		Assert.False(find<Achievement>("22.TheStrategist").isLocked());
+		Assert.Equal(1, PlayerPrefs.GetInt("22.TheStrategist"));
 	}
 }
