@@ -46,6 +46,7 @@ public class JobTests : GameTest
 		Assert.Same(GameLoop.aGameOver.achievementsSprite, find<SpriteRenderer>("MainMenu").sprite);
 		Assert.True(find<SpriteRenderer>("AchievementsDown").enabled);
 		float aTop = find<Transform>("AchievementsObj").position.y;
+		tap("AchievementsUp");
 		tap("AchievementsDown");
 		Assert.Equal(aTop + 10, find<Transform>("AchievementsObj").position.y);
 		tap("AchievementsUp");
@@ -102,6 +103,8 @@ public class JobTests : GameTest
 		tap("ArrowR");
 		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
 		Assert.Equal(3, GameLoop.aView);
+		swipe("up");
+		Assert.Equal(Parameter.CAMERA_RIGHT_X, GameLoop.camera.transform.position.x);
 	}
 
 	[Fact]
@@ -160,11 +163,15 @@ public class JobTests : GameTest
 		Player.wait(1);
 		Assert.False(find<Renderer>("PopUpL").enabled);
 		waitFor(() => find<TextMesh>("OfferL").renderer.enabled, 2 * Parameter.POPUP_BASE_DELAY + 30);
+		//a streak of 20 pays the level-2 bonus
+		int aMoney = GameLoop.factory.aMoney;
+		GameLoop.lNation.aPopUp.aComboValue = Parameter.COMBO_STREAK_LEVEL_2 - 1;
 		tap("PopUpL");
-		Assert.Equal(2, GameLoop.lNation.aPopUp.aComboValue);
+		int aAmount = GameLoop.lNation.aPopUp.aAmount;
+		Assert.Equal(aMoney + aAmount + (int)(aAmount * Parameter.COMBO_EXTRA_MONEY_LEVEL_2), GameLoop.factory.aMoney);
 		Assert.Equal(2, GameLoop.battlefield.leftPistolInfantry.Count(aTroop => !aTroop.hidden));
 		Player.wait(1);
-		Assert.Equal("x2", text("ComboL"));
+		Assert.Equal("x20", text("ComboL"));
 	}
 
 	[Fact]

@@ -183,13 +183,29 @@ public class RuleTests : GameTest
 		Assert.True(aSoldier.hidden);
 		Assert.Equal(Parameter.HIDDEN_TROOP, aSoldier.currentState);
 		Assert.Equal(GameLoop.lNation.barracks.transform.position + Parameter.TROOP_HIDE_VECTOR_LEFT, aSoldier.transform.position);
+		Assert.Equal(Parameter.MOVING, aSoldier.animation.currentAnimation);
 		Assert.Equal(5f, GameLoop.lNation.aNetFirePower);
 	}
 
 	[Fact]
-	public void HarmlessMistakes_ABribeWithTooLittleMoney_AndDraggingALockedWeapon_DoNothing()
+	public void HarmlessMistakes_HiddenOrInGameButtonsOnTheMenu_ABribeWithTooLittleMoney_AndALockedWeapon_DoNothing()
 	{
+		launch();
+		float aTop = find<Transform>("AchievementsObj").position.y;
+		tap("HomeButton");
+		tap("TutorialIcon");
+		tap("AchievementsDown");
+		Assert.False(GameLoop.exitPrompt.bVisible);
+		Assert.NotSame(GameLoop.aGameOver.homeSelected, find<Renderer>("HomeButton").material);
+		Assert.Equal("Y", PlayerPrefs.GetString("Tutorial"));
+		Assert.Equal(aTop, find<Transform>("AchievementsObj").position.y);
+
 		startGame();
+		for (int i = 0; i < 4; i++) next();
+		string aStep = text("TutorialText");
+		tap("TutorialNextButton");
+		Assert.Equal(aStep, text("TutorialText"));
+
 		openBlueGovernment(10, 50);
 		tap("NationLGovButton1");
 		Assert.Equal(10, GameLoop.factory.aMoney);

@@ -245,17 +245,17 @@ public class PopUp : MonoBehaviour {
 					GameLoop.factory.aMoney+=aAmount;
 					GameLoop.factory.gainedMoneyFromRed+=aAmount;
 					
-					if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_1){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
-						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+					if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_3){
+						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
 					}
 					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_2){
 						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
 						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
 					}
-					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_3){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
-						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_1){
+						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
 					}
 					GameLoop.factory.updateStatus();
 				}
@@ -297,17 +297,17 @@ public class PopUp : MonoBehaviour {
 					GameLoop.factory.aMoney+=aAmount;
 					GameLoop.factory.gainedMoneyFromBlue+=aAmount;
 					
-					if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_1){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
-						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+					if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_3){
+						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
 					}
 					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_2){
 						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
 						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
 					}
-					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_3){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
-						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_1){
+						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
 					}
 					GameLoop.factory.updateStatus();
 				}

@@ -274,6 +274,7 @@ public class Achievements : MonoBehaviour {
 				else
 				{
 					aDownButton.sprite				= notSelected;
+					bGoDown							= false;
 				}
 			}
 			else
@@ -292,6 +293,7 @@ public class Achievements : MonoBehaviour {
 				else
 				{
 					aUpButton.sprite				= notSelected;
+					bGoUp							= false;
 				}
 			}
 			else

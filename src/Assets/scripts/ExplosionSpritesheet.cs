@@ -2,9 +2,10 @@ using UnityEngine;
 
 public class ExplosionSpritesheet : MonoBehaviour {
 	
-	public int columns = 1;
-	public int rows = 1;
-	public int size = 1;
+	//the explosion sheet, as Bomb sets it
+	public int columns = 2;
+	public int rows = 4;
+	public int size = 8;
 	public bool isDone;
 	
 	private int index;

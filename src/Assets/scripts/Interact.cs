@@ -40,21 +40,21 @@ public class Interact : MonoBehaviour
 		{
 			GameLoop.bPugClicked = true;
 		}
-		else if (aButton == "AchievementsUp")
+		else if (aButton == "AchievementsUp" && renderer.enabled)
 		{
 			GameLoop.achievements.bGoUp = true;
 		}
-		else if (aButton == "AchievementsDown")
+		else if (aButton == "AchievementsDown" && renderer.enabled)
 		{
 			GameLoop.achievements.bGoDown = true;
 		}
 		//tutorial
-		else if (aButton == "TutorialNextButton")
+		else if (aButton == "TutorialNextButton" && renderer.enabled)
 		{
 			GameLoop.tutorial.next();
 			GameLoop.tutorial.updateStatus();
 		}
-		else if (aButton == "TutorialIcon")
+		else if (aButton == "TutorialIcon" && !GameLoop.bMainMenu)
 		{
 			if (PlayerPrefs.GetString("Tutorial").Equals("Y"))
 			{
@@ -71,7 +71,7 @@ public class Interact : MonoBehaviour
 			}
 		}
 		//exit prompt and game over
-		else if (aButton == "HomeButton")
+		else if (aButton == "HomeButton" && !GameLoop.bMainMenu)
 		{
 			GameLoop.exitPrompt.pop();
 			renderer.material = GameLoop.aGameOver.homeSelected;

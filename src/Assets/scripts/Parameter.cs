@@ -260,7 +260,7 @@ public class Parameter : MonoBehaviour {
 	public static readonly string NEWS_COMPETITOR_LEFT_LAST_WARNING="蓝色国家即将与我们\n的竞争对手签订协议。在他们\n签署协议之前，我们迫切需要\n提供比敌人更强的武器。”，";
 	public static readonly string NEWS_COMPETITOR_RIGHT_LAST_WARNING="红色国家即将与我们\n的竞争对手签订协议。在他们\n签署协议之前，我们迫切需要\n提供比敌人更强的武器。”，";
 	public static readonly string NEWS_LNATION_COMPETITOR = "蓝色国家已与竞争\n对手签订独占协议。你短时间\n内不能向蓝色国家出售武器。”，";
-	public static readonly string NEWS_RNATION_COMPETITOR = "红色国家已与竞争\n对手签订独占协议。你短时间\n内不能向蓝色国家出售武器。";
+	public static readonly string NEWS_RNATION_COMPETITOR = "红色国家已与竞争\n对手签订独占协议。你短时间\n内不能向红色国家出售武器。";
 	public static readonly string NEWS_COMPETITOR_LEFT_AVOIDED = "蓝色国家不再和竞争对手谈判了。";
 	public static readonly string NEWS_COMPETITOR_RIGHT_AVOIDED = "红色国家不再和竞争对手谈判了。";
 	public static readonly string NEWS_COMPETITOR_LEFT_NEGO_SLOWS = "蓝色国家和竞争对手之间的谈判放缓了。";

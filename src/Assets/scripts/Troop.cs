@@ -56,6 +56,7 @@ public class Troop : MonoBehaviour {
 		}
 		
 		currentState = Parameter.HIDDEN_TROOP;
+		animation.currentAnimation = Parameter.MOVING;
 		hidden = true;
 	}
 }

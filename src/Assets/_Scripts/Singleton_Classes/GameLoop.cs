@@ -754,10 +754,12 @@ public class GameLoop : MonoBehaviour {
         else if (pDirection == "RIGHT") {
             aCameraMovement = Parameter.CAMERA_MOVING_RIGHT;
             aView = 3;
+            aPrevView = aView;
         }
         else if (pDirection == "LEFT") {
             aCameraMovement = Parameter.CAMERA_MOVING_LEFT;
             aView = 2;
+            aPrevView = aView;
         }
     }
 
