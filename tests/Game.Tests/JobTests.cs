@@ -97,14 +97,24 @@ public class JobTests : GameTest
 		nextMonth();
 		Assert.NotEqual(aMonth, text("Month"));
 
+		//a nation's protest shows its arrow; the market then opens under that nation
 		tap("ArrowR");
 		Assert.Equal(1, GameLoop.aView);
-		GameLoop.arrowRight.renderer.enabled = true;
+		GameLoop.rNation.aPopulation = 40;
+		Player.wait(1);
 		tap("ArrowR");
 		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
 		Assert.Equal(3, GameLoop.aView);
 		swipe("up");
 		Assert.Equal(Parameter.CAMERA_RIGHT_X, GameLoop.camera.transform.position.x);
+		swipe("down");
+		swipe("right");
+		GameLoop.lNation.aPopulation = 40;
+		Player.wait(1);
+		tap("ArrowL");
+		waitFor(() => GameLoop.aCameraMovement == Parameter.CAMERA_NOT_MOVING, 60);
+		swipe("up");
+		Assert.Equal(Parameter.CAMERA_LEFT_X, GameLoop.camera.transform.position.x);
 	}
 
 	[Fact]
