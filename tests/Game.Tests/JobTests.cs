@@ -173,9 +173,11 @@ public class JobTests : GameTest
 		Player.wait(1);
 		Assert.False(find<Renderer>("PopUpL").enabled);
 		waitFor(() => find<TextMesh>("OfferL").renderer.enabled, 2 * Parameter.POPUP_BASE_DELAY + 30);
-		//a streak of 20 pays the level-2 bonus
+		//a streak of 20 pays the level-2 bonus, also when red's expected firepower is less than one above blue's
 		int aMoney = GameLoop.factory.aMoney;
 		GameLoop.lNation.aPopUp.aComboValue = Parameter.COMBO_STREAK_LEVEL_2 - 1;
+		GameLoop.lNation.aExpectedNetFirePower = 5.5f;
+		GameLoop.rNation.aExpectedNetFirePower = 6.2f;
 		tap("PopUpL");
 		int aAmount = GameLoop.lNation.aPopUp.aAmount;
 		Assert.Equal(aMoney + aAmount + (int)(aAmount * Parameter.COMBO_EXTRA_MONEY_LEVEL_2), GameLoop.factory.aMoney);

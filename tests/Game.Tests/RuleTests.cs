@@ -47,6 +47,9 @@ public class RuleTests : GameTest
 		Assert.Equal(Parameter.SURRENDER_MIN_GOVERNMENT, aBlue.aGovernment);
 		Assert.Equal(Parameter.AGENT_GOV_SURRENDER, aBlue.governmentStatus);
 		Assert.Equal(Parameter.AGENT_POP_REVOLUTION, aBlue.populationStatus);
+		//no enemy weapon yet
+		aBlue.updateHighestPercentageTerritoryLost(1f);
+		Assert.False(aBlue.updateStatus(aBlue.aWeapon, null, 0.1f));
 
 		aBlue.aGovernment = 2;
 		Assert.True(aBlue.updateStatus(aBlue.aWeapon, GameLoop.rNation.aWeapon, 0.1f));
@@ -113,6 +116,12 @@ public class RuleTests : GameTest
 		Assert.True(GameLoop.lNation.bDealCompetitor);
 		Assert.True(GameLoop.bPostLeftCompetitorDeal);
 		Assert.Equal(0, aCompetitor.aLeftCounter);
+
+		//no counter moves while either side holds the WMD
+		GameLoop.factory.aLWeapon = weapon(36);
+		int aRightCounter = aCompetitor.aRightCounter;
+		aCompetitor.competitorUpdate();
+		Assert.Equal(aRightCounter, aCompetitor.aRightCounter);
 	}
 
 	[Fact]
@@ -145,6 +154,12 @@ public class RuleTests : GameTest
 		float aBlueGovernment = GameLoop.lNation.aGovernment;
 		aEvents.updateStatus();
 		Assert.Equal(aBlueGovernment + Parameter.EVENT_RADICAL_GOVERNMENT, GameLoop.lNation.aGovernment, 3);
+		//attacks stop once the radicals fall below 10
+		for (int i = 0; i < 5000 && GameLoop.rNation.getIndoctrinated() >= 10; i++) aEvents.updateStatus();
+		int aRadicals = GameLoop.rNation.getIndoctrinated();
+		Assert.True(aRadicals < 10);
+		for (int i = 0; i < 10; i++) aEvents.updateStatus();
+		Assert.Equal(aRadicals, GameLoop.rNation.getIndoctrinated());
 	}
 
 	[Fact]

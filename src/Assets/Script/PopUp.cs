@@ -281,7 +281,7 @@ public class PopUp : MonoBehaviour {
 
 			}//LEFT Nation Click it.
 			else{
-				if((int)GameLoop.lNation.aExpectedNetFirePower<(int)GameLoop.rNation.aExpectedNetFirePower)
+				if((int)(GameLoop.rNation.aExpectedNetFirePower-GameLoop.lNation.aExpectedNetFirePower)>0)
 					popDelay = Parameter.POPUP_BASE_DELAY/(int)Mathf.Abs(GameLoop.rNation.aExpectedNetFirePower-GameLoop.lNation.aExpectedNetFirePower);
 				else
 					popDelay = Parameter.POPUP_BASE_DELAY;

@@ -58,8 +58,8 @@ public class Competitor : MonoBehaviour
     {
         if (!GameLoop.lNation.bDealCompetitor || !GameLoop.rNation.bDealCompetitor)
         {
-            if (GameLoop.factory.aLWeapon.aFirePower > Parameter.COMPETITOR_MIN_FP ||
-                GameLoop.factory.aRWeapon.aFirePower > Parameter.COMPETITOR_MIN_FP && 
+            if ((GameLoop.factory.aLWeapon.aFirePower > Parameter.COMPETITOR_MIN_FP ||
+                GameLoop.factory.aRWeapon.aFirePower > Parameter.COMPETITOR_MIN_FP) && 
                 GameLoop.factory.aLWeapon.aType != 6 && 
                 GameLoop.factory.aRWeapon.aType != 6)
             {

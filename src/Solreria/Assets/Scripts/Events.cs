@@ -517,6 +517,8 @@ public class Events : MonoBehaviour {
 	private void checkForRadicalActivity() {
 		if (GameLoop.rNation.getIndoctrinated() >= 10) {
 			radicalAttackValue = Random.Range(1, 104 - GameLoop.rNation.getIndoctrinated());
+		} else {
+			radicalAttackValue = 0;
 		}
 		if (radicalAttackValue == 1 && !bEventUpcoming) {
 			GameLoop.rNation.radicalAttackDecreasesIndoctrinated();
@@ -538,6 +540,8 @@ public class Events : MonoBehaviour {
 
 		if (GameLoop.lNation.getIndoctrinated() >= 10) {
 			radicalAttackValue = Random.Range(1, 104 - GameLoop.lNation.getIndoctrinated());
+		} else {
+			radicalAttackValue = 0;
 		}
 		if (radicalAttackValue == 1 && !bEventUpcoming) {
 			GameLoop.lNation.radicalAttackDecreasesIndoctrinated();

@@ -174,10 +174,10 @@ public class Nation : MonoBehaviour {
 				aPopulation -= Mathf.Pow(aPopulation/Parameter.NATION_POPULATION_MAX,Parameter.NATION_POPULATION_DECREASE_POLYREDUCTION - pEnemyWeapon.aCollateralDmg)*Mathf.Pow(pEnemyWeapon.aCollateralDmg,Parameter.NATION_CAP);
 			}
 			if(aPopulation < Parameter.NATION_POPULATION_MIN) aPopulation = Parameter.NATION_POPULATION_MIN;
-			aPopulation -= Mathf.Pow(aPopulation/Parameter.NATION_POPULATION_MAX,Parameter.NATION_POPULATION_DECREASE_POLYREDUCTION - pEnemyWeapon.aCollateralDmg)*Mathf.Sqrt((float)GameLoop.aYear);
+			aPopulation -= Mathf.Pow(aPopulation/Parameter.NATION_POPULATION_MAX,Parameter.NATION_POPULATION_DECREASE_POLYREDUCTION - (pEnemyWeapon!=null ? pEnemyWeapon.aCollateralDmg : 0))*Mathf.Sqrt((float)GameLoop.aYear);
 			if(aPopulation < Parameter.NATION_POPULATION_MIN) aPopulation = Parameter.NATION_POPULATION_MIN;
 			else if(aPopulation > Parameter.NATION_POPULATION_MAX) aPopulation = Parameter.NATION_POPULATION_MAX;
-			if(highestPercentageTerritoryLostThisMonth > Parameter.NATION_BORDER_ECONOMY_DROP_THRESHOLD){
+			if(pEnemyWeapon!=null && highestPercentageTerritoryLostThisMonth > Parameter.NATION_BORDER_ECONOMY_DROP_THRESHOLD){
 				float temp = (Parameter.NATION_ECONOMY_MAX * 0.5f) / Mathf.Max(Mathf.Abs(Parameter.NATION_ECONOMY_MAX * 0.5f - aEconomy),Parameter.NATION_BAE2);
 				aEconomy -= highestPercentageTerritoryLostThisMonth/Parameter.NATION_BORDER_ECONOMY_DROP_THRESHOLD*Parameter.NATION_BAE*pEnemyWeapon.aCollateralDmg*temp;
 			}
@@ -216,7 +216,7 @@ public class Nation : MonoBehaviour {
 			updateMediaFunding();
 		}
 		buildingStatus = 4 - ((aEconomy*100/Parameter.NATION_ECONOMY_MAX) - 1)/25;
-		if(pEnemyWeapon.aType < 4 && buildingStatus > Parameter.BUILDING_LOW_DMG) buildingStatus = Parameter.BUILDING_LOW_DMG;
+		if((pEnemyWeapon==null || pEnemyWeapon.aType < 4) && buildingStatus > Parameter.BUILDING_LOW_DMG) buildingStatus = Parameter.BUILDING_LOW_DMG;
 		// set Building status
 		foreach(Building aBuilding in aBuildings){aBuilding.setStatus((int)buildingStatus);}
 		aGovernmentProgress.setStatus(aGovernment);
