@@ -339,6 +339,10 @@ public class JobTests : GameTest
 		drag("Weapon1", "RWeaponFrame");
 		swipe("down");
 		waitFor(() => find<TextMesh>("OfferL").renderer.enabled, 200);
+		//a finger held on the home view leaves the grown box as it is
+		Vector3 aFullSize = find<Transform>("Tutorial").localScale;
+		tap("Tutorial", 30);
+		Assert.Equal(aFullSize, find<Transform>("Tutorial").localScale);
 		tap("PopUpL");
 		next();
 		next();
@@ -363,6 +367,7 @@ public class JobTests : GameTest
 		tap("Building_population_L");
 		next();
 		next();
+		Assert.Equal("现在回到战场。", text("TutorialText"));
 		swipe("left");
 		next();
 		next();
@@ -374,11 +379,32 @@ public class JobTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("23.TeachersPet"));
 		Assert.False(GameLoop.tutorial.activeT);
 
-		startGame();
+		startWar();
 		Assert.False(GameLoop.tutorial.activeT);
+		//turned on after the war began, with blue's new weapon not cashed in yet
+		GameLoop.factory.aMoney = 1000;
+		swipe("up");
+		buy(2);
+		drag("Weapon2", "LWeaponFrame");
+		swipe("down");
 		tap("TutorialIcon");
 		Assert.Equal("Y", PlayerPrefs.GetString("Tutorial"));
 		Assert.True(find<Renderer>("Tutorial").enabled);
+		for (int i = 0; i < 4; i++) next();
+		//leaving the market on the step after a quick purchase, then the market again after first blood
+		swipe("up");
+		tap("Weapon3", 0);
+		tap("WeaponStatsScreen", 1);
+		swipe("down");
+		Assert.Equal("你还没有完成上一步。回到武器市场。", text("TutorialText"));
+		swipe("up");
+		tap("Weapon3");
+		Assert.StartsWith("要将武器出售给红色国家", text("TutorialText"));
+		swipe("down");
+		swipe("up");
+		Assert.StartsWith("要将武器出售给红色国家", text("TutorialText"));
+		Assert.True(find<Renderer>("Tutorial").enabled);
+		swipe("down");
 		tap("TutorialIcon");
 		Assert.Equal("N", PlayerPrefs.GetString("Tutorial"));
 		Assert.False(find<Renderer>("Tutorial").enabled);

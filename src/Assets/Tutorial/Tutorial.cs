@@ -566,14 +566,14 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.factory.aLWeapon != GameLoop.lNation.aWeapon)
+					else if (GameLoop.factory.aLWeapon != GameLoop.lNation.aWeapon)
 					{
 						current = current.nextStep[2];
 						bHasNextButton = current.hasNextButton();
 						pop();
 					}
 					
-					if (GameLoop.factory.aRWeapon != GameLoop.rNation.aWeapon)
+					else if (GameLoop.factory.aRWeapon != GameLoop.rNation.aWeapon)
 					{
 						current = current.nextStep[3];
 						bHasNextButton = current.hasNextButton();
@@ -633,7 +633,7 @@ public class Tutorial : MonoBehaviour {
 						
 						pop();
 					}
-					if (GameLoop.bFirstBlood)
+					else if (GameLoop.bFirstBlood)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -653,7 +653,7 @@ public class Tutorial : MonoBehaviour {
 						
 						pop();
 					}
-					if (GameLoop.bFirstBlood)
+					else if (GameLoop.bFirstBlood)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -676,7 +676,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 						}
 						
-					if (GameLoop.aView != 4)
+					else if (GameLoop.aView != 4)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -694,7 +694,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 						}
 						
-					if (GameLoop.aView != 4)
+					else if (GameLoop.aView != 4)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -739,7 +739,7 @@ public class Tutorial : MonoBehaviour {
                 }
                 else
                 {
-                    pop();
+                    if (!aBox.renderer.enabled) pop();
                 }
 			}
 		}
@@ -842,7 +842,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 
-					if (GameLoop.factory.aLWeapon != GameLoop.lNation.aWeapon)
+					else if (GameLoop.factory.aLWeapon != GameLoop.lNation.aWeapon)
 					{
 						if (GameLoop.rNation.aWeaponInterest <= 25)
 						{
@@ -875,7 +875,7 @@ public class Tutorial : MonoBehaviour {
 					}
 					
 					
-					if (GameLoop.factory.aRWeapon != GameLoop.rNation.aWeapon)
+					else if (GameLoop.factory.aRWeapon != GameLoop.rNation.aWeapon)
 					{
 						
 							current = current.nextStep[0];

@@ -529,7 +529,7 @@ public class TutorialBox : MonoBehaviour
 				}
 				if( id == 1501)
 				{
-					message = "你还没有完成上一步。\n要关闭教程，\n回到战场界面并点击\n右上角的问号。";
+					message = "现在回到战场。";
 					hasNext = false;
 					nextSteps.Add( 1701 );
 					return nextSteps;
