@@ -93,6 +93,7 @@ public class Aircraft : Troop
 	public void updatePosition (bool updateAnim)
 	{
 		if (hidden == true) {
+			Object.Destroy (troop.renderer.sharedMaterial);
 			if (isLeft) {
 				if (Random.Range (0, 3) == 0) {
 					troop.renderer.material = (Material)Object.Instantiate (Battlefield.leftPlane);

@@ -43,7 +43,7 @@ public class AgentSpritesheet : MonoBehaviour {
 			index = animationStart[currentAnimation];
 		}
 		
-		Vector2 offset = new Vector2((float)index/columns - (index/columns),(columns-1f)/columns - (float)(index/columns)/rows);
+		Vector2 offset = new Vector2((float)index/columns - (index/columns),(rows-1f)/rows - (float)(index/columns)/rows);
 		renderer.sharedMaterial.SetTextureOffset("_MainTex", offset);
 		index++;
 	}
