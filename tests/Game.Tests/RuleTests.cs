@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on, each case once.
+// The rules the game rests on, each case once.
 public class RuleTests : GameTest
 {
 	[Fact]

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One short test a job of the game, played as the player plays it.
-public class JobTests : GameTest
+// One short test a part of the game, played as the player plays it.
+public class PlayTests : GameTest
 {
 	[Fact]
 	public void Launch_ShowsTheMainMenuWithTheSavedHighScore_AndKeepsTheFirstSplashLonger()
