@@ -14,7 +14,7 @@ public class Aircraft : Troop
 		enemyRacks = eR;
 		border = b;
 		troop = t;
-		weaponType = Parameter.AIRCRAFT_WEAPON_TYPE;
+		weaponType = Parameter.AIRCRAFT;
 
 		if (isLeft) {
 			xUnhideVector = new Vector3 (15, 0, 0);
@@ -24,7 +24,7 @@ public class Aircraft : Troop
 
 		animation = troop.AddComponent<SoldierSpritesheet> ();
 
-		xMove = 6.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = 6.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 			
 		//-- Initial sprite
 		if (isLeft) {
@@ -61,7 +61,7 @@ public class Aircraft : Troop
 		}
 
 		//-- Start off as hidden troops
-		currentState = Parameter.HIDDEN_TROOP;
+		currentState = Parameter.TROOP_WALKING;
 		deathCounter = 0;
 		fired = false;
 
@@ -125,7 +125,7 @@ public class Aircraft : Troop
 
 		switch (currentState) {
 		//ZeroHealth
-		case Parameter.IN_DEATH:
+		case Parameter.TROOP_DEAD:
 			goMove = false;
 			if (animation.isDone) {
 				animation.resetAnimation ();
@@ -138,43 +138,43 @@ public class Aircraft : Troop
 			}
 			break;
 		//Missile Hit
-		case Parameter.FAILED_FIRING:
+		case Parameter.TROOP_DYING:
 
 			if (animation.isDone) {
-				currentState = Parameter.IN_DEATH;
-				animation.currentAnimation = Parameter.IN_DEATH;
+				currentState = Parameter.TROOP_DEAD;
+				animation.currentAnimation = Parameter.TROOP_DEAD;
 				animation.resetAnimation ();
 			}
 			goMove = false;
 			break;
-		case Parameter.FIRING_NO_DELAY:
+		case Parameter.TROOP_SHOOTING:
 			if (animation.isDone) {
 				if (beyondEnemyNation ()) {
 					fromHiddenToShown ();
 				} else {
-					animation.currentAnimation = Parameter.MOVING;
-					currentState = Parameter.MOVING;
+					animation.currentAnimation = Parameter.TROOP_WALKING;
+					currentState = Parameter.TROOP_WALKING;
 				}
 				animation.resetAnimation ();
 			}
 			break;
-		case Parameter.MOVING:
+		case Parameter.TROOP_WALKING:
 			if (animation.isDone) {
 				if (beyondBorder ()) {
 					if (beyondEnemyNation ()) {
-						animation.currentAnimation = Parameter.MOVING;
-						currentState = Parameter.IN_DEATH;
+						animation.currentAnimation = Parameter.TROOP_WALKING;
+						currentState = Parameter.TROOP_DEAD;
 					} else {
 						if(Random.Range(0, 2) == 0) {
 							GameLoop.battlefield.dropBomb (isLeft, this.troop.transform, weaponType);
-							animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-							currentState = Parameter.FIRING_NO_DELAY;
+							animation.currentAnimation = Parameter.TROOP_SHOOTING;
+							currentState = Parameter.TROOP_SHOOTING;
 						}
 					}
 				} else {
 					GameLoop.battlefield.targetEnemyPlane (isLeft, this.troop.transform);
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 				}
 				animation.resetAnimation ();
 			}

@@ -13,7 +13,7 @@ public class ArmoredVehicle : Troop
 		enemyRacks = eR;
 		border = b;
 		troop = t;
-		weaponType = Parameter.ARMORED_VEHICLE_WEAPON_TYPE;
+		weaponType = Parameter.ARMORED_VEHICLES;
 
 		if (isLeft) {
 			xUnhideVector = new Vector3 (15, 0, 0);
@@ -23,7 +23,7 @@ public class ArmoredVehicle : Troop
 
 		animation = troop.AddComponent<SoldierSpritesheet> ();
 
-		xMove = 0.8f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = 0.8f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 
 		//-- Initial sprite
 		if (isLeft) {
@@ -52,7 +52,7 @@ public class ArmoredVehicle : Troop
 		}
 
 		//-- Start off as hidden troops
-		currentState = Parameter.HIDDEN_TROOP;
+		currentState = Parameter.TROOP_WALKING;
 		deathCounter = 0;
 		fired = false;
 
@@ -109,7 +109,7 @@ public class ArmoredVehicle : Troop
 			
 		switch (currentState) {
 		//ZeroHealth
-		case Parameter.IN_DEATH:
+		case Parameter.TROOP_DEAD:
 			goMove = false;
 			if (animation.isDone) {
 				animation.resetAnimation ();
@@ -122,71 +122,71 @@ public class ArmoredVehicle : Troop
 			}
 			break;
 		//Missile Hit
-		case Parameter.FAILED_FIRING:
+		case Parameter.TROOP_DYING:
 			if (animation.isDone) {
-				currentState = Parameter.IN_DEATH;
-				animation.currentAnimation = Parameter.IN_DEATH;
+				currentState = Parameter.TROOP_DEAD;
+				animation.currentAnimation = Parameter.TROOP_DEAD;
 				animation.resetAnimation ();
 			}
 			goMove = false;
 			break;
-		case Parameter.STANDING:
+		case Parameter.TROOP_RELOADING:
 			goMove = false;
 			if (animation.isDone) {
 				if (Random.Range (0, 10) == 0) {
-					currentState = Parameter.FIRING_NO_DELAY;
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
+					currentState = Parameter.TROOP_SHOOTING;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
 					SoundSystem.troopShoots (weaponType);
 				} else if (Random.Range (0, 3) == 0) {
-					currentState = Parameter.MOVING;					
-					animation.currentAnimation = Parameter.MOVING;
+					currentState = Parameter.TROOP_WALKING;					
+					animation.currentAnimation = Parameter.TROOP_WALKING;
 				}
 				animation.resetAnimation ();
 			}
 			break;
 		//Tank after shooting with no target
-		case Parameter.FIRING_NO_DELAY:
+		case Parameter.TROOP_SHOOTING:
 			goMove = false;
 			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
 				fired = true;
 				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
 					//Requires rocket impact 
-					animation.currentAnimation = Parameter.FAILED_FIRING;
-					currentState = Parameter.FAILED_FIRING;
+					animation.currentAnimation = Parameter.TROOP_DYING;
+					currentState = Parameter.TROOP_DYING;
 					SoundSystem.unitDies (weaponType);
 				}
 			} else if (animation.isDone) {
 				if (Random.Range (0, 3) == 0) {
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 					SoundSystem.troopShoots (weaponType);
 				} else {
-					currentState = Parameter.STANDING;					
-					animation.currentAnimation = Parameter.MOVING;
+					currentState = Parameter.TROOP_RELOADING;					
+					animation.currentAnimation = Parameter.TROOP_WALKING;
 				}
 				animation.resetAnimation ();
 			}
 			break;
 		//Tank moving (with or without target)
-		case Parameter.MOVING:
+		case Parameter.TROOP_WALKING:
 			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
 				fired = true;
 				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
-					animation.currentAnimation = Parameter.FAILED_FIRING;
+					animation.currentAnimation = Parameter.TROOP_DYING;
 					SoundSystem.unitDies (weaponType);
-					currentState = Parameter.FAILED_FIRING;
+					currentState = Parameter.TROOP_DYING;
 
 				} else {
 					SoundSystem.troopShoots (weaponType);
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 				}
 			} else if (animation.isDone) {
 				if (Random.Range (0, 10) == 0) {
 					//more shooting
 					SoundSystem.troopShoots (weaponType);
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 				}
 				animation.resetAnimation ();
 			}

@@ -13,7 +13,7 @@ public class Helicopter : Troop
 		enemyRacks = eR;
 		border = b;
 		troop = t;
-		weaponType = Parameter.HELICOPTER_WEAPON_TYPE;
+		weaponType = Parameter.HELICOPTER;
 
 		if (isLeft) {
 			xUnhideVector = new Vector3 (15, 0, 0);
@@ -23,7 +23,7 @@ public class Helicopter : Troop
 
 		animation = troop.AddComponent<SoldierSpritesheet> ();
 
-		xMove = 2.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = 2.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 
 		//-- Initial sprite
 		if (isLeft) {
@@ -52,7 +52,7 @@ public class Helicopter : Troop
 		}
 
 		//-- Start off as hidden troops
-		currentState = Parameter.HIDDEN_TROOP;
+		currentState = Parameter.TROOP_WALKING;
 		deathCounter = 0;
 		fired = false;
 
@@ -101,7 +101,7 @@ public class Helicopter : Troop
 
 		switch (currentState) {
 		//ZeroHealth
-		case Parameter.IN_DEATH:
+		case Parameter.TROOP_DEAD:
 			goMove = false;
 			if (animation.isDone) {
 				animation.resetAnimation ();
@@ -114,56 +114,56 @@ public class Helicopter : Troop
 			}
 			break;
 		//Missile Hit
-		case Parameter.FAILED_FIRING:
+		case Parameter.TROOP_DYING:
 
 			if (animation.isDone) {
-				currentState = Parameter.IN_DEATH;
-				animation.currentAnimation = Parameter.IN_DEATH;
+				currentState = Parameter.TROOP_DEAD;
+				animation.currentAnimation = Parameter.TROOP_DEAD;
 				animation.resetAnimation ();
 			}
 			goMove = false;
 			break;
-		case Parameter.FIRING_NO_DELAY:
+		case Parameter.TROOP_SHOOTING:
 			goMove = false;
 			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
 				fired = true;
 				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
 					//Requires rocket impact 
-					animation.currentAnimation = Parameter.FAILED_FIRING;
-					currentState = Parameter.FAILED_FIRING;
-					SoundSystem.unitDies (Parameter.HELICOPTER_WEAPON_TYPE);
+					animation.currentAnimation = Parameter.TROOP_DYING;
+					currentState = Parameter.TROOP_DYING;
+					SoundSystem.unitDies (Parameter.HELICOPTER);
 				}
 			} else if (animation.isDone) {
 				if (Random.Range (0, 3) == 0) {
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 					SoundSystem.troopShoots (weaponType);
 				} else {
-					currentState = Parameter.MOVING;		
-					animation.currentAnimation = Parameter.MOVING;				
+					currentState = Parameter.TROOP_WALKING;		
+					animation.currentAnimation = Parameter.TROOP_WALKING;				
 				}
 				animation.resetAnimation ();
 			}
 			break;
-		case Parameter.MOVING:
+		case Parameter.TROOP_WALKING:
 			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
 				fired = true;
 				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
 					//Requires rocket impact 
-					SoundSystem.unitDies (Parameter.HELICOPTER_WEAPON_TYPE);
-					animation.currentAnimation = Parameter.FAILED_FIRING;
-					currentState = Parameter.FAILED_FIRING;
+					SoundSystem.unitDies (Parameter.HELICOPTER);
+					animation.currentAnimation = Parameter.TROOP_DYING;
+					currentState = Parameter.TROOP_DYING;
 				} else {
 					SoundSystem.troopShoots (weaponType);
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 				}
 			} else if (animation.isDone) {
 				if (Random.Range (0, 10) == 0) {
 					//more shooting
 					SoundSystem.troopShoots (weaponType);
-					animation.currentAnimation = Parameter.FIRING_NO_DELAY;
-					currentState = Parameter.FIRING_NO_DELAY;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 				}
 				animation.resetAnimation ();
 			}

@@ -18,7 +18,7 @@ public class MissileLauncher : Troop
 		enemyRacks = eR;
 		border = b;
 		troop = t;
-		weaponType = Parameter.MISSILE_LAUNCHER_WEAPON_TYPE;
+		weaponType = Parameter.MISSILE;
 
 		if (isLeft) {
 			xUnhideVector = new Vector3 (15, 0, 0);
@@ -30,7 +30,7 @@ public class MissileLauncher : Troop
 		explosionAnimation = deathExplosion.AddComponent<ExplosionSpritesheet> ();
 		explosionAppearingVector = new Vector3 (0, 10, 0);
 		animation = troop.AddComponent<SoldierSpritesheet> ();
-		xMove = 0.8f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.DELTA_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = 0.8f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 
 		//-- Initial sprite
 		if (isLeft) {
@@ -52,7 +52,7 @@ public class MissileLauncher : Troop
 		}
 
 		//-- Start off as hidden troops
-		currentState = Parameter.HIDDEN_TROOP;
+		currentState = Parameter.TROOP_WALKING;
 		deathCounter = 0;
 		fired = false;
 
@@ -94,7 +94,7 @@ public class MissileLauncher : Troop
 			deathExplosion.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_RIGHT;
 		}
 
-		currentState = Parameter.HIDDEN_TROOP;
+		currentState = Parameter.TROOP_WALKING;
 		hidden = true;
 	}
 
@@ -115,28 +115,28 @@ public class MissileLauncher : Troop
 
 		switch (currentState) {
 		//-- Play death
-		case Parameter.IN_DEATH:
+		case Parameter.TROOP_DEAD:
 			goMove = false;
 			fromDeathToHidden ();
 			break;
 
 		//-- Play final animation
-		case Parameter.FAILED_FIRING:
+		case Parameter.TROOP_DYING:
 			if (updateAnim) {
 				explosionAnimation.updateTiling ();
 			}
 
 			if (explosionAnimation.isDone == true) {
-				currentState = Parameter.IN_DEATH;
+				currentState = Parameter.TROOP_DEAD;
 			}
 
 			goMove = false;
 			break;
 
 		//-- When in awake state
-		case Parameter.JUST_AWAKE:
+		case Parameter.TROOP_SHOOTING:
 			if ((isLeft && (border.transform.position.x < troop.transform.position.x)) || (!isLeft && (border.transform.position.x > troop.transform.position.x))) {
-				currentState = Parameter.FAILED_FIRING;
+				currentState = Parameter.TROOP_DYING;
 				deathExplosion.transform.position = troop.transform.position + explosionAppearingVector;
 
 				if (isLeft) {
@@ -150,7 +150,7 @@ public class MissileLauncher : Troop
 			break;
 
 		//-- When in hidden state
-		case Parameter.HIDDEN_TROOP:
+		case Parameter.TROOP_WALKING:
 			if (isLeft) {
 				goMove = troop.transform.position.x < (myRacks.transform.position.x - (- 20));
 			} else {
@@ -158,9 +158,9 @@ public class MissileLauncher : Troop
 			}
 
 			if (goMove) {
-				currentState = Parameter.HIDDEN_TROOP;
+				currentState = Parameter.TROOP_WALKING;
 			} else {
-				currentState = Parameter.JUST_AWAKE;
+				currentState = Parameter.TROOP_SHOOTING;
 			}
 			break;
 		}

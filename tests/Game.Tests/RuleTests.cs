@@ -185,20 +185,20 @@ public class RuleTests : GameTest
 		Assert.True(aSoldier.hidden);
 		aSoldier.unhide(5f);
 		Assert.False(aSoldier.hidden);
-		Assert.Equal(Parameter.MOVING, aSoldier.currentState);
+		Assert.Equal(Parameter.TROOP_WALKING, aSoldier.currentState);
 		Vector3 aNearBorder = aSoldier.transform.position;
 		aNearBorder.x = -20;
 		aSoldier.transform.position = aNearBorder;
 
-		for (int i = 0; i < 2000 && aSoldier.currentState != Parameter.IN_DEATH; i++) aSoldier.updatePosition(true);
+		for (int i = 0; i < 2000 && aSoldier.currentState != Parameter.TROOP_DEAD; i++) aSoldier.updatePosition(true);
 		Assert.True(aSoldier.fired);
 		Assert.Equal(5f, GameLoop.lNation.aNetFirePower);
 		Assert.True(aSoldier.transform.position.x > -12);
 		for (int i = 0; i < 100 && !aSoldier.hidden; i++) aSoldier.updatePosition(true);
 		Assert.True(aSoldier.hidden);
-		Assert.Equal(Parameter.HIDDEN_TROOP, aSoldier.currentState);
+		Assert.Equal(Parameter.TROOP_WALKING, aSoldier.currentState);
 		Assert.Equal(GameLoop.lNation.barracks.transform.position + Parameter.TROOP_HIDE_VECTOR_LEFT, aSoldier.transform.position);
-		Assert.Equal(Parameter.MOVING, aSoldier.animation.currentAnimation);
+		Assert.Equal(Parameter.TROOP_WALKING, aSoldier.animation.currentAnimation);
 		Assert.Equal(5f, GameLoop.lNation.aNetFirePower);
 	}
 

@@ -123,10 +123,6 @@ public class Parameter : MonoBehaviour {
 	public const int AIRCRAFT = 4;
 	public const int MISSILE = 5;
 	public const int WMD = 6;
-	public const int ARMORED_VEHICLE_WEAPON_TYPE = 2;
-	public const int HELICOPTER_WEAPON_TYPE = 3;
-	public const int AIRCRAFT_WEAPON_TYPE = 4;
-	public const int MISSILE_LAUNCHER_WEAPON_TYPE = 5;
 	public const int WEAPON_TYPE_COUNT = 7;
 	public const float TROOP_RANGE_SHOOTING = 0.16f;
 	public const float TROOP_RANGE_DYING = 0.075f;
@@ -181,16 +177,8 @@ public class Parameter : MonoBehaviour {
 	public const int TROOP_DYING = 2;
 	public const int TROOP_DEAD = 3;
 	public const int TROOP_RELOADING = 4;
-	public const int FIRING_NO_DELAY = 0;
-	public const int MOVING = 1;
-	public const int FAILED_FIRING = 2;
-	public const int IN_DEATH = 3;
-	public const int STANDING = 4;
-	public const int JUST_AWAKE = 0;
-	public const int HIDDEN_TROOP = 1;
 	
 	public const float TROOP_UPDATE_TIME = 0.04f;
-	public const float DELTA_TIME = 0.04f;
 	public const float TROOP_UPDATE_ANIM_TIME = 0.12f;
 	public const float TROOP_DEATH_TIME = 75f;
 	public const float TROOP_FLYING_DEATH_TIME = 5f;

@@ -55,8 +55,8 @@ public class Troop : MonoBehaviour {
 			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_RIGHT;
 		}
 		
-		currentState = Parameter.HIDDEN_TROOP;
-		animation.currentAnimation = Parameter.MOVING;
+		currentState = Parameter.TROOP_WALKING;
+		animation.currentAnimation = Parameter.TROOP_WALKING;
 		hidden = true;
 	}
 }
