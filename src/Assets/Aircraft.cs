@@ -24,7 +24,7 @@ public class Aircraft : Troop
 
 		animation = troop.AddComponent<SoldierSpritesheet> ();
 
-		xMove = 6.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = Parameter.FIGHTER_SPEED_MODIFIER * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 			
 		//-- Initial sprite
 		if (isLeft) {
@@ -73,16 +73,16 @@ public class Aircraft : Troop
 		yVar = new Vector3 (0, 0, 0);
 
 		if (isLeft) {
-			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.25f * GameLoop.battlefield.troopLeftCount),
+			appropriateScale.Set (troop.transform.localScale.x * (1 - Parameter.FIGHTER_SCALE * GameLoop.battlefield.troopLeftCount),
 				troop.transform.localScale.y, 
-				troop.transform.localScale.z *  (1 - 0.25f * GameLoop.battlefield.troopLeftCount));
-			yVar.Set (0, myRacks.transform.position.y + 42 + 4 * GameLoop.battlefield.troopLeftCount, 10);
+				troop.transform.localScale.z *  (1 - Parameter.FIGHTER_SCALE * GameLoop.battlefield.troopLeftCount));
+			yVar.Set (0, myRacks.transform.position.y + Parameter.FIGHTER_Y_BASE + Parameter.FIGHTER_Y_MODIFIER * GameLoop.battlefield.troopLeftCount, Parameter.FIGHTER_Z_MODIFIER);
 			GameLoop.battlefield.troopLeftCount++;
 		} else {
-			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.25f * GameLoop.battlefield.troopRightCount),
+			appropriateScale.Set (troop.transform.localScale.x * (1 - Parameter.FIGHTER_SCALE * GameLoop.battlefield.troopRightCount),
 				troop.transform.localScale.y, 
-				troop.transform.localScale.z *  (1 - 0.25f * GameLoop.battlefield.troopRightCount));
-			yVar.Set (0, myRacks.transform.position.y + 42 + 4 * GameLoop.battlefield.troopRightCount + 2, 10);
+				troop.transform.localScale.z *  (1 - Parameter.FIGHTER_SCALE * GameLoop.battlefield.troopRightCount));
+			yVar.Set (0, myRacks.transform.position.y + Parameter.FIGHTER_Y_BASE + Parameter.FIGHTER_Y_MODIFIER * GameLoop.battlefield.troopRightCount + 2, Parameter.FIGHTER_Z_MODIFIER);
 			GameLoop.battlefield.troopRightCount++;
 		}
 		yMove = 0.0f;
@@ -132,7 +132,7 @@ public class Aircraft : Troop
 			}
 
 			deathCounter++;
-			if (deathCounter >= 5) {
+			if (deathCounter >= Parameter.TROOP_FLYING_DEATH_TIME) {
 				deathCounter = 0;
 				fromDeathToHidden ();
 			}

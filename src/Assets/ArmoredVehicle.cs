@@ -23,7 +23,7 @@ public class ArmoredVehicle : Troop
 
 		animation = troop.AddComponent<SoldierSpritesheet> ();
 
-		xMove = 0.8f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = Parameter.TANK_SPEED_MODIFIER * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 
 		//-- Initial sprite
 		if (isLeft) {
@@ -32,8 +32,8 @@ public class ArmoredVehicle : Troop
 			troop.renderer.sharedMaterial = (Material)Object.Instantiate (Battlefield.rightTank);
 		}
 
-		imageXScale = 2.8f;
-		imageYScale = 2.25f;
+		imageXScale = Parameter.TANK_X_SCALE;
+		imageYScale = Parameter.TANK_Y_SCALE;
 
 		//-- spritesheet related setup
 		animation.animationSize = Battlefield.animationTank.animationSize;
@@ -64,26 +64,26 @@ public class ArmoredVehicle : Troop
 		yVar = new Vector3 (0, 0, 0);
 
 		if (isLeft) {
-			float incrementCount = 6;
-			float casted = GameLoop.battlefield.tankLeftCount % incrementCount;
-			appropriateScale.Set (troop.transform.localScale.x * (0.7f + (1 - casted / incrementCount) * 0.3f),
+			float incrementCount = Parameter.TANK_SQUAD_COUNT;
+			float rank = GameLoop.battlefield.tankLeftCount % incrementCount;
+			appropriateScale.Set (troop.transform.localScale.x * (Parameter.TANK_BASE_SIZE + (1 - rank / incrementCount) * Parameter.TANK_BASE_REDUCTION),
 				troop.transform.localScale.y, 
-				troop.transform.localScale.z * (0.7f + (1  - casted / incrementCount) * 0.3f));
-			yVar.Set (0, 6 + 3 * (GameLoop.battlefield.tankLeftCount % incrementCount), 0);
+				troop.transform.localScale.z * (Parameter.TANK_BASE_SIZE + (1  - rank / incrementCount) * Parameter.TANK_BASE_REDUCTION));
+			yVar.Set (0, Parameter.TANK_BASE_DISTANCE + Parameter.TANK_ADD_DISTANCE * (GameLoop.battlefield.tankLeftCount % incrementCount), 0);
 			GameLoop.battlefield.tankLeftCount++;
 		} else {
-			float incrementCount = 6;
-			float casted = (GameLoop.battlefield.tankRightCount % incrementCount);
-			appropriateScale.Set (troop.transform.localScale.x * (0.7f + (1 - casted / incrementCount) * 0.3f),
+			float incrementCount = Parameter.TANK_SQUAD_COUNT;
+			float rank = (GameLoop.battlefield.tankRightCount % incrementCount);
+			appropriateScale.Set (troop.transform.localScale.x * (Parameter.TANK_BASE_SIZE + (1 - rank / incrementCount) * Parameter.TANK_BASE_REDUCTION),
 				troop.transform.localScale.y, 
-				troop.transform.localScale.z * (0.7f + (1 - casted / incrementCount) * 0.3f));
-			yVar.Set (0, 6 + 3 * (GameLoop.battlefield.tankRightCount % incrementCount), 0);
+				troop.transform.localScale.z * (Parameter.TANK_BASE_SIZE + (1 - rank / incrementCount) * Parameter.TANK_BASE_REDUCTION));
+			yVar.Set (0, Parameter.TANK_BASE_DISTANCE + Parameter.TANK_ADD_DISTANCE * (GameLoop.battlefield.tankRightCount % incrementCount), 0);
 			GameLoop.battlefield.tankRightCount++;
 		}
 		yMove = 0.0f;
 
-		if (weaponType == 2) {
-			zMove = (yVar.y - 2.2f) / Parameter.TROOP_DEPTH_CHANGE_DIVIDER;
+		if (weaponType == Parameter.ARMORED_VEHICLES) {
+			zMove = (yVar.y - Parameter.TANK_Y_SIZE_ADJUST_DEPTH_MODIFIER) / Parameter.TROOP_DEPTH_CHANGE_DIVIDER;
 		}
 
 		troop.transform.localScale = appropriateScale;
@@ -116,7 +116,7 @@ public class ArmoredVehicle : Troop
 			}
                 
 			deathCounter++;
-			if (deathCounter >= 75) {
+			if (deathCounter >= Parameter.TROOP_DEATH_TIME) {
 				deathCounter = 0;
 				fromDeathToHidden ();
 			}
@@ -147,9 +147,9 @@ public class ArmoredVehicle : Troop
 		//Tank after shooting with no target
 		case Parameter.TROOP_SHOOTING:
 			goMove = false;
-			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_SHOOTING && Random.Range (0, 4) == 0) {
 				fired = true;
-				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_DYING) {
 					//Requires rocket impact 
 					animation.currentAnimation = Parameter.TROOP_DYING;
 					currentState = Parameter.TROOP_DYING;
@@ -169,9 +169,9 @@ public class ArmoredVehicle : Troop
 			break;
 		//Tank moving (with or without target)
 		case Parameter.TROOP_WALKING:
-			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_SHOOTING && Random.Range (0, 4) == 0) {
 				fired = true;
-				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_DYING) {
 					animation.currentAnimation = Parameter.TROOP_DYING;
 					SoundSystem.unitDies (weaponType);
 					currentState = Parameter.TROOP_DYING;

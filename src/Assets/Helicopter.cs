@@ -23,7 +23,7 @@ public class Helicopter : Troop
 
 		animation = troop.AddComponent<SoldierSpritesheet> ();
 
-		xMove = 2.0f * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = Parameter.HELICOPTER_SPEED_MODIFIER * (enemyRacks.transform.position.x - myRacks.transform.position.x) * Parameter.TROOP_UPDATE_TIME / Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 
 		//-- Initial sprite
 		if (isLeft) {
@@ -64,16 +64,16 @@ public class Helicopter : Troop
 		yVar = new Vector3 (0, 0, 0);
 
 		if (isLeft) {
-			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.1f * GameLoop.battlefield.troopLeftCount),
+			appropriateScale.Set (troop.transform.localScale.x * (1 - Parameter.HELICOPTER_SCALE * GameLoop.battlefield.troopLeftCount),
 				troop.transform.localScale.y, 
-				troop.transform.localScale.z *  (1 - 0.1f * GameLoop.battlefield.troopLeftCount));
-			yVar.Set (0, myRacks.transform.position.y + 25 + 5 * GameLoop.battlefield.troopLeftCount, -2);
+				troop.transform.localScale.z *  (1 - Parameter.HELICOPTER_SCALE * GameLoop.battlefield.troopLeftCount));
+			yVar.Set (0, myRacks.transform.position.y + Parameter.HELICOPTER_Y_BASE + Parameter.HELICOPTER_Y_MODIFIER * GameLoop.battlefield.troopLeftCount, Parameter.HELICOPTER_Z_MODIFIER);
 			GameLoop.battlefield.troopLeftCount++;
 		} else {
-			yVar.Set (0, myRacks.transform.position.y + 25 + 5 * GameLoop.battlefield.troopRightCount, -2);
-			appropriateScale.Set (troop.transform.localScale.x * (1 - 0.1f * GameLoop.battlefield.troopRightCount),
+			yVar.Set (0, myRacks.transform.position.y + Parameter.HELICOPTER_Y_BASE + Parameter.HELICOPTER_Y_MODIFIER * GameLoop.battlefield.troopRightCount, Parameter.HELICOPTER_Z_MODIFIER);
+			appropriateScale.Set (troop.transform.localScale.x * (1 - Parameter.HELICOPTER_SCALE * GameLoop.battlefield.troopRightCount),
 				troop.transform.localScale.y, 
-				troop.transform.localScale.z *  (1 - 0.1f * GameLoop.battlefield.troopRightCount));
+				troop.transform.localScale.z *  (1 - Parameter.HELICOPTER_SCALE * GameLoop.battlefield.troopRightCount));
 			GameLoop.battlefield.troopRightCount++;
 		}
 		yMove = 0.0f;
@@ -108,7 +108,7 @@ public class Helicopter : Troop
 			}
 
 			deathCounter++;
-			if (deathCounter >= 5) {
+			if (deathCounter >= Parameter.TROOP_FLYING_DEATH_TIME) {
 				deathCounter = 0;
 				fromDeathToHidden ();
 			}
@@ -125,9 +125,9 @@ public class Helicopter : Troop
 			break;
 		case Parameter.TROOP_SHOOTING:
 			goMove = false;
-			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_SHOOTING && Random.Range (0, 4) == 0) {
 				fired = true;
-				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_DYING) {
 					//Requires rocket impact 
 					animation.currentAnimation = Parameter.TROOP_DYING;
 					currentState = Parameter.TROOP_DYING;
@@ -146,9 +146,9 @@ public class Helicopter : Troop
 			}
 			break;
 		case Parameter.TROOP_WALKING:
-			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.160f && Random.Range (0, 4) == 0) {
+			if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_SHOOTING && Random.Range (0, 4) == 0) {
 				fired = true;
-				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f) {
+				if ((troop.transform.position.x - border.transform.position.x) / (myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_DYING) {
 					//Requires rocket impact 
 					SoundSystem.unitDies (Parameter.HELICOPTER);
 					animation.currentAnimation = Parameter.TROOP_DYING;

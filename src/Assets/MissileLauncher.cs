@@ -64,9 +64,9 @@ public class MissileLauncher : Troop
 		yVar = new Vector3 (0, 0, 0);
 
 		if (isLeft) {
-			yVar.Set (-20, myRacks.transform.position.y + -10, -10);
+			yVar.Set (Parameter.MISSILE_X_LEFT_BASE, myRacks.transform.position.y + Parameter.MISSILE_Y_BASE, Parameter.MISSILE_Z_BASE);
 		} else {
-			yVar.Set (20, myRacks.transform.position.y + -10, -10);
+			yVar.Set (Parameter.MISSILE_X_RIGHT_BASE, myRacks.transform.position.y + Parameter.MISSILE_Y_BASE, Parameter.MISSILE_Z_BASE);
 		}
 
 		yMove = 0.0f;
@@ -152,9 +152,9 @@ public class MissileLauncher : Troop
 		//-- When in hidden state
 		case Parameter.TROOP_WALKING:
 			if (isLeft) {
-				goMove = troop.transform.position.x < (myRacks.transform.position.x - (- 20));
+				goMove = troop.transform.position.x < (myRacks.transform.position.x - Parameter.MISSILE_X_LEFT_BASE);
 			} else {
-				goMove = troop.transform.position.x > (myRacks.transform.position.x - (20));
+				goMove = troop.transform.position.x > (myRacks.transform.position.x - Parameter.MISSILE_X_RIGHT_BASE);
 			}
 
 			if (goMove) {

@@ -30,18 +30,18 @@ public class Infantry : Troop{
 		
 		animation = troop.AddComponent<SoldierSpritesheet>();
 		
-		xMove = (enemyRacks.transform.position.x - myRacks.transform.position.x)*0.04f/Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
+		xMove = (enemyRacks.transform.position.x - myRacks.transform.position.x)*Parameter.TROOP_UPDATE_TIME/Parameter.TIME_TAKEN_TO_REACH_ENEMY_RACKS;
 		
 		
 		
 		if(isLeft){
-			if(weaponType == 0){
+			if(weaponType == Parameter.PISTOL){
 				troop.renderer.sharedMaterial = (Material) Instantiate(Battlefield.leftSoldier1);
 			}else{
 				troop.renderer.sharedMaterial = (Material) Instantiate(Battlefield.leftSoldier2);
 			}
 		}else{
-			if(weaponType == 0){
+			if(weaponType == Parameter.PISTOL){
 				troop.renderer.sharedMaterial = (Material) Instantiate(Battlefield.rightSoldier1);
 			}else{
 				troop.renderer.sharedMaterial = (Material) Instantiate(Battlefield.rightSoldier2);
@@ -66,7 +66,7 @@ public class Infantry : Troop{
 			troop.transform.position = myRacks.transform.position + Parameter.TROOP_HIDE_VECTOR_RIGHT;
 		}
 		
-		currentState = 1;
+		currentState = Parameter.TROOP_WALKING;
 		
 		deathCounter = 0;
 		fired = false;
@@ -81,27 +81,27 @@ public class Infantry : Troop{
 		
 		
 		if(isLeft){
-			yVar.Set(0,-8 + 1.25f * (GameLoop.battlefield.barracksLeftOffset + GameLoop.battlefield.troopLeftCount % 10),(4 - GameLoop.battlefield.barracksLeftOffset)/4 * -10F);
-			float divider = 10;
+			yVar.Set(0,Parameter.TROOP_MIN_BASE_DISTANCE + Parameter.TROOP_ADD_DISTANCE * (GameLoop.battlefield.barracksLeftOffset + GameLoop.battlefield.troopLeftCount % Parameter.TROOP_SQUAD_FITTING_COUNT),(Parameter.BARRACKS_OFFSET - GameLoop.battlefield.barracksLeftOffset)/Parameter.BARRACKS_OFFSET * Parameter.TROOP_IN_FRONT_OF_FLAG);
+			float divider = Parameter.TROOP_SQUAD_FITTING_COUNT;
 			float modr = (GameLoop.battlefield.troopLeftCount) % divider;
-			appropriateScale.Set(troop.transform.localScale.x *(0.75f + (1f - modr/divider)*0.25f), troop.transform.localScale.y,troop.transform.localScale.z *(0.75f + (1f - modr/divider)*0.25f));
+			appropriateScale.Set(troop.transform.localScale.x *(Parameter.TROOP_BASE_SIZE + (1f - modr/divider)*Parameter.TROOP_BASE_REDUCTION), troop.transform.localScale.y,troop.transform.localScale.z *(Parameter.TROOP_BASE_SIZE + (1f - modr/divider)*Parameter.TROOP_BASE_REDUCTION));
 			
 			GameLoop.battlefield.troopLeftCount++;
 			if((GameLoop.battlefield.troopLeftCount) % divider > 5){
-				GameLoop.battlefield.barracksLeftOffset = 4;
+				GameLoop.battlefield.barracksLeftOffset = Parameter.BARRACKS_OFFSET;
 			}else{
 				GameLoop.battlefield.barracksLeftOffset = 0;
 				
 			}
 		}else{
-			yVar.Set(0,-8 + 1.25f*(GameLoop.battlefield.barracksRightOffset + GameLoop.battlefield.troopRightCount % 10),(4 - GameLoop.battlefield.barracksRightOffset)/4*-10f);
-			float divider = 10;
+			yVar.Set(0,Parameter.TROOP_MIN_BASE_DISTANCE + Parameter.TROOP_ADD_DISTANCE*(GameLoop.battlefield.barracksRightOffset + GameLoop.battlefield.troopRightCount % Parameter.TROOP_SQUAD_FITTING_COUNT),(Parameter.BARRACKS_OFFSET - GameLoop.battlefield.barracksRightOffset)/Parameter.BARRACKS_OFFSET*Parameter.TROOP_IN_FRONT_OF_FLAG);
+			float divider = Parameter.TROOP_SQUAD_FITTING_COUNT;
 			float modr = (GameLoop.battlefield.troopRightCount) % divider;
-			appropriateScale.Set(troop.transform.localScale.x *(0.75f + (1f - modr/divider)*0.25f), troop.transform.localScale.y,troop.transform.localScale.z *(0.75f + (1f - modr/divider)*0.25f));
+			appropriateScale.Set(troop.transform.localScale.x *(Parameter.TROOP_BASE_SIZE + (1f - modr/divider)*Parameter.TROOP_BASE_REDUCTION), troop.transform.localScale.y,troop.transform.localScale.z *(Parameter.TROOP_BASE_SIZE + (1f - modr/divider)*Parameter.TROOP_BASE_REDUCTION));
 			
 			GameLoop.battlefield.troopRightCount++;
 			if(GameLoop.battlefield.troopRightCount % divider > 5){
-				GameLoop.battlefield.barracksRightOffset = 4;
+				GameLoop.battlefield.barracksRightOffset = Parameter.BARRACKS_OFFSET;
 			}else{
 				GameLoop.battlefield.barracksRightOffset = 0;
 				
@@ -128,30 +128,30 @@ public class Infantry : Troop{
 		if(updateAnim) animation.updateTiling();
 		
 		switch(currentState){
-		case 3:{
+		case Parameter.TROOP_DEAD:{
 			isOnlyDead = false;
 			if(animation.isDone){
 				animation.resetAnimation();
 			}
 			deathCounter++;
-			if(deathCounter >= 75){
+			if(deathCounter >= Parameter.TROOP_DEATH_TIME){
 				deathCounter =0;
 				fromDeathToHidden();
 			}
 			break;
 		}
-		case 2:{
+		case Parameter.TROOP_DYING:{
 			if(animation.isDone){
-				currentState = 3;
-				animation.currentAnimation = 3;
+				currentState = Parameter.TROOP_DEAD;
+				animation.currentAnimation = Parameter.TROOP_DEAD;
 				animation.resetAnimation();
 			}
 			isOnlyDead = false;
 			break;
 		}
-		case 0:{
+		case Parameter.TROOP_SHOOTING:{
 			isOnlyDead = false;
-			if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.16f && Random.Range(0,4) == 0){
+			if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_SHOOTING && Random.Range(0,4) == 0){
 				if(!fired){
 					fired = true;
 					if(isLeft){
@@ -160,20 +160,20 @@ public class Infantry : Troop{
 						GameLoop.rNation.aNetFirePower += firepower;
 					}
 				}
-				if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f){
+				if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_DYING){
 					SoundSystem.unitDies(weaponType);
-					animation.currentAnimation = 2;
-					currentState = 2;
+					animation.currentAnimation = Parameter.TROOP_DYING;
+					currentState = Parameter.TROOP_DYING;
 				}
 			}else{
 				if(animation.isDone){
 					if(Random.Range(0,3) == 0){
-						animation.currentAnimation = 0;
-						currentState = 0;
+						animation.currentAnimation = Parameter.TROOP_SHOOTING;
+						currentState = Parameter.TROOP_SHOOTING;
 						SoundSystem.troopShoots(weaponType);
 					}else{
-						currentState = 1;
-						animation.currentAnimation = 1;
+						currentState = Parameter.TROOP_WALKING;
+						animation.currentAnimation = Parameter.TROOP_WALKING;
 					}
 					
 					animation.resetAnimation();
@@ -181,9 +181,9 @@ public class Infantry : Troop{
 			}
 			break;
 		}
-		case 1:{
+		case Parameter.TROOP_WALKING:{
 			
-			if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.16f && Random.Range(0,4) == 0){
+			if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_SHOOTING && Random.Range(0,4) == 0){
 				if(!fired){
 					fired = true;
 					if(isLeft){
@@ -192,21 +192,21 @@ public class Infantry : Troop{
 						GameLoop.rNation.aNetFirePower += firepower;
 					}
 				}
-				if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= 0.075f){
+				if((troop.transform.position.x - border.transform.position.x)/(myRacks.transform.position.x - enemyRacks.transform.position.x) <= Parameter.TROOP_RANGE_DYING){
 					SoundSystem.unitDies(weaponType);
-					animation.currentAnimation = 2;
-					currentState = 2;
+					animation.currentAnimation = Parameter.TROOP_DYING;
+					currentState = Parameter.TROOP_DYING;
 				}else{
 					SoundSystem.troopShoots(weaponType);
-					animation.currentAnimation = 0;
-					currentState = 0;
+					animation.currentAnimation = Parameter.TROOP_SHOOTING;
+					currentState = Parameter.TROOP_SHOOTING;
 				}
 			}else{
 				if(animation.isDone){
 					if(Random.Range(0,10) == 0){
 						SoundSystem.troopShoots(weaponType);
-						animation.currentAnimation = 0;
-						currentState = 0;
+						animation.currentAnimation = Parameter.TROOP_SHOOTING;
+						currentState = Parameter.TROOP_SHOOTING;
 					}
 					animation.resetAnimation();
 				}
