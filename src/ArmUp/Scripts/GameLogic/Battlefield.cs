@@ -63,10 +63,10 @@ public class Battlefield : MonoBehaviour
 	public int rightRifleSoldierOnFieldCount;
 	public int currentWeapon;
 
-	private int counter;
-	private int counter2;
-	private int counter3;
-	private int counter4;
+	private int troopUpdateCounter;
+	private int troopAnimationCounter;
+	private int planeUpdateCounter;
+	private int planeAnimationCounter;
 
 	private int leftMissileDelay = 0;
 	private int rightMissileDelay = 0;
@@ -89,10 +89,10 @@ public class Battlefield : MonoBehaviour
 
 	void start()
 	{
-		counter = 0;
-		counter2 = 0;
-		counter3 = 0;
-		counter4 = 0;
+		troopUpdateCounter = 0;
+		troopAnimationCounter = 0;
+		planeUpdateCounter = 0;
+		planeAnimationCounter = 0;
 		currentWeapon = 0;
 	}
 
@@ -170,8 +170,8 @@ public class Battlefield : MonoBehaviour
 
 		initMissiles();
 
-		initInfantries(0);
-		initInfantries(1);
+		initInfantries(Parameter.PISTOL);
+		initInfantries(Parameter.RIFLE);
 		initTanks();
 		initHelicopters();
 		initAircrafts();
@@ -184,60 +184,60 @@ public class Battlefield : MonoBehaviour
 	//update the position of all troops
 	public void UpdateBattlefield()
 	{
-		counter++;
-		counter2++;
+		troopUpdateCounter++;
+		troopAnimationCounter++;
 
-		if(counter >= 0.04f / Parameter.FIXED_UPDATE_RATE) 
+		if(troopUpdateCounter >= Parameter.TROOP_UPDATE_TIME / Parameter.FIXED_UPDATE_RATE) 
 		
 		{
-			counter = 0;
+			troopUpdateCounter = 0;
 			foreach(Infantry inf in leftPistolInfantry)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(Infantry inf in leftRifleInfantry)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(ArmoredVehicle inf in leftTanks)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(Helicopter inf in leftChoppaaas)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(MissileLauncher inf in leftLaunchers)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(Infantry inf in rightPistolInfantry)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(Infantry inf in rightRifleInfantry)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(ArmoredVehicle inf in rightTanks)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(Helicopter inf in rightChoppaaas)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(MissileLauncher inf in rightLaunchers)
 			{
-				inf.updatePosition(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			updatePlanes();
 			updatePlanes();
 
-			if(counter2 >= 0.12f / Parameter.FIXED_UPDATE_RATE)
+			if(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE)
 			{
 				
-				counter2 = 0;
+				troopAnimationCounter = 0;
 			}
 
 		}
@@ -246,15 +246,15 @@ public class Battlefield : MonoBehaviour
 
 	public void updatePlanes()
 	{
-		counter3++;
-		counter4++;
+		planeUpdateCounter++;
+		planeAnimationCounter++;
 
-		if(counter3 >= 0.04f / Parameter.FIXED_UPDATE_RATE)
+		if(planeUpdateCounter >= Parameter.TROOP_UPDATE_TIME / Parameter.FIXED_UPDATE_RATE)
 		{
-			counter3 = 0;
+			planeUpdateCounter = 0;
 			foreach(Aircraft inf in leftPlanes)
 			{
-				inf.updatePosition(counter4 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 				if(!inf.hidden)
 				{
 					GameLoop.rightIsBombed = true;
@@ -262,17 +262,17 @@ public class Battlefield : MonoBehaviour
 			}
 			foreach(Aircraft inf in rightPlanes)
 			{
-				inf.updatePosition(counter4 >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				inf.updatePosition(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 				if(!inf.hidden)
 				{
 					GameLoop.leftIsBombed = true;
 				}
 			}
-			updateMissiles(counter4);
+			updateMissiles(planeAnimationCounter);
 			
-			if(counter4 >= 0.12f / Parameter.FIXED_UPDATE_RATE)
+			if(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE)
 			{
-				counter4 = 0;
+				planeAnimationCounter = 0;
 			}
 			
 		}
@@ -280,7 +280,7 @@ public class Battlefield : MonoBehaviour
 
 	
 	//updating missiles = bombs = aircraftMissiles
-	private void updateMissiles(int counta)
+	private void updateMissiles(int animationCounter)
 	{
 		leftMissileDelay ++;
 		rightMissileDelay ++;
@@ -290,7 +290,7 @@ public class Battlefield : MonoBehaviour
 		{
 			if(bom.isActive)
 			{
-				bom.updatePosition(counta >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				bom.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 
@@ -298,7 +298,7 @@ public class Battlefield : MonoBehaviour
 		{
 			if(bom.isActive)
 			{
-				bom.updatePosition(counta >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				bom.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 
@@ -306,14 +306,14 @@ public class Battlefield : MonoBehaviour
 
 		foreach(Missile miss in leftMissiles)
 		{
-			if(miss.waitingToBeShot && leftLaunchers[0].currentState == 0 && leftMissileDelay > 20)
+			if(miss.waitingToBeShot && leftLaunchers[0].currentState == Parameter.TROOP_SHOOTING && leftMissileDelay > Parameter.MISSILE_DELAY)
 			{
                 leftMissileDelay = 0;
 				miss.sendMissile(leftLaunchers[0].transform);
 			}
 			if(miss.isActive)
 			{
-				miss.updatePosition(counta >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				miss.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 
@@ -321,20 +321,20 @@ public class Battlefield : MonoBehaviour
 		{
 			if(bom.isActive)
 			{
-				bom.updatePosition(counta >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				bom.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 		
 		foreach(Missile miss in rightMissiles)
         {
-            if (miss.waitingToBeShot && rightLaunchers[0].currentState == 0 && rightMissileDelay > 20)
+            if (miss.waitingToBeShot && rightLaunchers[0].currentState == Parameter.TROOP_SHOOTING && rightMissileDelay > Parameter.MISSILE_DELAY)
 			{
                 rightMissileDelay = 0;
                 miss.sendMissile(rightLaunchers[0].transform);
 			}
 			if(miss.isActive)
 			{
-				miss.updatePosition(counta >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				miss.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 		
@@ -342,7 +342,7 @@ public class Battlefield : MonoBehaviour
 		{
 			if(bom.isActive)
 			{
-				bom.updatePosition(counta >= 0.12f / Parameter.FIXED_UPDATE_RATE);
+				bom.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 	}
@@ -394,7 +394,7 @@ public class Battlefield : MonoBehaviour
 		{
 			foreach(Aircraft cft in rightPlanes)
 			{
-				if(cft.currentState != 3 
+				if(cft.currentState != Parameter.TROOP_DEAD 
 				   && !cft.hidden && !cft.beyondBorder())
 				{
 					foreach(AircraftMissile missile in leftAircraftMissiles)
@@ -414,7 +414,7 @@ public class Battlefield : MonoBehaviour
 		{
 			foreach(Aircraft cft in leftPlanes)
 			{
-				if(cft.currentState != 3 
+				if(cft.currentState != Parameter.TROOP_DEAD 
 				   && !cft.hidden && !cft.beyondBorder())
 				{
 					foreach(AircraftMissile missile in rightAircraftMissiles)
@@ -439,7 +439,7 @@ public class Battlefield : MonoBehaviour
 	private void initInfantries(int type)
 	{
 
-		if(type == 0)
+		if(type == Parameter.PISTOL)
 		{
 			leftPistolInfantry = new List<Infantry>();
 			rightPistolInfantry = new List<Infantry>();
@@ -452,9 +452,9 @@ public class Battlefield : MonoBehaviour
 		}
 
 		
-		for(int i = 0; i < 25; i++)
+		for(int i = 0; i < Parameter.TROOP_SQUAD_COUNT; i++)
 		{
-			for(int j = 0; j < 1; j++)
+			for(int j = 0; j < Parameter.TROOP_SQUAD_SIZE; j++)
 			{
 				GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 				GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -464,22 +464,22 @@ public class Battlefield : MonoBehaviour
 
 
 
-				Infantry thisisnotareal = leftNew.AddComponent<Infantry>();
-				Infantry thisNeitherIsThis = rightNew.AddComponent<Infantry>();
+				Infantry left = leftNew.AddComponent<Infantry>();
+				Infantry right = rightNew.AddComponent<Infantry>();
 
-				thisisnotareal.init(leftRacks, rightRacks, border, true, leftNew, type); //left  
-				thisNeitherIsThis.init(rightRacks, leftRacks, border, false, rightNew, type); //right
+				left.init(leftRacks, rightRacks, border, true, leftNew, type); //left  
+				right.init(rightRacks, leftRacks, border, false, rightNew, type); //right
 
 
-				if(type == 0)
+				if(type == Parameter.PISTOL)
 				{
-					leftPistolInfantry.Add(thisisnotareal);
-					rightPistolInfantry.Add(thisNeitherIsThis);
+					leftPistolInfantry.Add(left);
+					rightPistolInfantry.Add(right);
 				}
 				else
 				{
-					leftRifleInfantry.Add(thisisnotareal);
-					rightRifleInfantry.Add(thisNeitherIsThis);
+					leftRifleInfantry.Add(left);
+					rightRifleInfantry.Add(right);
 				}
 			}		
 		}
@@ -497,9 +497,9 @@ public class Battlefield : MonoBehaviour
 		rightTanks = new List<ArmoredVehicle>();
 		
 
-		for(int i = 0; i < 6; i++)
+		for(int i = 0; i < Parameter.TANK_SQUAD_COUNT; i++)
 		{
-			for(int j = 0; j < 1; j++)
+			for(int j = 0; j < Parameter.TANK_SQUAD_SIZE; j++)
 			{
 				GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 				GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -534,9 +534,9 @@ public class Battlefield : MonoBehaviour
 		rightChoppaaas = new List<Helicopter>();
 		
 		
-		for(int i = 0; i < 2; i++)
+		for(int i = 0; i < Parameter.HELICOPTER_SQUAD_COUNT; i++)
 		{
-			for(int j = 0; j < 1; j++)
+			for(int j = 0; j < Parameter.HELICOPTER_SQUAD_SIZE; j++)
 			{
 				GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 				GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -570,9 +570,9 @@ public class Battlefield : MonoBehaviour
 		rightPlanes = new List<Aircraft>();
 		
 		
-		for(int i = 0; i < 2; i++)
+		for(int i = 0; i < Parameter.FIGHTER_SQUAD_COUNT; i++)
 		{
-			for(int j = 0; j < 1; j++)
+			for(int j = 0; j < Parameter.FIGHTER_SQUAD_SIZE; j++)
 			{
 				GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 				GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -604,9 +604,9 @@ public class Battlefield : MonoBehaviour
 		rightLaunchers = new List<MissileLauncher>();
 		
 		
-		for(int i = 0; i < 1; i++)
+		for(int i = 0; i < Parameter.MISSILE_SQUAD_COUNT; i++)
 		{
-			for(int j = 0; j < 1; j++)
+			for(int j = 0; j < Parameter.MISSILE_SQUAD_SIZE; j++)
 			{
 				GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 				GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -632,7 +632,7 @@ public class Battlefield : MonoBehaviour
 	private void initMissiles()
 	{
 
-		for(int i = 0; i < 4; i++)
+		for(int i = 0; i < Parameter.MISSILES_COUNT; i++)
 		{
 			GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 			GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -664,7 +664,7 @@ public class Battlefield : MonoBehaviour
 
 
 
-		for(int i = 0; i < 4; i++)
+		for(int i = 0; i < Parameter.MISSILES_COUNT; i++)
 		{
 			GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 			GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -694,7 +694,7 @@ public class Battlefield : MonoBehaviour
 			rightAircraftMissiles.Add(missileR);
 		}
 
-		for(int i = 0; i < 4; i++)
+		for(int i = 0; i < Parameter.MISSILES_COUNT; i++)
 		{
 			GameObject leftNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
 			GameObject rightNew = GameObject.CreatePrimitive(PrimitiveType.Plane);
