@@ -22,7 +22,7 @@ public class AircraftMissile : MonoBehaviour{
 		missile = m;
 		isActive = false;
 		isExploding = false;
-		hideVector = new Vector3(racks.transform.position.x, racks.transform.position.y, racks.transform.position.z + 100);
+		hideVector = new Vector3(racks.transform.position.x, racks.transform.position.y, racks.transform.position.z + Parameter.MISSILE_Z_HIDER);
 		newPosition = new Vector3(hideVector.x, hideVector.y, hideVector.z);
 		if(isLeft){
 			missile.renderer.sharedMaterial = (Material) Instantiate(Battlefield.leftMissile);
@@ -52,30 +52,30 @@ public class AircraftMissile : MonoBehaviour{
 	
 	public void updatePosition(bool updateAnim){
 		if(updateAnimation(updateAnim)){
-			if(Mathf.Abs(targetPosition.x - missile.transform.position.x) < 4){ 
+			if(Mathf.Abs(targetPosition.x - missile.transform.position.x) < Parameter.MISSILE_X_SPEED){ 
 				xMove = targetPosition.x - missile.transform.position.x; 
 			}else if(targetPosition.x - missile.transform.position.x < 0){ 
-				xMove = -4;
+				xMove = -Parameter.MISSILE_X_SPEED;
 			}else{
-				xMove = 4;
+				xMove = Parameter.MISSILE_X_SPEED;
 			}
 			
 			
-			if(Mathf.Abs(targetPosition.y - missile.transform.position.y) < 8){ 
+			if(Mathf.Abs(targetPosition.y - missile.transform.position.y) < Parameter.MISSILE_Y_SPEED){ 
 				yMove = targetPosition.y - missile.transform.position.y; 
 			}else if(targetPosition.y - missile.transform.position.y < 0){ 
-				yMove = -8;
+				yMove = -Parameter.MISSILE_Y_SPEED;
 			}else{
-				yMove = 8;
+				yMove = Parameter.MISSILE_Y_SPEED;
 			}
 			
 			
-			if(Mathf.Abs(targetPosition.z - missile.transform.position.z) < 8){ 
+			if(Mathf.Abs(targetPosition.z - missile.transform.position.z) < Parameter.MISSILE_Z_SPEED){ 
 				zMove = targetPosition.z - missile.transform.position.z; 
 			}else if(targetPosition.z - missile.transform.position.z < 0){ 
-				zMove = -8;
+				zMove = -Parameter.MISSILE_Z_SPEED;
 			}else{
-				zMove = 8;
+				zMove = Parameter.MISSILE_Z_SPEED;
 			}
 			
 			newPosition.Set(missile.transform.position.x + xMove, missile.transform.position.y + yMove, missile.transform.position.z + zMove);		
@@ -98,9 +98,9 @@ public class AircraftMissile : MonoBehaviour{
 		target = targ;
 		targetPosition = targPos;
 		
-		xMove = (targetPosition.x - missile.transform.position.x)*0.04f/3;
-		yMove = (targetPosition.y - missile.transform.position.y)*0.04f/3;
-		zMove = (targetPosition.z - missile.transform.position.z)*0.04f/3;
+		xMove = (targetPosition.x - missile.transform.position.x)*Parameter.TROOP_UPDATE_TIME/3;
+		yMove = (targetPosition.y - missile.transform.position.y)*Parameter.TROOP_UPDATE_TIME/3;
+		zMove = (targetPosition.z - missile.transform.position.z)*Parameter.TROOP_UPDATE_TIME/3;
 	}
 	
 	private bool updateAnimation(bool updateAnim){
@@ -116,8 +116,8 @@ public class AircraftMissile : MonoBehaviour{
 					missile.transform.position = newPosition;
 					isExploding = true;
 					if(target != null && target.GetComponent<Troop>() != null && Random.Range(0f,1f) < 0.4f){
-						target.GetComponent<Troop>().currentState = 2;
-						target.GetComponent<Troop>().animation.currentAnimation = 2;
+						target.GetComponent<Troop>().currentState = Parameter.TROOP_DYING;
+						target.GetComponent<Troop>().animation.currentAnimation = Parameter.TROOP_DYING;
 						SoundSystem.missileExploding();
 					}
 				}else{

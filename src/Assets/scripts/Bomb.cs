@@ -23,7 +23,7 @@ public class Bomb : MonoBehaviour{
 		bomb = b;
 		isActive = false;
 		isExploding = false;
-		hideVector = new Vector3(racks.transform.position.x, racks.transform.position.y, racks.transform.position.z + 100);
+		hideVector = new Vector3(racks.transform.position.x, racks.transform.position.y, racks.transform.position.z + Parameter.MISSILE_Z_HIDER);
 		newPosition = new Vector3(hideVector.x, hideVector.y, hideVector.z);
 		if(isLeft){
 			bomb.renderer.sharedMaterial = (Material) Instantiate(Battlefield.leftBomb);
@@ -47,30 +47,30 @@ public class Bomb : MonoBehaviour{
 	
 	public void updatePosition(bool updateAnim){
 		if(updateAnimation(updateAnim)){
-			if(Mathf.Abs(targetPosition.x - bomb.transform.position.x) < 3){ 
+			if(Mathf.Abs(targetPosition.x - bomb.transform.position.x) < Parameter.BOMB_X_SPEED){ 
 				xMove = targetPosition.x - bomb.transform.position.x; 
 			}else if(targetPosition.x - bomb.transform.position.x < 0){ 
-				xMove = -3;
+				xMove = -Parameter.BOMB_X_SPEED;
 			}else{
-				xMove = 3;
+				xMove = Parameter.BOMB_X_SPEED;
 			}
 			
 			
-			if(Mathf.Abs(targetPosition.y - bomb.transform.position.y) < 3){ 
+			if(Mathf.Abs(targetPosition.y - bomb.transform.position.y) < Parameter.BOMB_Y_SPEED){ 
 				yMove = targetPosition.y - bomb.transform.position.y; 
 			}else if(targetPosition.y - bomb.transform.position.y < 0){ 
-				yMove = -3;
+				yMove = -Parameter.BOMB_Y_SPEED;
 			}else{
-				yMove = 3;
+				yMove = Parameter.BOMB_Y_SPEED;
 			}
 			
 			
-			if(Mathf.Abs(targetPosition.z - bomb.transform.position.z) < 3){ 
+			if(Mathf.Abs(targetPosition.z - bomb.transform.position.z) < Parameter.BOMB_Z_SPEED){ 
 				zMove = targetPosition.z - bomb.transform.position.z; 
 			}else if(targetPosition.z - bomb.transform.position.z < 0){ 
-				zMove = -3;
+				zMove = -Parameter.BOMB_Z_SPEED;
 			}else{
-				zMove = 3;
+				zMove = Parameter.BOMB_Z_SPEED;
 			}
 			
 			newPosition.Set(bomb.transform.position.x + xMove, bomb.transform.position.y + yMove, bomb.transform.position.z + zMove);		
@@ -93,9 +93,9 @@ public class Bomb : MonoBehaviour{
 		target = targ;
 		targetPosition = targPos;
 		
-		xMove = (targetPosition.x - bomb.transform.position.x)*0.04f/3;
-		yMove = (targetPosition.y - bomb.transform.position.y)*0.04f/3;
-		zMove = (targetPosition.z - bomb.transform.position.z)*0.04f/3;
+		xMove = (targetPosition.x - bomb.transform.position.x)*Parameter.TROOP_UPDATE_TIME/3;
+		yMove = (targetPosition.y - bomb.transform.position.y)*Parameter.TROOP_UPDATE_TIME/3;
+		zMove = (targetPosition.z - bomb.transform.position.z)*Parameter.TROOP_UPDATE_TIME/3;
 	}
 	
 	private bool updateAnimation(bool updateAnim){
@@ -122,8 +122,8 @@ public class Bomb : MonoBehaviour{
 						isExploding = true;
 						SoundSystem.bombExploding();
 						if(target != null && target.GetComponent<Troop>() != null){
-							target.GetComponent<Troop>().currentState = 2;
-							target.GetComponent<Troop>().animation.currentAnimation = 2;	
+							target.GetComponent<Troop>().currentState = Parameter.TROOP_DYING;
+							target.GetComponent<Troop>().animation.currentAnimation = Parameter.TROOP_DYING;	
 						}
 					}
 				}

@@ -25,7 +25,7 @@ public class Missile : MonoBehaviour{
 		waitingToBeShot = false;
 		isExploding = false;
 		
-		hideVector = new Vector3(racks.transform.position.x,racks.transform.position.y,racks.transform.position.z + 100f);
+		hideVector = new Vector3(racks.transform.position.x,racks.transform.position.y,racks.transform.position.z + Parameter.MISSILE_Z_HIDER);
 		newPosition = new Vector3 (hideVector.x, hideVector.y, hideVector.z);
 		
 		if (isLeft) {
@@ -68,13 +68,13 @@ public class Missile : MonoBehaviour{
 			
 			
 			if (isLeft) {
-				missile.transform.Rotate(0,(125 / maxHeight),0);
+				missile.transform.Rotate(0,(Parameter.MISSILE_ROTATION_BASE / maxHeight),0);
 			} else {
-				missile.transform.Rotate(0,(-125 / maxHeight),0);
+				missile.transform.Rotate(0,(-Parameter.MISSILE_ROTATION_BASE / maxHeight),0);
 			}
 			
 			
-			yMove -= 0.18f;
+			yMove += Parameter.MISSILE_Y_GRAVITY_EFFECT;
 		}
 		
 	}
@@ -106,14 +106,14 @@ public class Missile : MonoBehaviour{
 		float randomY = Random.Range(-20f, 20f);
 		if (isLeft) {
 			targetPosition = new Vector3(Random.Range(GameLoop.border.border.transform.position.x + 50f, GameLoop.border.border.transform.position.x + 100f), randomY,  missile.transform.position.z + randomY / Parameter.TROOP_DEPTH_CHANGE_DIVIDER);
-			maxHeight = (targetPosition.x - t.position.x) / 3.0f;
-			xMove = 3;
+			maxHeight = (targetPosition.x - t.position.x) / Parameter.MISSILE_GROUND_X_SPEED;
+			xMove = Parameter.MISSILE_GROUND_X_SPEED;
 		} else {
 			targetPosition = new Vector3(Random.Range(GameLoop.border.border.transform.position.x - 50f, GameLoop.border.border.transform.position.x - 100f), randomY,  missile.transform.position.z + randomY / Parameter.TROOP_DEPTH_CHANGE_DIVIDER);
-			maxHeight = (t.position.x - targetPosition.x) / 3.0f;
-			xMove = -3;
+			maxHeight = (t.position.x - targetPosition.x) / Parameter.MISSILE_GROUND_X_SPEED;
+			xMove = -Parameter.MISSILE_GROUND_X_SPEED;
 		}
-		yMove = 0.1f * maxHeight;
+		yMove = Parameter.MISSILE_Y_INITIAL_BASE_SPEED * maxHeight;
 		zMove = -0.05f;
 	}
 	
