@@ -115,7 +115,7 @@ public class News : MonoBehaviour {
 	}
 	
 	public void updateStatus(bool pUpdateMainNews) {
-		if(GameLoop.aView == 5) {
+		if(GameLoop.aView == Parameter.NEWS_SCREEN) {
 			if(aMainNewsBoxObject.transform.position.y > 104) {
 				aMainNewsBoxObject.transform.Translate(0, 0, -1.5f);
 			} else {

@@ -562,7 +562,7 @@ public class SoundSystem : MonoBehaviour
 	{
 		if(!nukeOngoing)
 		{
-			if(GameLoop.aView == 1 || (GameLoop.aView == 2 && GameLoop.leftIsBombed) || (GameLoop.aView == 3 && GameLoop.rightIsBombed))
+			if(GameLoop.aView == Parameter.MAIN_SCREEN || (GameLoop.aView == Parameter.LNATION_SCREEN && GameLoop.leftIsBombed) || (GameLoop.aView == Parameter.RNATION_SCREEN && GameLoop.rightIsBombed))
 			{
 				bombExplodeMix.mixAndPlaySound();
 			}
@@ -1083,7 +1083,7 @@ public class SoundSystem : MonoBehaviour
 
 		switch(pView)
 		{
-		case 2:
+		case Parameter.LNATION_SCREEN:
 			// Eliminate the top screen sound
 			notOnTopScreen();
 			
@@ -1091,7 +1091,7 @@ public class SoundSystem : MonoBehaviour
 			
 			turnDownMainScreenVolume();
 			break;
-		case 3:
+		case Parameter.RNATION_SCREEN:
 			// Eliminate the top screen sound
 			notOnTopScreen();
 			
@@ -1099,24 +1099,24 @@ public class SoundSystem : MonoBehaviour
 			
 			turnDownMainScreenVolume();
 			break;
-		case 4:
+		case Parameter.FACTORY_SCREEN:
 			// Eliminate the top screen sound
 			notOnTopScreen();
 			
-			if(pPrevView == 1)
+			if(pPrevView == Parameter.MAIN_SCREEN)
 			{
 				turnDownMainScreenVolume();
 			}
-			else if(pPrevView == 2)
+			else if(pPrevView == Parameter.LNATION_SCREEN)
 			{
 				turnDownCityScreenVolume(GameLoop.lNation);
 			}
-			else if(pPrevView == 3)
+			else if(pPrevView == Parameter.RNATION_SCREEN)
 			{
 				turnDownCityScreenVolume(GameLoop.rNation);
 			}
 			break;
-		case 1:
+		case Parameter.MAIN_SCREEN:
 			// Eliminate the top screen sound
 			notOnTopScreen();
 			
@@ -1124,21 +1124,21 @@ public class SoundSystem : MonoBehaviour
 			turnDownCityScreenVolume(GameLoop.lNation);
 			turnDownCityScreenVolume(GameLoop.rNation);
 			break;
-		case 5:
+		case Parameter.NEWS_SCREEN:
 			if(!topScreenMusic.isPlaying)
 			{
 				topScreenMusic.Play();
 			}
 			
-			if(pPrevView == 1)
+			if(pPrevView == Parameter.MAIN_SCREEN)
 			{
 				turnDownMainScreenVolume();
 			}
-			else if(pPrevView == 2)
+			else if(pPrevView == Parameter.LNATION_SCREEN)
 			{
 				turnDownCityScreenVolume(GameLoop.lNation);
 			}
-			else if(pPrevView == 3)
+			else if(pPrevView == Parameter.RNATION_SCREEN)
 			{
 				turnDownCityScreenVolume(GameLoop.rNation);
 			}
@@ -1175,7 +1175,7 @@ public class SoundSystem : MonoBehaviour
 		}
 		
 		
-		if(GameLoop.aView == 3 || GameLoop.aView == 2) // from City Screen 
+		if(GameLoop.aView == Parameter.RNATION_SCREEN || GameLoop.aView == Parameter.LNATION_SCREEN) // from City Screen 
 		{
 			if(currentGameplayMusic.volume < 0.25f)
 			{

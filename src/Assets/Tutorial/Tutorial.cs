@@ -454,7 +454,7 @@ public class Tutorial : MonoBehaviour {
 			//HOME (11)
 				if ((str >= 11)&&(str < 17))
 				{
-					if (GameLoop.aView != 1)
+					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 					current = current.nextStep[1];
 					bHasNextButton = current.hasNextButton();
@@ -465,14 +465,14 @@ public class Tutorial : MonoBehaviour {
             //BACK->RESEARCH
 				if (str == 18)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
 				
 						pop();
 					}
-					else if (GameLoop.aView != 1)
+					else if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 					current = current.nextStep[1];
 					bHasNextButton = current.hasNextButton();
@@ -483,7 +483,7 @@ public class Tutorial : MonoBehaviour {
 			
 				if (str == 21)
 				{
-					if (GameLoop.aView == 1)
+					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -497,7 +497,7 @@ public class Tutorial : MonoBehaviour {
 				//SELECT (101 - 150)
 				if (str == 101)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						if (GameLoop.factory.aResearch.weaponIsSelected())
 						{
@@ -517,7 +517,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 150)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -543,7 +543,7 @@ public class Tutorial : MonoBehaviour {
 					}
 					else //PURCHASE FAILED
 					{
-					if (GameLoop.aView != 4)
+					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -559,7 +559,7 @@ public class Tutorial : MonoBehaviour {
 				if (str == 300)
 				{
 					
-					if (GameLoop.aView != 4)
+					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -583,7 +583,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 350)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -615,7 +615,7 @@ public class Tutorial : MonoBehaviour {
 						bHasNextButton = current.hasNextButton();
 						pop();
 					}
-					else if (GameLoop.aView != 4)
+					else if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -626,7 +626,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 450)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -646,7 +646,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 451)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -676,7 +676,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 						}
 						
-					else if (GameLoop.aView != 4)
+					else if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -694,7 +694,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 						}
 						
-					else if (GameLoop.aView != 4)
+					else if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -710,7 +710,7 @@ public class Tutorial : MonoBehaviour {
 			//HOME(600);
 			if (str == 600)
 			{
-						if (GameLoop.aView == 1)
+						if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
 							current = current.nextStep[0];
 							bHasNextButton = current.hasNextButton();
@@ -732,7 +732,7 @@ public class Tutorial : MonoBehaviour {
 						
 					setVisibility(false);
 				}
-				else if (GameLoop.aView != 1)
+				else if (GameLoop.aView != Parameter.MAIN_SCREEN)
                 {
                     pop();
                     setVisibility(false);
@@ -751,7 +751,7 @@ public class Tutorial : MonoBehaviour {
 			{
 				if (str == 1001)
 				{
-					if ((GameLoop.lNation.aNetFirePower <= 0 && GameLoop.rNation.aNetFirePower <= 0) || GameLoop.aView != 1)
+					if ((GameLoop.lNation.aNetFirePower <= 0 && GameLoop.rNation.aNetFirePower <= 0) || GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 					    setVisibility(false);
 					}
@@ -765,7 +765,7 @@ public class Tutorial : MonoBehaviour {
 				//YOU REACHED ROUND
 				if (str == 1011)
 				{
-					if (GameLoop.aView != 1)
+					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 					    setVisibility(false);
 					}
@@ -787,7 +787,7 @@ public class Tutorial : MonoBehaviour {
 						setVisibility(true);
 					}
 
-					if (aBox.renderer.enabled && GameLoop.aView == 4)
+					if (aBox.renderer.enabled && GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -801,7 +801,7 @@ public class Tutorial : MonoBehaviour {
 				//INTEREST
 				if (str == 1031)
 				{
-					if (GameLoop.aView != 4)
+					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[2];
 						bHasNextButton = current.hasNextButton();
@@ -834,7 +834,7 @@ public class Tutorial : MonoBehaviour {
 				//HOW TO ENHANCE
 				if (str == 1041)
 				{
-					if (GameLoop.aView != 4)
+					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -866,7 +866,7 @@ public class Tutorial : MonoBehaviour {
 				//DISPLAY RATING
 				if (str == 1042)
 				{
-					if (GameLoop.aView != 4)
+					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -890,7 +890,7 @@ public class Tutorial : MonoBehaviour {
 				//READY //go back to empty space
 				if (str == 1050)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -906,7 +906,7 @@ public class Tutorial : MonoBehaviour {
 			//RESEARCH NATION
 			if (str == 1101)
                 {
-						if (GameLoop.aView == 1)
+						if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
 							current = current.nextStep[0];
 							bHasNextButton = current.hasNextButton();
@@ -930,7 +930,7 @@ public class Tutorial : MonoBehaviour {
 						setVisibility(true);
 					}
 					
-					if (aBox.renderer.enabled && GameLoop.aView == 4)
+					if (aBox.renderer.enabled && GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -943,7 +943,7 @@ public class Tutorial : MonoBehaviour {
 			//WHICH NATION 2
 				if (str == 1150)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
@@ -958,7 +958,7 @@ public class Tutorial : MonoBehaviour {
 					
 					if ((GameLoop.lNation.aWeaponInterest >= 25)&&(GameLoop.rNation.aWeaponInterest >=25))
 					{
-						if (GameLoop.aView == 1)
+						if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
 							//get render swipe hands variable
 							renderSwipeHands = true;
@@ -969,7 +969,7 @@ public class Tutorial : MonoBehaviour {
 						}
 					}
 					
-					else if (GameLoop.aView != 4)
+					else if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -980,19 +980,19 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1201)
 				{
-					if (GameLoop.aView == 1)
+					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
 							//get render swipe hands variable
 							renderSwipeHands = true;
 							if (!aBox.renderer.enabled) pop();
 						}
-					else if (GameLoop.aView == 2)
+					else if (GameLoop.aView == Parameter.LNATION_SCREEN)
 					{
 						current = current.nextStep[0];
 						bHasNextButton = current.hasNextButton();
 						pop();
 					}		
-					else if (GameLoop.aView == 3)
+					else if (GameLoop.aView == Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 						bHasNextButton = current.hasNextButton();
@@ -1012,7 +1012,7 @@ public class Tutorial : MonoBehaviour {
 		{
 				if (str == 1250)
 				{
-					if (GameLoop.aView == 4)
+					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
 						current = current.nextStep[0];
 									
@@ -1026,7 +1026,7 @@ public class Tutorial : MonoBehaviour {
 				//SWIPING ANYWHERE
 				if (str == 1301)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1038,7 +1038,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1302)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1050,7 +1050,7 @@ public class Tutorial : MonoBehaviour {
 			
 				if (str == 1307)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1062,7 +1062,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1308)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1092,7 +1092,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[2];
 					
@@ -1122,7 +1122,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[2];
 					
@@ -1144,7 +1144,7 @@ public class Tutorial : MonoBehaviour {
 				//BOXING1
 				if (str == 1405)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1156,7 +1156,7 @@ public class Tutorial : MonoBehaviour {
 				//BOXING2
 				if (str == 1406)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1168,7 +1168,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1415)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1182,7 +1182,7 @@ public class Tutorial : MonoBehaviour {
 				{
 				if (str == 1416)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1203,7 +1203,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1224,7 +1224,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1241,7 +1241,7 @@ public class Tutorial : MonoBehaviour {
 				{
 				if (str == 1435)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1253,7 +1253,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1436)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1267,7 +1267,7 @@ public class Tutorial : MonoBehaviour {
 				{
 				if (str == 1445)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1279,7 +1279,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1446)
 				{
-					if (GameLoop.aView != 2 && GameLoop.aView != 3)
+					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1294,7 +1294,7 @@ public class Tutorial : MonoBehaviour {
 			{
 				if (str == 1450)
 				{
-					if (GameLoop.aView == 2)
+					if (GameLoop.aView == Parameter.LNATION_SCREEN)
 					{
 						current = current.nextStep[0];
 					
@@ -1302,7 +1302,7 @@ public class Tutorial : MonoBehaviour {
 						
 						pop();
 					}
-					if (GameLoop.aView == 3)
+					if (GameLoop.aView == Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1314,7 +1314,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1501)
 				{
-					if (GameLoop.aView == 1)
+					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 					{
 						current = current.nextStep[0];
 					
@@ -1333,7 +1333,7 @@ public class Tutorial : MonoBehaviour {
 			{
 				if (str == 1550)
 				{
-					if (GameLoop.aView == 1)
+					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 					{
 						current = current.nextStep[0];
 					
@@ -1345,7 +1345,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1701)
 				{
-					if (GameLoop.aView != 1)
+					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1357,7 +1357,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 1801)
 				{
-					if (GameLoop.aView != 1)
+					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1373,7 +1373,7 @@ public class Tutorial : MonoBehaviour {
 				if (str == 2001)
 				{
 					//back to mainhome
-					if (GameLoop.aView == 5)
+					if (GameLoop.aView == Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[0];
 					
@@ -1381,7 +1381,7 @@ public class Tutorial : MonoBehaviour {
 						
 						pop();
 					}
-					else if (GameLoop.aView != 1)
+					else if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1393,7 +1393,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 2050)
 				{
-					if (GameLoop.aView == 5)
+					if (GameLoop.aView == Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[0];
 					
@@ -1405,7 +1405,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 2051)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 						{
 							current = current.nextStep[1];
 					
@@ -1421,7 +1421,7 @@ public class Tutorial : MonoBehaviour {
 		{
 			if (str == 2061)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1433,7 +1433,7 @@ public class Tutorial : MonoBehaviour {
 			
 			if (str == 2071)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1445,7 +1445,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 2081)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1459,7 +1459,7 @@ public class Tutorial : MonoBehaviour {
 		{
 				if (str == 2101)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1471,7 +1471,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 2111)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1483,7 +1483,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 2121)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						current = current.nextStep[1];
 					
@@ -1495,7 +1495,7 @@ public class Tutorial : MonoBehaviour {
 				
 				if (str == 2131)
 				{
-					if (GameLoop.aView != 5)
+					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
 						PlayerPrefs.SetString("Tutorial", "N");
         		        GameObject.Find("TutorialIcon").renderer.material = GameLoop.tutorial.aDeactive;
@@ -1585,32 +1585,32 @@ public class Tutorial : MonoBehaviour {
     private void updatePosition()
     {
 
-        if (GameLoop.aView == 1)
+        if (GameLoop.aView == Parameter.MAIN_SCREEN)
         { 
             aPosition.x = 0;
             aPosition.y = 12;
             aBox.transform.position = aPosition;
 			
         }
-        if (GameLoop.aView == 4)
+        if (GameLoop.aView == Parameter.FACTORY_SCREEN)
         {
             aPosition.y = GameLoop.camera.transform.position.y-20;
             aPosition.x = GameLoop.camera.transform.position.x;
             aBox.transform.position = aPosition;
         }
-        if (GameLoop.aView == 3)
+        if (GameLoop.aView == Parameter.RNATION_SCREEN)
         {
             aPosition.y = GameLoop.camera.transform.position.y + 25;
             aPosition.x = GameLoop.camera.transform.position.x + 53.5f;
             aBox.transform.position = aPosition;
         }
-        if (GameLoop.aView == 2)
+        if (GameLoop.aView == Parameter.LNATION_SCREEN)
         {
             aPosition.y = GameLoop.camera.transform.position.y + 25;
             aPosition.x = GameLoop.camera.transform.position.x - 53.5f;
             aBox.transform.position = aPosition;
         }
-		if (GameLoop.aView == 5)
+		if (GameLoop.aView == Parameter.NEWS_SCREEN)
 		{
 			aPosition.y = GameLoop.camera.transform.position.y - 25;
             aPosition.x = GameLoop.camera.transform.position.x + 40;
@@ -1866,7 +1866,7 @@ public class Tutorial : MonoBehaviour {
 					para.transform.position += new Vector3(0, 10f, 0);
 					
 					//only when on player side
-					if (GameLoop.aView == 1)
+					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
 							//info icon
 							aA1.renderer.enabled = true;
@@ -2146,7 +2146,7 @@ public class Tutorial : MonoBehaviour {
 					{
 						if (identifier == 1405)
 							{
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}
@@ -2159,7 +2159,7 @@ public class Tutorial : MonoBehaviour {
 						if (identifier == 1406)
 							{
 								//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}
@@ -2176,7 +2176,7 @@ public class Tutorial : MonoBehaviour {
 						if (identifier == 1415)
 							{
 								//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}
@@ -2196,7 +2196,7 @@ public class Tutorial : MonoBehaviour {
 						{
 							
 							//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 									}
@@ -2212,7 +2212,7 @@ public class Tutorial : MonoBehaviour {
 							
 						if (identifier == 1425)
 						{
-							if (GameLoop.aView == 3)
+							if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									
 									para.transform.position -= new Vector3(40, 0, 0);
@@ -2239,7 +2239,7 @@ public class Tutorial : MonoBehaviour {
 						}
 						if (identifier == 1426)
 						{
-							if (GameLoop.aView == 3)
+							if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									
 									para.transform.position -= new Vector3(40, 0, 0);
@@ -2273,7 +2273,7 @@ public class Tutorial : MonoBehaviour {
 							if (identifier == 1435)
 							{
 								//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}
@@ -2290,7 +2290,7 @@ public class Tutorial : MonoBehaviour {
 							if (identifier == 1436)
 							{
 								//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}
@@ -2307,7 +2307,7 @@ public class Tutorial : MonoBehaviour {
 							if (identifier == 1445)
 							{
 								//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}
@@ -2324,7 +2324,7 @@ public class Tutorial : MonoBehaviour {
 							if (identifier == 1446)
 							{
 								//mirror when on right side
-								if (GameLoop.aView == 3)
+								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									para.transform.position += new Vector3(40, 0, 0);
 								}

@@ -96,7 +96,7 @@ public class Interact : MonoBehaviour
 			touchNation(aButton, nationOf(aButton));
 		}
 		//news
-		else if ((aButton == "AgentBlue" || aButton == "AgentRed") && GameLoop.aView == 5)
+		else if ((aButton == "AgentBlue" || aButton == "AgentRed") && GameLoop.aView == Parameter.NEWS_SCREEN)
 		{
 			GameLoop.news.openAgentProfile(aButton == "AgentBlue");
 			SoundSystem.selectCard();
@@ -160,7 +160,7 @@ public class Interact : MonoBehaviour
 		if (pButton.StartsWith("Building_"))
 		{
 			//only in that nation's view
-			if (GameLoop.aView != (pNation.bIsR ? 3 : 2)) return;
+			if (GameLoop.aView != (pNation.bIsR ? Parameter.RNATION_SCREEN : Parameter.LNATION_SCREEN)) return;
 			if (pButton.StartsWith("Building_government_"))
 			{
 				pNation.selectGovernment();

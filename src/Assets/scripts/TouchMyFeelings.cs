@@ -76,17 +76,17 @@ public class TouchMyFeelings : MonoBehaviour
 								if( lastTouched.x < screenTouch.position.x )
 								{
 									//to the left
-									if(GameLoop.aView == 1)
+									if(GameLoop.aView == Parameter.MAIN_SCREEN)
 									{
 										GameLoop.aCameraMovement = Parameter.CAMERA_MOVING_LEFT;
-										GameLoop.aView = 2;
+										GameLoop.aView = Parameter.LNATION_SCREEN;
 										GameLoop.aPrevView = GameLoop.aView;
 										shouldMove= false;
 									}
-									else if(GameLoop.aView == 3)
+									else if(GameLoop.aView == Parameter.RNATION_SCREEN)
 									{
 										GameLoop.aCameraMovement = Parameter.CAMERA_MOVING_LEFT;
-										GameLoop.aView = 1;
+										GameLoop.aView = Parameter.MAIN_SCREEN;
 										GameLoop.aPrevView = GameLoop.aView;
 										GameLoop.rNation.govWindow.hide();
 										GameLoop.rNation.popWindow.hide();
@@ -96,17 +96,17 @@ public class TouchMyFeelings : MonoBehaviour
 								else
 								{
 									//to the right
-									if(GameLoop.aView == 1)
+									if(GameLoop.aView == Parameter.MAIN_SCREEN)
 									{
 										GameLoop.aCameraMovement = Parameter.CAMERA_MOVING_RIGHT;
-										GameLoop.aView = 3;
+										GameLoop.aView = Parameter.RNATION_SCREEN;
 										GameLoop.aPrevView = GameLoop.aView;
 										shouldMove= false;
 									}
-									else if(GameLoop.aView == 2)
+									else if(GameLoop.aView == Parameter.LNATION_SCREEN)
 									{
 										GameLoop.aCameraMovement = Parameter.CAMERA_MOVING_RIGHT;
-										GameLoop.aView = 1;
+										GameLoop.aView = Parameter.MAIN_SCREEN;
 										GameLoop.aPrevView = GameLoop.aView;
 										GameLoop.lNation.govWindow.hide();
 										GameLoop.lNation.popWindow.hide();
@@ -128,13 +128,13 @@ public class TouchMyFeelings : MonoBehaviour
 								{
 									SoundSystem.swipeScreen ();
 									GameLoop.aCameraMovement = Parameter.CAMERA_MOVING_UP;
-									if(GameLoop.aView == 4)
+									if(GameLoop.aView == Parameter.FACTORY_SCREEN)
 									{
 										GameLoop.aView = GameLoop.aPrevView;
 									}
 									else
 									{
-										GameLoop.aView = 5;
+										GameLoop.aView = Parameter.NEWS_SCREEN;
 									}
 									shouldMove= false;
 								}
@@ -150,13 +150,13 @@ public class TouchMyFeelings : MonoBehaviour
 								{
 									SoundSystem.swipeScreen ();
 									GameLoop.aCameraMovement = Parameter.CAMERA_MOVING_DOWN;
-									if(GameLoop.aView == 5)
+									if(GameLoop.aView == Parameter.NEWS_SCREEN)
 									{
 										GameLoop.aView = GameLoop.aPrevView;
 									}
 									else
 									{
-										GameLoop.aView = 4;
+										GameLoop.aView = Parameter.FACTORY_SCREEN;
 									}
 									shouldMove= false;
 								}

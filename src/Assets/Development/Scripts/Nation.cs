@@ -352,11 +352,11 @@ public class Nation : MonoBehaviour {
 		}
 		if(aGovernment <= 25f){
 			if(bIsR){
-				if(GameLoop.aView == 3 && GameLoop.hasFlashStopped(GameObject.Find("Building_government_R").renderer)){
+				if(GameLoop.aView == Parameter.RNATION_SCREEN && GameLoop.hasFlashStopped(GameObject.Find("Building_government_R").renderer)){
 					GameLoop.flash(GameObject.Find("Building_government_R").renderer);
 				}
 			}else{
-				if(GameLoop.aView == 2 && GameLoop.hasFlashStopped(GameObject.Find("Building_government_L").renderer)){
+				if(GameLoop.aView == Parameter.LNATION_SCREEN && GameLoop.hasFlashStopped(GameObject.Find("Building_government_L").renderer)){
 					GameLoop.flash(GameObject.Find("Building_government_L").renderer);
 				}
 			}

@@ -203,8 +203,8 @@ public class GameLoop : MonoBehaviour {
         bPostLeftCompetitorAvoided = false;
 
         //views: 1 home, 2 left nation, 3 right nation, 4 factory, 5 news
-        aView = 1;
-        aPrevView = 1;
+        aView = Parameter.MAIN_SCREEN;
+        aPrevView = Parameter.MAIN_SCREEN;
         aCameraMovement = Parameter.CAMERA_NOT_MOVING;
 
         leftMove = new Vector3(-Parameter.FIXED_UPDATE_RATE/Parameter.CAMERA_MOVING_DURATION*Parameter.CAMERA_X_DISTANCE, 0f, 0f);
@@ -483,9 +483,9 @@ public class GameLoop : MonoBehaviour {
             bPostGovernmentForRNation = true;
         }
 
-        if (aView != 4 && !bMainMenu)
+        if (aView != Parameter.FACTORY_SCREEN && !bMainMenu)
         {
-            if (aView != 5)
+            if (aView != Parameter.NEWS_SCREEN)
             {
                 aNewsCounter++;
                 news.updateStatus(true);
@@ -518,7 +518,7 @@ public class GameLoop : MonoBehaviour {
         else if (aCameraMovement == Parameter.CAMERA_NOT_MOVING)
         {// Camera Not Movin ---------
 
-            if (aView == 1)
+            if (aView == Parameter.MAIN_SCREEN)
             {//if home view is pulled up
                 resetHighlightWeapons();
                 playIcon.renderer.material = playIconMaterial;
@@ -652,7 +652,7 @@ public class GameLoop : MonoBehaviour {
                 //unchecking agnet profile
                 news.deselectAgentProfile();
             }
-            else if (aView == 2)
+            else if (aView == Parameter.LNATION_SCREEN)
             {//left nation view
                 battlefield.updatePlanes();
                 arrowLeft.renderer.enabled = false;
@@ -673,7 +673,7 @@ public class GameLoop : MonoBehaviour {
                 //unchecking agnet profile
                 news.deselectAgentProfile();
             }
-            else if (aView == 3)
+            else if (aView == Parameter.RNATION_SCREEN)
             {//right nation view
                 battlefield.updatePlanes();
                 arrowRight.renderer.enabled = false;
@@ -694,7 +694,7 @@ public class GameLoop : MonoBehaviour {
                 //unchecking agnet profile
                 news.deselectAgentProfile();
             }
-            else if (aView == 4)
+            else if (aView == Parameter.FACTORY_SCREEN)
             {//factory view
                 bMainFlashed = false;
                 bRNationFlashed = false;
@@ -717,7 +717,7 @@ public class GameLoop : MonoBehaviour {
                     }
                 }
             }
-            else if (aView == 5)
+            else if (aView == Parameter.NEWS_SCREEN)
             {//news view
                 bRNationFlashed = false;
                 bLNationFlashed = false;
@@ -745,20 +745,20 @@ public class GameLoop : MonoBehaviour {
         if (pDirection == "UP")
         {
             aCameraMovement = Parameter.CAMERA_MOVING_UP;
-            aView = 5;
+            aView = Parameter.NEWS_SCREEN;
         }
         else if (pDirection == "DOWN") {
             aCameraMovement = Parameter.CAMERA_MOVING_DOWN;
-            aView = 4;
+            aView = Parameter.FACTORY_SCREEN;
         }
         else if (pDirection == "RIGHT") {
             aCameraMovement = Parameter.CAMERA_MOVING_RIGHT;
-            aView = 3;
+            aView = Parameter.RNATION_SCREEN;
             aPrevView = aView;
         }
         else if (pDirection == "LEFT") {
             aCameraMovement = Parameter.CAMERA_MOVING_LEFT;
-            aView = 2;
+            aView = Parameter.LNATION_SCREEN;
             aPrevView = aView;
         }
     }
@@ -783,14 +783,14 @@ public class GameLoop : MonoBehaviour {
             factoryObject.transform.Translate(-leftMove);
             topUI.transform.Translate(-leftMove);
 
-            if (camera.transform.position.x <= Parameter.CAMERA_LEFT_X && aView == 2)
+            if (camera.transform.position.x <= Parameter.CAMERA_LEFT_X && aView == Parameter.LNATION_SCREEN)
             {//if camera reaches the end of left screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 factoryObject.transform.Translate(camera.transform.position - leftCam);
                 topUI.transform.Translate(camera.transform.position - leftCam);
                 camera.transform.position = leftCam;
             }
-            if (camera.transform.position.x <= Parameter.CAMERA_MAIN_X && aView == 1)
+            if (camera.transform.position.x <= Parameter.CAMERA_MAIN_X && aView == Parameter.MAIN_SCREEN)
             {//if camera reaches the center screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 factoryObject.transform.Translate(camera.transform.position - mainCam);
@@ -805,14 +805,14 @@ public class GameLoop : MonoBehaviour {
             factoryObject.transform.Translate(-rightMove);
             topUI.transform.Translate(-rightMove);
 
-            if (camera.transform.position.x >= Parameter.CAMERA_RIGHT_X && aView == 3)
+            if (camera.transform.position.x >= Parameter.CAMERA_RIGHT_X && aView == Parameter.RNATION_SCREEN)
             {//if camera reaches the end of the right screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 factoryObject.transform.Translate(camera.transform.position - rightCam);
                 topUI.transform.Translate(camera.transform.position - rightCam);
                 camera.transform.position = rightCam;
             }
-            if (camera.transform.position.x >= Parameter.CAMERA_MAIN_X && aView == 1)
+            if (camera.transform.position.x >= Parameter.CAMERA_MAIN_X && aView == Parameter.MAIN_SCREEN)
             {//if camera reaches the center screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 factoryObject.transform.Translate(camera.transform.position - mainCam);
@@ -825,35 +825,35 @@ public class GameLoop : MonoBehaviour {
         {//if swipe up is initiated
             camera.transform.Translate(upMove);
 
-            if (camera.transform.position.y >= Parameter.CAMERA_NEWS_Y && aView == 5)
+            if (camera.transform.position.y >= Parameter.CAMERA_NEWS_Y && aView == Parameter.NEWS_SCREEN)
             {//if camera reaches the end of upper screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
 
-                if (aPrevView == 2)
+                if (aPrevView == Parameter.LNATION_SCREEN)
                 {
                     camera.transform.position = newsLeftCam;
                 }
-                if (aPrevView == 3)
+                if (aPrevView == Parameter.RNATION_SCREEN)
                 {
                     camera.transform.position = newsRightCam;
                 }
-                if (aPrevView == 1)
+                if (aPrevView == Parameter.MAIN_SCREEN)
                 {
                     camera.transform.position = newsMidCam;
                 }
             }
-            if (camera.transform.position.y >= Parameter.CAMERA_MAIN_Y && aView == 1)
+            if (camera.transform.position.y >= Parameter.CAMERA_MAIN_Y && aView == Parameter.MAIN_SCREEN)
             {//if camera reaches center screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 camera.transform.position = mainCam;
             }
-            if (camera.transform.position.y >= Parameter.CAMERA_MAIN_Y && aView == 3)
+            if (camera.transform.position.y >= Parameter.CAMERA_MAIN_Y && aView == Parameter.RNATION_SCREEN)
             {//if camera reach center of right nation
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 camera.transform.position = rightCam;
             }
 
-            if (camera.transform.position.y >= Parameter.CAMERA_MAIN_Y && aView == 2)
+            if (camera.transform.position.y >= Parameter.CAMERA_MAIN_Y && aView == Parameter.LNATION_SCREEN)
             {//if camera reaches center of left nation
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 camera.transform.position = leftCam;
@@ -863,35 +863,35 @@ public class GameLoop : MonoBehaviour {
         {//if swipe down is initiated
             camera.transform.Translate(downMove);
 
-            if (camera.transform.position.y <= Parameter.CAMERA_FACTORY_Y && aView == 4)
+            if (camera.transform.position.y <= Parameter.CAMERA_FACTORY_Y && aView == Parameter.FACTORY_SCREEN)
             {//if camera reaches end of factory screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
 
-                if (aPrevView == 2)
+                if (aPrevView == Parameter.LNATION_SCREEN)
                 {
                     camera.transform.position = factoryLeftCam;
                 }
-                if (aPrevView == 3)
+                if (aPrevView == Parameter.RNATION_SCREEN)
                 {
                     camera.transform.position = factoryRightCam;
                 }
-                if (aPrevView == 1)
+                if (aPrevView == Parameter.MAIN_SCREEN)
                 {
                     camera.transform.position = factoryMidCam;
                 }
             }
-            if (camera.transform.position.y <= Parameter.CAMERA_MAIN_Y && aView == 1)
+            if (camera.transform.position.y <= Parameter.CAMERA_MAIN_Y && aView == Parameter.MAIN_SCREEN)
             {//if camera reaches center screen
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 camera.transform.position = mainCam;
             }
-            if (camera.transform.position.y <= Parameter.CAMERA_MAIN_Y && aView == 3)
+            if (camera.transform.position.y <= Parameter.CAMERA_MAIN_Y && aView == Parameter.RNATION_SCREEN)
             {//if camera reach center of right nation
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 camera.transform.position = rightCam;
             }
 
-            if (camera.transform.position.y <= Parameter.CAMERA_MAIN_Y && aView == 2)
+            if (camera.transform.position.y <= Parameter.CAMERA_MAIN_Y && aView == Parameter.LNATION_SCREEN)
             {//if camera reaches center of left nation
                 aCameraMovement = Parameter.CAMERA_NOT_MOVING;
                 camera.transform.position = leftCam;
