@@ -30,16 +30,16 @@ public class AgentAnimation : MonoBehaviour {
 	 */
 	public void changeState(int newState){
 		if(newState!=currentState){			
-			if(currentState==0 && newState==1)			{
-				currentAnimations.currentAnimation=2;			}	
+			if(currentState==Parameter.AGENT_START && newState==Parameter.AGENT_OFFER)			{
+				currentAnimations.currentAnimation=Parameter.AGENT_DROPS_CIGARETTE;			}	
 			else{
 				currentState=newState;
 				currentAnimations=allAnimations.ElementAt(currentState);
 				renderer.material=currentAnimations.renderer.material;
 			}
 		}
-		else if(newState==1){
-			currentAnimations.currentAnimation=0;
+		else if(newState==Parameter.AGENT_OFFER){
+			currentAnimations.currentAnimation=Parameter.AGENT_MAKES_OFFER;
 		}
 		
 		currentAnimations.resetAnimation();
@@ -48,25 +48,25 @@ public class AgentAnimation : MonoBehaviour {
 	public void updateAgentStatus(){
 		if(currentAnimations.isDone){
 			switch (currentState){
-				case 0:
-					if(currentAnimations.currentAnimation==0||currentAnimations.currentAnimation==1){
-						if(Random.Range(0,20)==0)
-							currentAnimations.currentAnimation=0;
+				case Parameter.AGENT_START:
+					if(currentAnimations.currentAnimation==Parameter.AGENT_SMOKES||currentAnimations.currentAnimation==Parameter.AGENT_HOLDS_CIGARETTE){
+						if(Random.Range(0,Parameter.AGENT_SMOKE_FREQUENCY_INVERSE)==0)
+							currentAnimations.currentAnimation=Parameter.AGENT_SMOKES;
 						else
-							currentAnimations.currentAnimation=1;
+							currentAnimations.currentAnimation=Parameter.AGENT_HOLDS_CIGARETTE;
 						currentAnimations.resetAnimation();
 					}
 					else{
-						currentState=1;
+						currentState=Parameter.AGENT_OFFER;
 						currentAnimations=allAnimations.ElementAt(currentState);
-						currentAnimations.currentAnimation=0;
+						currentAnimations.currentAnimation=Parameter.AGENT_MAKES_OFFER;
 						renderer.material=currentAnimations.renderer.material;
 					}
 					break;
-				case 1: 
-					if(currentAnimations.currentAnimation==0){
-						if(offerWaiting>2){
-							currentAnimations.currentAnimation=2;
+				case Parameter.AGENT_OFFER: 
+					if(currentAnimations.currentAnimation==Parameter.AGENT_MAKES_OFFER){
+						if(offerWaiting>Parameter.AGENT_WAITING_LIMIT){
+							currentAnimations.currentAnimation=Parameter.AGENT_IMPATIENT_OFFER;
 							if(bIsR){
 								GameLoop.rNation.aPopUp.flash();
 							}
@@ -75,14 +75,14 @@ public class AgentAnimation : MonoBehaviour {
 							}
 						}
 						else
-							currentAnimations.currentAnimation=1;
+							currentAnimations.currentAnimation=Parameter.AGENT_HOLDS_OFFER;
 					}
 					break;
-				case 2: 
-					currentState=3;
+				case Parameter.AGENT_COMPETITOR: 
+					currentState=Parameter.AGENT_IDLE;
 					currentAnimations=allAnimations.ElementAt(currentState);
 					renderer.material=currentAnimations.renderer.material;
-					currentAnimations.currentAnimation=Random.Range(0,3);
+					currentAnimations.currentAnimation=Random.Range(0,Parameter.AGENT_IDLE_SIZE);
 					break;
 				
 			}
