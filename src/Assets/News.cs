@@ -541,25 +541,25 @@ public class News : MonoBehaviour {
 			}
 
 			switch(GameLoop.factory.aLWeapon.aType) {
-			case 0: 
+			case Parameter.PISTOL: 
 				blueWeaponType = "手枪";
 				break;
-			case 1:
+			case Parameter.RIFLE:
 				blueWeaponType = "步枪/自动";
 				break;
-			case 2:
+			case Parameter.ARMORED_VEHICLES:
 				blueWeaponType = "装甲车辆";
 				break;
-			case 3:
+			case Parameter.HELICOPTER:
 				blueWeaponType = "直升机";
 				break;
-			case 4:
+			case Parameter.AIRCRAFT:
 				blueWeaponType = "飞机";
 				break;
-			case 5:
+			case Parameter.MISSILE:
 				blueWeaponType = "导弹";
 				break;
-			case 6:
+			case Parameter.WMD:
 				blueWeaponType = "WMD";
 				break;
 			}
@@ -627,25 +627,25 @@ public class News : MonoBehaviour {
 			}
 			
 			switch(GameLoop.factory.aRWeapon.aType) {
-			case 0: 
+			case Parameter.PISTOL: 
 				redWeaponType = "手枪";
 				break;
-			case 1:
+			case Parameter.RIFLE:
 				redWeaponType = "步枪/自动";
 				break;
-			case 2:
+			case Parameter.ARMORED_VEHICLES:
 				redWeaponType = "装甲车辆";
 				break;
-			case 3:
+			case Parameter.HELICOPTER:
 				redWeaponType = "直升机";
 				break;
-			case 4:
+			case Parameter.AIRCRAFT:
 				redWeaponType = "飞机";
 				break;
-			case 5:
+			case Parameter.MISSILE:
 				redWeaponType = "导弹";
 				break;
-			case 6:
+			case Parameter.WMD:
 				redWeaponType = "WMD";
 				break;
 			}

@@ -413,7 +413,7 @@ public class SoundSystem : MonoBehaviour
 
 			switch(unitType)
 			{
-			case 0: // pistol
+			case Parameter.PISTOL: // pistol
 				pistolMix.mixAndPlaySound();
 				for(int i = 0; i < pistolSecondShotDelay.Count; i++)
 				{
@@ -435,13 +435,13 @@ public class SoundSystem : MonoBehaviour
 				}
 				pistolSecondShotDelay[bigestValueInd] = 1;
 				break;
-			case 1: // rifle
+			case Parameter.RIFLE: // rifle
 				rifleMix.mixAndPlaySound();
 				break;
-			case 2: // tank
+			case Parameter.ARMORED_VEHICLES: // tank
 				tankMix.mixAndPlaySound();
 				break;
-			case 3: // helicopter
+			case Parameter.HELICOPTER: // helicopter
 				heliMix.mixAndPlaySound();
 				break;
 			}
@@ -459,21 +459,21 @@ public class SoundSystem : MonoBehaviour
 		{
 			switch(unitType)
 			{
-			case 0: // pistol
+			case Parameter.PISTOL: // pistol
 				if(!pistolAppeared)
 				{
 					pistolAppeared = true;
 					pistolAppear.Play();
 				}
 				break;
-			case 1: // rifle
+			case Parameter.RIFLE: // rifle
 				if(!rifleAppeared)
 				{
 					rifleAppeared = true;
 					rifleAppear.Play();
 				}
 				break;
-			case 2: // tank
+			case Parameter.ARMORED_VEHICLES: // tank
 				int indForTankAppear = UnityEngine.Random.Range(0, tankOneShot.Count);
 				if(tankOneShot[indForTankAppear].isPlaying)
 				{
@@ -492,7 +492,7 @@ public class SoundSystem : MonoBehaviour
 					levelTwoStarts ();
 				}
 				break;
-			case 3: // helicopter
+			case Parameter.HELICOPTER: // helicopter
 				helicopterOneShot[0].Stop();
 				helicopterOneShot[0].Play();
 
@@ -502,8 +502,8 @@ public class SoundSystem : MonoBehaviour
 					levelTwoStarts ();
 				}
 				break;
-			case 4: // bomber
-			case 5: // missile launcher
+			case Parameter.AIRCRAFT: // bomber
+			case Parameter.MISSILE: // missile launcher
 				if (!levelThreeStarted) 
 				{
 					levelThreeStarted = true;
@@ -525,14 +525,14 @@ public class SoundSystem : MonoBehaviour
 		{
 			switch(unitType)
 			{
-			case 0: // pistol
-			case 1: // rifle
+			case Parameter.PISTOL: // pistol
+			case Parameter.RIFLE: // rifle
 					soldierMix.mixAndPlaySound();
 				break;
-			case 2: // tank
+			case Parameter.ARMORED_VEHICLES: // tank
 				tankBustMix.mixAndPlaySound();
 				break;
-			case 3: // helicopter
+			case Parameter.HELICOPTER: // helicopter
 				heliBustMix.mixAndPlaySound();
 				break;
 			}

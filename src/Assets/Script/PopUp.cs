@@ -260,19 +260,19 @@ public class PopUp : MonoBehaviour {
 					GameLoop.factory.updateStatus();
 				}
 				
-				if(GameLoop.rNation.aWeapon.aType==0)
+				if(GameLoop.rNation.aWeapon.aType==Parameter.PISTOL)
 					GameLoop.aDeathToll+=Random.Range(0,3); //about 1 civ deaht per sell at start
-				if(GameLoop.rNation.aWeapon.aType==1)
+				if(GameLoop.rNation.aWeapon.aType==Parameter.RIFLE)
 					GameLoop.aDeathToll+=Random.Range(2,5);
-				if(GameLoop.rNation.aWeapon.aType==2)
+				if(GameLoop.rNation.aWeapon.aType==Parameter.ARMORED_VEHICLES)
 					GameLoop.aDeathToll+=Random.Range(5,20); 
-				if(GameLoop.rNation.aWeapon.aType==3)
+				if(GameLoop.rNation.aWeapon.aType==Parameter.HELICOPTER)
 					GameLoop.aDeathToll+=Random.Range(10,40); 
-				if(GameLoop.rNation.aWeapon.aType==4)
+				if(GameLoop.rNation.aWeapon.aType==Parameter.AIRCRAFT)
 					GameLoop.aDeathToll+=Random.Range(25,100); 
-				if(GameLoop.rNation.aWeapon.aType==5)
+				if(GameLoop.rNation.aWeapon.aType==Parameter.MISSILE)
 					GameLoop.aDeathToll+=Random.Range(50,200); 
-				if(GameLoop.rNation.aWeapon.aType==6){
+				if(GameLoop.rNation.aWeapon.aType==Parameter.WMD){
 					GameLoop.aDeathToll+=Random.Range(10000,1000000); 
 					GameLoop.aMillitaryDeathToll+=Random.Range(10000,100000);
 				}
@@ -311,19 +311,19 @@ public class PopUp : MonoBehaviour {
 					}
 					GameLoop.factory.updateStatus();
 				}
-				if(GameLoop.lNation.aWeapon.aType==0)
+				if(GameLoop.lNation.aWeapon.aType==Parameter.PISTOL)
 					GameLoop.aDeathToll+=Random.Range(0,3); //about 1 civ deaht per sell at start
-				if(GameLoop.lNation.aWeapon.aType==1)
+				if(GameLoop.lNation.aWeapon.aType==Parameter.RIFLE)
 					GameLoop.aDeathToll+=Random.Range(2,5);
-				if(GameLoop.lNation.aWeapon.aType==2)
+				if(GameLoop.lNation.aWeapon.aType==Parameter.ARMORED_VEHICLES)
 					GameLoop.aDeathToll+=Random.Range(5,20); 
-				if(GameLoop.lNation.aWeapon.aType==3)
+				if(GameLoop.lNation.aWeapon.aType==Parameter.HELICOPTER)
 					GameLoop.aDeathToll+=Random.Range(10,40); 
-				if(GameLoop.lNation.aWeapon.aType==4)
+				if(GameLoop.lNation.aWeapon.aType==Parameter.AIRCRAFT)
 					GameLoop.aDeathToll+=Random.Range(25,100); 
-				if(GameLoop.lNation.aWeapon.aType==5)
+				if(GameLoop.lNation.aWeapon.aType==Parameter.MISSILE)
 					GameLoop.aDeathToll+=Random.Range(50,200); 
-				if(GameLoop.lNation.aWeapon.aType==6){
+				if(GameLoop.lNation.aWeapon.aType==Parameter.WMD){
 					GameLoop.aDeathToll+=Random.Range(10000,1000000); 
 					GameLoop.aMillitaryDeathToll+=Random.Range(10000,100000);
 				}
