@@ -60,8 +60,8 @@ public class Competitor : MonoBehaviour
         {
             if ((GameLoop.factory.aLWeapon.aFirePower > Parameter.COMPETITOR_MIN_FP ||
                 GameLoop.factory.aRWeapon.aFirePower > Parameter.COMPETITOR_MIN_FP) && 
-                GameLoop.factory.aLWeapon.aType != 6 && 
-                GameLoop.factory.aRWeapon.aType != 6)
+                GameLoop.factory.aLWeapon.aType != Parameter.WMD && 
+                GameLoop.factory.aRWeapon.aType != Parameter.WMD)
             {
                 //comparison between the two weapons
                 if (GameLoop.factory.aLWeapon.aFirePower < GameLoop.factory.aRWeapon.aFirePower)
@@ -75,7 +75,7 @@ public class Competitor : MonoBehaviour
                     {
                         aRightCounter = 0;
                     }
-                    else if (rightWarned && aRightCounter < Parameter.COMPETITOR_WARNING  / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f))
+                    else if (rightWarned && aRightCounter < Parameter.COMPETITOR_WARNING  / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME))
                     {
                         rightWarned = false;
                         rightLastWarned = false;
@@ -93,7 +93,7 @@ public class Competitor : MonoBehaviour
                     {
                         aLeftCounter = 0;
                     }
-                    else if (leftWarned && aLeftCounter < Parameter.COMPETITOR_WARNING  / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f))
+                    else if (leftWarned && aLeftCounter < Parameter.COMPETITOR_WARNING  / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME))
                     {
                         leftWarned = false;
                         leftLastWarned = false;
@@ -111,18 +111,18 @@ public class Competitor : MonoBehaviour
                 }
             }
         }
-        if (aLeftCounter >= Parameter.COMPETITOR_WARNING / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) && !leftWarned)
+        if (aLeftCounter >= Parameter.COMPETITOR_WARNING / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) && !leftWarned)
         {
             GameLoop.bPostLeftCompetitorWarning = true;
             leftWarned = true;
         }
-        else if (aRightCounter >= Parameter.COMPETITOR_WARNING / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) && !rightWarned)
+        else if (aRightCounter >= Parameter.COMPETITOR_WARNING / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) && !rightWarned)
         {
             GameLoop.bPostRightCompetitorWarning = true;
             rightWarned = true;
         }
         //check for deal depending on weapon interest
-        if (aLeftCounter >= Nation.calculatePercentageWI(GameLoop.lNation.aWeaponInterest, GameLoop.factory.aLWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) + Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) && GameLoop.factory.aLWeapon.aFirePower <= GameLoop.factory.aRWeapon.aFirePower)
+        if (aLeftCounter >= Nation.calculatePercentageWI(GameLoop.lNation.aWeaponInterest, GameLoop.factory.aLWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) + Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) && GameLoop.factory.aLWeapon.aFirePower <= GameLoop.factory.aRWeapon.aFirePower)
         {
             if (!leftLastWarned)
             {
@@ -130,10 +130,10 @@ public class Competitor : MonoBehaviour
                 leftLastWarned = true;
             }
 
-            if (aLeftCounter - Nation.calculatePercentageWI(GameLoop.lNation.aWeaponInterest, GameLoop.factory.aLWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) - Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) > Random.Range(1000, 3000))
+            if (aLeftCounter - Nation.calculatePercentageWI(GameLoop.lNation.aWeaponInterest, GameLoop.factory.aLWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) - Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) > Random.Range(1000, 3000))
             {
                 GameLoop.lNation.bDealCompetitor = true;
-                GameLoop.lNation.agent.changeState(2);
+                GameLoop.lNation.agent.changeState(Parameter.AGENT_COMPETITOR);
                 SoundSystem.competitorKicksIn();
                 leftWarned = false;
                 leftLastWarned = false;
@@ -141,7 +141,7 @@ public class Competitor : MonoBehaviour
                 GameLoop.bPostLeftCompetitorDeal = true;
             }
         }
-        else if (aRightCounter >= Nation.calculatePercentageWI(GameLoop.rNation.aWeaponInterest, GameLoop.factory.aRWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) + Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) && GameLoop.factory.aRWeapon.aFirePower <= GameLoop.factory.aLWeapon.aFirePower)
+        else if (aRightCounter >= Nation.calculatePercentageWI(GameLoop.rNation.aWeaponInterest, GameLoop.factory.aRWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) + Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) && GameLoop.factory.aRWeapon.aFirePower <= GameLoop.factory.aLWeapon.aFirePower)
         {
             if (!rightLastWarned)
             {
@@ -149,10 +149,10 @@ public class Competitor : MonoBehaviour
                 rightLastWarned = true;
             }
 
-            if (aRightCounter - Nation.calculatePercentageWI(GameLoop.rNation.aWeaponInterest, GameLoop.factory.aRWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) - Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, 0.4f) > Random.Range(1000, 3000))
+            if (aRightCounter - Nation.calculatePercentageWI(GameLoop.rNation.aWeaponInterest, GameLoop.factory.aRWeapon.aFirePower) * Parameter.COMPETITOR_WI_INCREASE_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) - Parameter.COMPETITOR_MIN_THRESHOLD / Mathf.Pow(GameLoop.battlefield.currentWeapon, Parameter.COMPETITOR_FASTER_OVER_TIME) > Random.Range(1000, 3000))
             {
                 GameLoop.rNation.bDealCompetitor = true;
-                GameLoop.rNation.agent.changeState(2);
+                GameLoop.rNation.agent.changeState(Parameter.AGENT_COMPETITOR);
                 SoundSystem.competitorKicksIn();
                 rightWarned = false;
                 rightLastWarned = false;

@@ -167,11 +167,11 @@ public class Events : MonoBehaviour {
 			aBIsR = bIsR;									 
 			if (pEliminateClicked > 0) {
 				// the player clicked on the redeem, need some calcultation
-				aCurrentEliminateValue = Random.Range(pEliminateClicked, pEliminateClicked + 10);
+				aCurrentEliminateValue = Random.Range(pEliminateClicked, pEliminateClicked + Parameter.ELIMINATE_EVENT_INTERVAL);
 				selectEliminateEvent(aCurrentEliminateValue);			
 			} else if (pBribeClicked > 0) {
 				// the player clicked on the redeem, need some calcultation
-				aCurrentBribeValue = Random.Range(pBribeClicked, pBribeClicked + 5);
+				aCurrentBribeValue = Random.Range(pBribeClicked, pBribeClicked + Parameter.BRIBE_EVENT_INTERVAL);
 				selectBribeEvent(aCurrentBribeValue);
 			}
 		}
@@ -270,7 +270,7 @@ public class Events : MonoBehaviour {
 				break;
 			default:
 				// nothing happens, end the function and wait for the next turn if there is still chance to do this again
-				aDeadLine = 0;
+				aDeadLine = Parameter.EVENT_NONE_DEADLINE;
 				break;
 			}
 			if (pEventNumber > 16) {
@@ -375,7 +375,7 @@ public class Events : MonoBehaviour {
 				break;
 			default:
 				// nothing happens, end the function and wait for the next turn if there is still chance to do this again
-				aDeadLine = 0;
+				aDeadLine = Parameter.EVENT_NONE_DEADLINE;
 				break;
 			}
 			if (pEventNumber > 16) {
@@ -446,7 +446,7 @@ public class Events : MonoBehaviour {
 				break;
 			default:
 				// nothing happens, end the function and wait for the next turn if there is still chance to do this again
-				aDeadLine = 0;
+				aDeadLine = Parameter.EVENT_NONE_DEADLINE;
 				break;
 			}
 		} else {
@@ -495,7 +495,7 @@ public class Events : MonoBehaviour {
 				break;
 			default:
 				// nothing happens, end the function and wait for the next turn if there is still chance to do this again
-				aDeadLine = 0;
+				aDeadLine = Parameter.EVENT_NONE_DEADLINE;
 				break;
 			}
 		}

@@ -123,7 +123,7 @@ public class Weapon : MonoBehaviour {
 			if(this.transform.position.x > Parameter.WEAPON_LEFT_BOX_START_X + GameLoop.camera.transform.position.x - Parameter.CAMERA_MAIN_X) {
 				if(this.transform.position.y > Parameter.WEAPON_BOX_END_Y) {
 					if(this.transform.position.y < Parameter.WEAPON_BOX_START_Y) {
-						if (GameLoop.lNation.bDealCompetitor == false || Nation.calculatePercentageWI(GameLoop.lNation.aWeaponInterest, GameLoop.lNation.aWeapon.aFirePower) < 15f) {
+						if (GameLoop.lNation.bDealCompetitor == false || Nation.calculatePercentageWI(GameLoop.lNation.aWeaponInterest, GameLoop.lNation.aWeapon.aFirePower) < Parameter.COMPETITOR_REPLACEABLE_WEAPON_WI) {
 							if (GameLoop.lNation.bDealCompetitor == true ) {
 								SoundSystem.competitorIsDone();
 							}
@@ -149,7 +149,7 @@ public class Weapon : MonoBehaviour {
 			if(this.transform.position.x > Parameter.WEAPON_RIGHT_BOX_START_X + GameLoop.camera.transform.position.x - Parameter.CAMERA_MAIN_X) {
 				if(this.transform.position.y > Parameter.WEAPON_BOX_END_Y) {
 					if(this.transform.position.y < Parameter.WEAPON_BOX_START_Y) {
-						if (GameLoop.rNation.bDealCompetitor == false || Nation.calculatePercentageWI(GameLoop.rNation.aWeaponInterest, GameLoop.rNation.aWeapon.aFirePower) < 15f) {
+						if (GameLoop.rNation.bDealCompetitor == false || Nation.calculatePercentageWI(GameLoop.rNation.aWeaponInterest, GameLoop.rNation.aWeapon.aFirePower) < Parameter.COMPETITOR_REPLACEABLE_WEAPON_WI) {
 							if (GameLoop.rNation.bDealCompetitor == true ) {
 								SoundSystem.competitorIsDone();
 							}

@@ -77,7 +77,7 @@ public class Nation : MonoBehaviour {
 		aExpectedNetFirePower = 0;
 		aGovernment = Parameter.NATION_GOVERNMENT_INIT;
 		aPopulation = Random.Range(Parameter.NATION_POPULATION_MIN_INIT,Parameter.NATION_POPULATION_MAX_INIT);
-		aWeaponInterest = 1.0f;
+		aWeaponInterest = Parameter.NATION_MIN_WEAPON_INTEREST;
 		aEconomy = Random.Range(Parameter.NATION_ECONOMY_MIN_INIT,Parameter.NATION_ECONOMY_MAX_INIT);
 
 		aGovernmentProgress.init(aGovernment);
@@ -208,15 +208,15 @@ public class Nation : MonoBehaviour {
 			}else{
 				if(GameLoop.factory.aLWeapon == aWeapon) aWeaponInterest -= Parameter.NATION_WI_DROP_RATE;
 			}
-			if(aWeaponInterest < 1){
-				aWeaponInterest = 1;
+			if(aWeaponInterest < Parameter.NATION_MIN_WEAPON_INTEREST){
+				aWeaponInterest = Parameter.NATION_MIN_WEAPON_INTEREST;
 				displayedMaxWeaponInterest = 1;
 				displayedWeaponInterest = 0;
 			}
 			updateMediaFunding();
 		}
 		buildingStatus = 4 - ((aEconomy*100/Parameter.NATION_ECONOMY_MAX) - 1)/25;
-		if((pEnemyWeapon==null || pEnemyWeapon.aType < 4) && buildingStatus > Parameter.BUILDING_LOW_DMG) buildingStatus = Parameter.BUILDING_LOW_DMG;
+		if((pEnemyWeapon==null || pEnemyWeapon.aType < Parameter.AIRCRAFT) && buildingStatus > Parameter.BUILDING_LOW_DMG) buildingStatus = Parameter.BUILDING_LOW_DMG;
 		// set Building status
 		foreach(Building aBuilding in aBuildings){aBuilding.setStatus((int)buildingStatus);}
 		aGovernmentProgress.setStatus(aGovernment);
@@ -224,12 +224,12 @@ public class Nation : MonoBehaviour {
 		
 		updatePopulationFeedback();
 		if((100f)>=calculatePercentageWI(aWeaponInterest,pNewWeapon.aFirePower))aWeaponInterestProgress.setStatus(calculatePercentageWI(aWeaponInterest,pNewWeapon.aFirePower));
-		if((calculatePercentageWI(aWeaponInterest,pNewWeapon.aFirePower)) < 30){GameLoop.flash(aWeaponInterestProgress.renderer);}
-		if(pNewWeapon.aFirePower != 0 && bDealCompetitor == false && aWeaponInterest > 1){
+		if((calculatePercentageWI(aWeaponInterest,pNewWeapon.aFirePower)) < Parameter.WEAPON_INTEREST_WARNING){GameLoop.flash(aWeaponInterestProgress.renderer);}
+		if(pNewWeapon.aFirePower != 0 && bDealCompetitor == false && aWeaponInterest > Parameter.NATION_MIN_WEAPON_INTEREST){
 			agent.offerWaiting++;
 			offerDeal(pNewWeapon,pEnemyWeapon,percentageTerritoryLost);
 		}
-		if(bDealCompetitor || aWeaponInterest <= 1){
+		if(bDealCompetitor || aWeaponInterest <= Parameter.NATION_MIN_WEAPON_INTEREST){
 			aPopUp.pop(false,0);
 		}
 		highestPercentageTerritoryLostThisMonth = 0.0f;
@@ -269,8 +269,8 @@ public class Nation : MonoBehaviour {
 		}
 	}
 	public void offerDeal(Weapon pNewWeapon, Weapon pEnemyWeapon,float percentageTerritoryLost){
-		if(agent.currentState != 0
-		   || agent.currentAnimations.currentAnimation != 2) agent.changeState(1);
+		if(agent.currentState != Parameter.AGENT_START
+		   || agent.currentAnimations.currentAnimation != Parameter.AGENT_DROPS_CIGARETTE) agent.changeState(Parameter.AGENT_OFFER);
 		float tempOfferValue = pNewWeapon.aFirePower * aGovernment/100;
 		//calculate competation bonus
 		float tempCompetitionBonus = 1;
@@ -291,9 +291,9 @@ public class Nation : MonoBehaviour {
 			tempTerritoryBonus += Mathf.Pow(percentageTerritoryLost/Parameter.NATION_TERRITORY_BASE_UNIT_SIZE,2);
 		}
 		tempOfferValue *= (tempTerritoryBonus + tempCompetitionBonus)*calculatePercentageWI(aWeaponInterest,pNewWeapon.aFirePower)/100*Parameter.OFFER_BUFFER;
-		if(pNewWeapon.aType == 6) tempOfferValue = 9000f;
+		if(pNewWeapon.aType == Parameter.WMD) tempOfferValue = 9000f;
 		aPopUp.pop(false,0);
-		if(tempOfferValue < 1) agent.currentAnimations.currentAnimation = 3;
+		if(tempOfferValue < 1) agent.currentAnimations.currentAnimation = Parameter.AGENT_NO_OFFER;
 		aPopUp.pop(true,(int)tempOfferValue);
 	}
 	private void updatePopulationFeedback(){
@@ -510,26 +510,26 @@ public class Nation : MonoBehaviour {
 	}
 	public void govOption2Help(){govWindow.helpButton2Clicked();govWindow.setDescription(Parameter.NATION_GOVERNMENT_BUTTON2_DESCRIPTION);}
 	public static float calculatePercentageWI(float pWeaponInterest,float pFirepower){
-		return pWeaponInterest*100f/(40f*Mathf.Pow(pFirepower,0.25f));
+		return pWeaponInterest*100f/(Parameter.NATION_BASE_WEAPON_INTEREST*Mathf.Pow(pFirepower,0.25f));
 	}
 	public static float calculateWI(float pFirepower){
-		return 40f*Mathf.Pow(pFirepower,0.25f);
+		return Parameter.NATION_BASE_WEAPON_INTEREST*Mathf.Pow(pFirepower,0.25f);
 	}
 	public bool hadWeaponSold(Weapon pWeapon){
 		bool bSold = false;
 		if(pWeapon.aType > GameLoop.battlefield.currentWeapon){
 			GameLoop.battlefield.currentWeapon = pWeapon.aType;
-			if(pWeapon.aType >= 2){
+			if(pWeapon.aType >= Parameter.ARMORED_VEHICLES){
 				SoundSystem.heavyGunsOnTheField();
 			}
 		}
-		if(pWeapon.aType >= 6){
+		if(pWeapon.aType >= Parameter.WMD){
 			SoundSystem.nukeHappens();
 			if(bIsR) GameLoop.bLNuked = true;
 			else GameLoop.bRNuked = true;
 		}
 		int tempCounter;
-		if(pWeapon.aType >= 5){
+		if(pWeapon.aType >= Parameter.MISSILE){
 			tempCounter = 1;
 			if(bIsR){
 				foreach(Missile aMissile in GameLoop.battlefield.rightMissiles){
@@ -565,7 +565,7 @@ public class Nation : MonoBehaviour {
 				}
 			}
 		}
-		if(pWeapon.aType >= 4){
+		if(pWeapon.aType >= Parameter.AIRCRAFT){
 			tempCounter = 1;
 			if(bIsR){
 				foreach(Aircraft aAircraft in GameLoop.battlefield.rightPlanes){
@@ -591,7 +591,7 @@ public class Nation : MonoBehaviour {
 				}
 			}
 		}
-		if(pWeapon.aType >= 3){
+		if(pWeapon.aType >= Parameter.HELICOPTER){
 			tempCounter = 1;
 			if(bIsR){
 				foreach(Helicopter aHelicopter in GameLoop.battlefield.rightChoppaaas){
@@ -615,7 +615,7 @@ public class Nation : MonoBehaviour {
 				}
 			}
 		}
-		if(pWeapon.aType >= 2){
+		if(pWeapon.aType >= Parameter.ARMORED_VEHICLES){
 			tempCounter = 1;
 			if(bIsR){
 				foreach(ArmoredVehicle aTank in GameLoop.battlefield.rightTanks){
@@ -641,7 +641,7 @@ public class Nation : MonoBehaviour {
 		}
 		
 		List<Infantry> tempInfantries;
-		if(pWeapon.aType >= 1){
+		if(pWeapon.aType >= Parameter.RIFLE){
 			if(bIsR){
 				tempInfantries = GameLoop.battlefield.rightRifleInfantry;
 				GameLoop.battlefield.rightRifleSoldierOnFieldCount ++;

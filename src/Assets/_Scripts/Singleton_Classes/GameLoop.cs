@@ -542,7 +542,7 @@ public class GameLoop : MonoBehaviour {
                     rNation.agent.updateAgentStatus();
                 }
 
-                if (lNation.aWeaponInterest > 1f)
+                if (lNation.aWeaponInterest > Parameter.NATION_MIN_WEAPON_INTEREST)
                 {
                     factory.aLWeapon.leftWeap.renderer.enabled = true;
                 }
@@ -551,7 +551,7 @@ public class GameLoop : MonoBehaviour {
                     factory.aLWeapon.leftWeap.renderer.enabled = lNation.bDealCompetitor;
                 }
 
-                if (rNation.aWeaponInterest > 1f)
+                if (rNation.aWeaponInterest > Parameter.NATION_MIN_WEAPON_INTEREST)
                 {
                     factory.aRWeapon.rightWeap.renderer.enabled = true;
                 }
@@ -565,14 +565,14 @@ public class GameLoop : MonoBehaviour {
                 {
                     newsUpdate();
                     competitor.competitorUpdate();
-                    if (lNation.aWeaponInterest <= 1f)
+                    if (lNation.aWeaponInterest <= Parameter.NATION_MIN_WEAPON_INTEREST)
                     {//if weapon interest has dropped to the minimum LNation will agree to peace deal
-                        lNation.agent.changeState(3);
+                        lNation.agent.changeState(Parameter.AGENT_IDLE);
                     }
 
-                    if (rNation.aWeaponInterest <= 1f)
+                    if (rNation.aWeaponInterest <= Parameter.NATION_MIN_WEAPON_INTEREST)
                     {//if weapon interest has dropped to the minimum RNation will agree to peace deal
-                        rNation.agent.changeState(3);
+                        rNation.agent.changeState(Parameter.AGENT_IDLE);
 
                     }
 
@@ -583,7 +583,7 @@ public class GameLoop : MonoBehaviour {
                     bGameOver = border.updateStatus(lNation.aNetFirePower - rNation.aNetFirePower);
                   
 
-                    if (lNation.aWeaponInterest <= 15f)
+                    if (lNation.aWeaponInterest <= Parameter.WEAPON_INTEREST_ARROW_WARNING)
                     {
                         arrowBottomLeft.renderer.enabled = true;
                     }
@@ -591,7 +591,7 @@ public class GameLoop : MonoBehaviour {
                     {
                         arrowBottomLeft.renderer.enabled = false;
                     }
-                    if (rNation.aWeaponInterest <= 15f)
+                    if (rNation.aWeaponInterest <= Parameter.WEAPON_INTEREST_ARROW_WARNING)
                     {
                         arrowBottomRight.renderer.enabled = true;
                     }
@@ -1140,7 +1140,7 @@ public class GameLoop : MonoBehaviour {
     //Used for communist end nuke attempt
     private static void nuke()
     {//when nation chooses to use nuke
-        lNation.aWeaponInterest = rNation.aWeaponInterest = 1f;
+        lNation.aWeaponInterest = rNation.aWeaponInterest = Parameter.NATION_MIN_WEAPON_INTEREST;
         lNation.aPopUp.pop(false, 0);
         rNation.aPopUp.pop(false, 0);
 
