@@ -975,7 +975,7 @@ public class SoundSystem : MonoBehaviour
 				}
 				else if(policeVoice.volume < 0.6f)
 				{
-					increaseVolume(policeVoice, 0.008f);
+					increaseVolume(policeVoice, Parameter.VOLUME_CHANGE_RATE);
 				}
 				break;
 			}
@@ -1023,11 +1023,11 @@ public class SoundSystem : MonoBehaviour
 			// game to kick in 
 			if(menuMusic.volume > 0.0f)
 			{
-				decreaseVolume(menuMusic, 0.004f);
+				decreaseVolume(menuMusic, Parameter.VOLUME_CHANGE_RATE_SLOW);
 			}
 			if(notCurrentGameplayMusic.volume > 0.0f)
 			{
-				decreaseVolume (notCurrentGameplayMusic, 0.008f);
+				decreaseVolume (notCurrentGameplayMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 		}
 		else
@@ -1047,7 +1047,7 @@ public class SoundSystem : MonoBehaviour
 
 				if(currentGameplayMusic.volume > 0.0f)
 				{
-					decreaseVolume(currentGameplayMusic, 0.008f);
+					decreaseVolume(currentGameplayMusic, Parameter.VOLUME_CHANGE_RATE);
 				}
 
 				if(!gameEndedPlayed)
@@ -1148,12 +1148,12 @@ public class SoundSystem : MonoBehaviour
 			// Turn down the music
 			if(currentGameplayMusic.volume > 0.0f)
 			{
-				decreaseVolume(currentGameplayMusic, 0.008f);
+				decreaseVolume(currentGameplayMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 
 			if(topScreenMusic.volume < 0.5f)
 			{
-				increaseVolume(topScreenMusic, 0.008f);
+				increaseVolume(topScreenMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 			break;
 		}
@@ -1165,7 +1165,7 @@ public class SoundSystem : MonoBehaviour
 		{
 			if(topScreenMusic.volume > 0.0f)
 			{
-				decreaseVolume(topScreenMusic, 0.008f);
+				decreaseVolume(topScreenMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 			else
 			{
@@ -1179,18 +1179,18 @@ public class SoundSystem : MonoBehaviour
 		{
 			if(currentGameplayMusic.volume < 0.25f)
 			{
-				increaseVolume(currentGameplayMusic, 0.008f);
+				increaseVolume(currentGameplayMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 			else if(currentGameplayMusic.volume > 0.25f)
 			{
-				decreaseVolume(currentGameplayMusic, 0.008f);
+				decreaseVolume(currentGameplayMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 		}
 		else // from main to any other view
 		{
 			if(currentGameplayMusic.volume < 0.4f)
 			{	
-				increaseVolume(currentGameplayMusic, 0.008f);
+				increaseVolume(currentGameplayMusic, Parameter.VOLUME_CHANGE_RATE);
 			}
 		}
 
@@ -1255,11 +1255,11 @@ public class SoundSystem : MonoBehaviour
 			{
 				if(cityBombarded.volume < 0.5f) 
 				{
-					increaseVolume(cityBombarded, 0.008f);
+					increaseVolume(cityBombarded, Parameter.VOLUME_CHANGE_RATE);
 				}
 				if(cityDestroyed.volume < 0.5f) 
 				{
-					increaseVolume(cityDestroyed, 0.008f);
+					increaseVolume(cityDestroyed, Parameter.VOLUME_CHANGE_RATE);
 				}
 			}
 			else
@@ -1275,7 +1275,7 @@ public class SoundSystem : MonoBehaviour
 			{
 				if(cityRiot.volume < 0.6f)
 				{
-					increaseVolume(cityRiot, 0.008f);
+					increaseVolume(cityRiot, Parameter.VOLUME_CHANGE_RATE);
 				}
 			}
 			else
@@ -1290,7 +1290,7 @@ public class SoundSystem : MonoBehaviour
 				{
 					if(cityRiot2.volume < 0.6f) 
 					{
-						increaseVolume(cityRiot2, 0.008f);
+						increaseVolume(cityRiot2, Parameter.VOLUME_CHANGE_RATE);
 					}
 				}
 				else
@@ -1308,7 +1308,7 @@ public class SoundSystem : MonoBehaviour
 				{
 					if(cityDestroyed.volume < 0.5f) 
 					{
-						increaseVolume(cityDestroyed, 0.008f);
+						increaseVolume(cityDestroyed, Parameter.VOLUME_CHANGE_RATE);
 					}
 				}
 				else
@@ -1324,7 +1324,7 @@ public class SoundSystem : MonoBehaviour
 			{
 				if(cityDestroyed.volume < 0.5f) 
 				{
-					increaseVolume(cityDestroyed, 0.008f);
+					increaseVolume(cityDestroyed, Parameter.VOLUME_CHANGE_RATE);
 				}
 			}
 			else
@@ -1339,7 +1339,7 @@ public class SoundSystem : MonoBehaviour
 			{
 				if(cityAmbiance.volume < 1.0f)
 				{
-					increaseVolume(cityAmbiance, 0.008f);
+					increaseVolume(cityAmbiance, Parameter.VOLUME_CHANGE_RATE);
 				}
 			}
 			else
@@ -1354,49 +1354,49 @@ public class SoundSystem : MonoBehaviour
 	{
 		foreach(AudioSource policeVoice in cityPoliceRiotSpeak)
 		{
-			decreaseVolume(policeVoice, 0.008f);
+			decreaseVolume(policeVoice, Parameter.VOLUME_CHANGE_RATE);
 		}
 		foreach(AudioSource propUp in clickRisePropaganda)
 		{
-			decreaseVolume(propUp, 0.008f);
+			decreaseVolume(propUp, Parameter.VOLUME_CHANGE_RATE);
 		}
 		foreach(AudioSource propUp in clickMedia)
 		{
-			decreaseVolume(propUp, 0.008f);
+			decreaseVolume(propUp, Parameter.VOLUME_CHANGE_RATE);
 		}
 		foreach(AudioSource propUp in clickGovernment)
 		{
-			decreaseVolume(propUp, 0.008f);
+			decreaseVolume(propUp, Parameter.VOLUME_CHANGE_RATE);
 		}
 
 		if((nation.bIsR && GameLoop.rightIsBombed) || (!nation.bIsR && GameLoop.leftIsBombed))
 		{
 			// Play the attacked sound
-			decreaseVolume(cityBombarded, 0.008f);
-			decreaseVolume(cityDestroyed, 0.008f);
+			decreaseVolume(cityBombarded, Parameter.VOLUME_CHANGE_RATE);
+			decreaseVolume(cityDestroyed, Parameter.VOLUME_CHANGE_RATE);
 		}	
 		else if(nation.aPopulation < Parameter.PEOPLE_IDLE_2)
 		{
 			// Play riot
-			decreaseVolume(cityRiot, 0.008f);
+			decreaseVolume(cityRiot, Parameter.VOLUME_CHANGE_RATE);
 			
 			if(nation.aPopulation < Parameter.PEOPLE_IDLE_3)
 			{
 				// Play more riot
-				decreaseVolume(cityRiot2, 0.008f);
+				decreaseVolume(cityRiot2, Parameter.VOLUME_CHANGE_RATE);
 			}
 
-			decreaseVolume(cityDestroyed, 0.008f);
+			decreaseVolume(cityDestroyed, Parameter.VOLUME_CHANGE_RATE);
 		}
 		else if(nation.aEconomy < Parameter.NATION_ECONOMY_MAX / 2.0f)
 		{
 			// Play economic destruction
-			decreaseVolume(cityDestroyed, 0.008f);
+			decreaseVolume(cityDestroyed, Parameter.VOLUME_CHANGE_RATE);
 		}
 		else
 		{
 			// Play regular city ambiance
-			decreaseVolume(cityAmbiance, 0.008f);
+			decreaseVolume(cityAmbiance, Parameter.VOLUME_CHANGE_RATE);
 		}
 	}
 
@@ -1420,19 +1420,19 @@ public class SoundSystem : MonoBehaviour
 		}
 		if(heavyWarAmbiant.enabled && heavyWarAmbiant.volume < 1.0f) 
 		{
-			increaseVolume(heavyWarAmbiant, 0.008f);
+			increaseVolume(heavyWarAmbiant, Parameter.VOLUME_CHANGE_RATE);
 		}
 		if(lightWarAmbiant.enabled && lightWarAmbiant.volume < 1.0f) 
 		{
-			increaseVolume(lightWarAmbiant, 0.008f);
+			increaseVolume(lightWarAmbiant, Parameter.VOLUME_CHANGE_RATE);
 		}
 		if(preWarAmbiant1.enabled && preWarAmbiant1.volume < 1.0f) 
 		{
-			increaseVolume(preWarAmbiant1, 0.008f);
+			increaseVolume(preWarAmbiant1, Parameter.VOLUME_CHANGE_RATE);
 		}
 		if(preWarAmbiant2.enabled && preWarAmbiant2.volume < 1.0f)
 		{
-			increaseVolume(preWarAmbiant2, 0.008f);
+			increaseVolume(preWarAmbiant2, Parameter.VOLUME_CHANGE_RATE);
 		}
 	}
 	
@@ -1441,19 +1441,19 @@ public class SoundSystem : MonoBehaviour
 	{
 		if(heavyWarAmbiant.enabled && heavyWarAmbiant.volume > 0.0f)
 		{
-			decreaseVolume(heavyWarAmbiant, 0.008f);
+			decreaseVolume(heavyWarAmbiant, Parameter.VOLUME_CHANGE_RATE);
 		}
 		if(lightWarAmbiant.enabled && lightWarAmbiant.volume > 0.0f)
 		{
-			decreaseVolume(lightWarAmbiant, 0.008f);
+			decreaseVolume(lightWarAmbiant, Parameter.VOLUME_CHANGE_RATE);
 		}
 		if(preWarAmbiant1.enabled && preWarAmbiant1.volume > 0.0f)
 		{
-			decreaseVolume(preWarAmbiant1, 0.008f);
+			decreaseVolume(preWarAmbiant1, Parameter.VOLUME_CHANGE_RATE);
 		}
 		if(preWarAmbiant2.enabled && preWarAmbiant2.volume > 0.0f)
 		{
-			decreaseVolume(preWarAmbiant2, 0.008f);
+			decreaseVolume(preWarAmbiant2, Parameter.VOLUME_CHANGE_RATE);
 		}
 	}
 	
