@@ -436,23 +436,23 @@ public class Tutorial : MonoBehaviour {
 			pop();
 		}
 		
-		int str = current.identifier;
+		int id = current.identifier;
 		
-		if (str < 1400)
+		if (id < 1400)
 		{
-		if (str < 800)
+		if (id < 800)
 		{
 		//FIRST PART (0 - 400);
-		if (str < 400)
+		if (id < 400)
 		{
 			//SUBPART_1 (0 - 200)
-			if (str < 200)
+			if (id < 200)
 			{
 			//1st window
-			if (str < 100)
+			if (id < 100)
 			{
 			//HOME (11)
-				if ((str >= 11)&&(str < 17))
+				if ((id >= 11)&&(id < 17))
 				{
 					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
@@ -463,7 +463,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
             //BACK->RESEARCH
-				if (str == 18)
+				if (id == 18)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -481,7 +481,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 			
-				if (str == 21)
+				if (id == 21)
 				{
 					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 					{
@@ -495,7 +495,7 @@ public class Tutorial : MonoBehaviour {
 			else //2nd window
 			{
 				//SELECT (101 - 150)
-				if (str == 101)
+				if (id == 101)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -515,7 +515,7 @@ public class Tutorial : MonoBehaviour {
 					}					
 				}
 				
-				if (str == 150)
+				if (id == 150)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -531,9 +531,9 @@ public class Tutorial : MonoBehaviour {
 			else
 			{
 				//PURCHASE (200 - 300)
-				if (str < 300)
+				if (id < 300)
 				{
-				if (str == 200)
+				if (id == 200)
 				{
 					if (GameLoop.factory.aResearch.weaponWasPurchased())
 					{	//PURCHASE SUCCESFUL
@@ -556,7 +556,7 @@ public class Tutorial : MonoBehaviour {
 				//YESNO(300 - 400)
 				else
 				{
-				if (str == 300)
+				if (id == 300)
 				{
 					
 					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
@@ -581,7 +581,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 350)
+				if (id == 350)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -596,12 +596,12 @@ public class Tutorial : MonoBehaviour {
 		}
 		
 		//SECOND PART (400 - 600);
-		else if (str < 600)
+		else if (id < 600)
 		{
 			//SUBPART_REFILL(400 - 500);
-			if (str < 500)
+			if (id < 500)
 			{
-			if (str == 400)
+			if (id == 400)
 				{
 					if (GameLoop.factory.aLWeapon != GameLoop.lNation.aWeapon)
 					{
@@ -624,7 +624,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 450)
+				if (id == 450)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -644,7 +644,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}	
 				
-				if (str == 451)
+				if (id == 451)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -667,7 +667,7 @@ public class Tutorial : MonoBehaviour {
 			else
 			//SUBPART_TELLME(500 - 600)
 			{
-			if (str == 500)
+			if (id == 500)
 				{
 						if (GameLoop.factory.aRWeapon != GameLoop.rNation.aWeapon)
 						{
@@ -685,7 +685,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 501)
+				if (id == 501)
 				{
 						if (GameLoop.factory.aLWeapon != GameLoop.lNation.aWeapon)
 						{
@@ -708,7 +708,7 @@ public class Tutorial : MonoBehaviour {
 		//THIRD PART (600 - 800);
 		{
 			//HOME(600);
-			if (str == 600)
+			if (id == 600)
 			{
 						if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
@@ -720,7 +720,7 @@ public class Tutorial : MonoBehaviour {
 			}
 			
 			//FIGHT/PRACTICE_READY(700)
-			if (str == 700)
+			if (id == 700)
 			{
 				//waiting for first blood
 				if (GameLoop.bFirstBlood)
@@ -745,11 +745,11 @@ public class Tutorial : MonoBehaviour {
 		}
 		}
 		//CONFLICT RESULT / ENHANCE WEAPON (1000 - 1100);
-		else if (str < 1100)
+		else if (id < 1100)
 		{
-			if (str < 1030)
+			if (id < 1030)
 			{
-				if (str == 1001)
+				if (id == 1001)
 				{
 					if ((GameLoop.lNation.aNetFirePower <= 0 && GameLoop.rNation.aNetFirePower <= 0) || GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
@@ -763,7 +763,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				
 				//YOU REACHED ROUND
-				if (str == 1011)
+				if (id == 1011)
 				{
 					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
@@ -777,7 +777,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				
 				//ENHANCE WEAPON
-				if (str == 1021)
+				if (id == 1021)
 				{
 					if (GameLoop.lNation.aWeaponInterest >= 25 && GameLoop.rNation.aWeaponInterest >=25)
 					{setVisibility(false);}
@@ -799,7 +799,7 @@ public class Tutorial : MonoBehaviour {
 			else
 			{
 				//INTEREST
-				if (str == 1031)
+				if (id == 1031)
 				{
 					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
@@ -832,7 +832,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				
 				//HOW TO ENHANCE
-				if (str == 1041)
+				if (id == 1041)
 				{
 					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
@@ -864,7 +864,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				
 				//DISPLAY RATING
-				if (str == 1042)
+				if (id == 1042)
 				{
 					if (GameLoop.aView != Parameter.FACTORY_SCREEN)
 					{
@@ -888,7 +888,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				
 				//READY //go back to empty space
-				if (str == 1050)
+				if (id == 1050)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -901,10 +901,10 @@ public class Tutorial : MonoBehaviour {
 			}
 		}
 		//SELECT NATION (1100 - 1250)
-		else if (str < 1250)
+		else if (id < 1250)
 		{
 			//RESEARCH NATION
-			if (str == 1101)
+			if (id == 1101)
                 {
 						if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
@@ -920,7 +920,7 @@ public class Tutorial : MonoBehaviour {
                 }
 			
 			//WHICH NATION 1
-			if (str == 1111)
+			if (id == 1111)
 				{
 					if ((GameLoop.lNation.aWeaponInterest >= 25)&&(GameLoop.rNation.aWeaponInterest >=25))
 					{setVisibility(false);}
@@ -941,7 +941,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 			//WHICH NATION 2
-				if (str == 1150)
+				if (id == 1150)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -952,7 +952,7 @@ public class Tutorial : MonoBehaviour {
 					}		
 				}
 					
-				if (str == 1161)
+				if (id == 1161)
 				{
 					setVisibility(false);
 					
@@ -978,7 +978,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1201)
+				if (id == 1201)
 				{
 					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
@@ -1010,7 +1010,7 @@ public class Tutorial : MonoBehaviour {
 		//RACE TUTORIAL START / SELECT RACE (1250 - 1400)
 		else
 		{
-				if (str == 1250)
+				if (id == 1250)
 				{
 					if (GameLoop.aView == Parameter.FACTORY_SCREEN)
 					{
@@ -1024,7 +1024,7 @@ public class Tutorial : MonoBehaviour {
 				}
 			
 				//SWIPING ANYWHERE
-				if (str == 1301)
+				if (id == 1301)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1036,7 +1036,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1302)
+				if (id == 1302)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1048,7 +1048,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 			
-				if (str == 1307)
+				if (id == 1307)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1060,7 +1060,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1308)
+				if (id == 1308)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1072,7 +1072,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1311)
+				if (id == 1311)
 				{
 					if (GameLoop.lNation.bGovernmentSelected)
 					{
@@ -1102,7 +1102,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1312)
+				if (id == 1312)
 				{
 					if (GameLoop.rNation.bGovernmentSelected)
 					{
@@ -1135,14 +1135,14 @@ public class Tutorial : MonoBehaviour {
 		}
 		
 		//RACE TUTORIAL (1400 - 1550)
-		else if (str < 1550)
+		else if (id < 1550)
 		{
-			if (str < 1430)
+			if (id < 1430)
 			{
-				if (str < 1416)
+				if (id < 1416)
 				{
 				//BOXING1
-				if (str == 1405)
+				if (id == 1405)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1154,7 +1154,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				//BOXING2
-				if (str == 1406)
+				if (id == 1406)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1166,7 +1166,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1415)
+				if (id == 1415)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1180,7 +1180,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				else
 				{
-				if (str == 1416)
+				if (id == 1416)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1192,7 +1192,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1425)
+				if (id == 1425)
 				{
 					if (GameLoop.rNation.bGovernmentSelected || GameLoop.lNation.bGovernmentSelected)
 					{
@@ -1213,7 +1213,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1426)
+				if (id == 1426)
 				{
 					if (GameLoop.rNation.bPopulationSelected || GameLoop.lNation.bPopulationSelected)
 					{
@@ -1235,11 +1235,11 @@ public class Tutorial : MonoBehaviour {
 				}
 				}
 			}
-			else if (str < 1450)
+			else if (id < 1450)
 			{
-				if (str < 1440)
+				if (id < 1440)
 				{
-				if (str == 1435)
+				if (id == 1435)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1251,7 +1251,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1436)
+				if (id == 1436)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1265,7 +1265,7 @@ public class Tutorial : MonoBehaviour {
 				}
 				else
 				{
-				if (str == 1445)
+				if (id == 1445)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1277,7 +1277,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1446)
+				if (id == 1446)
 				{
 					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
@@ -1292,7 +1292,7 @@ public class Tutorial : MonoBehaviour {
 			}
 			else
 			{
-				if (str == 1450)
+				if (id == 1450)
 				{
 					if (GameLoop.aView == Parameter.LNATION_SCREEN)
 					{
@@ -1312,7 +1312,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1501)
+				if (id == 1501)
 				{
 					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 					{
@@ -1325,13 +1325,13 @@ public class Tutorial : MonoBehaviour {
 				}
 			}
 		}
-		else if (str < 2060)
+		else if (id < 2060)
 		//FINAL HOME -> SUBHOME
 		{
 			//SUBHOME
-			if (str < 1850)
+			if (id < 1850)
 			{
-				if (str == 1550)
+				if (id == 1550)
 				{
 					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 					{
@@ -1343,7 +1343,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}	
 				
-				if (str == 1701)
+				if (id == 1701)
 				{
 					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
@@ -1355,7 +1355,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 1801)
+				if (id == 1801)
 				{
 					if (GameLoop.aView != Parameter.MAIN_SCREEN)
 					{
@@ -1370,7 +1370,7 @@ public class Tutorial : MonoBehaviour {
 			//FINAL HOME -> MAINHOME
 			else
 			{
-				if (str == 2001)
+				if (id == 2001)
 				{
 					//back to mainhome
 					if (GameLoop.aView == Parameter.NEWS_SCREEN)
@@ -1391,7 +1391,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 2050)
+				if (id == 2050)
 				{
 					if (GameLoop.aView == Parameter.NEWS_SCREEN)
 					{
@@ -1403,7 +1403,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 2051)
+				if (id == 2051)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 						{
@@ -1416,10 +1416,10 @@ public class Tutorial : MonoBehaviour {
 				}						
 			}			
 		}
-		else if (str < 2100)
+		else if (id < 2100)
 		//TUTORIAL FINAL
 		{
-			if (str == 2061)
+			if (id == 2061)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
@@ -1431,7 +1431,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 			
-			if (str == 2071)
+			if (id == 2071)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
@@ -1443,7 +1443,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 2081)
+				if (id == 2081)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
@@ -1457,7 +1457,7 @@ public class Tutorial : MonoBehaviour {
 		}
 		else
 		{
-				if (str == 2101)
+				if (id == 2101)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
@@ -1469,7 +1469,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 2111)
+				if (id == 2111)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
@@ -1481,7 +1481,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 2121)
+				if (id == 2121)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
@@ -1493,7 +1493,7 @@ public class Tutorial : MonoBehaviour {
 					}
 				}
 				
-				if (str == 2131)
+				if (id == 2131)
 				{
 					if (GameLoop.aView != Parameter.NEWS_SCREEN)
 					{
