@@ -132,13 +132,13 @@ public class PopUp : MonoBehaviour {
 		aNumber.renderer.enabled=false;
 		
 		if(counter>=popDelay){	
-			renderer.transform.renderer.enabled=true;
+			renderer.enabled=true;
 			if(aShouldPop){
 				aRate+=Parameter.POPUP_SIZE_RATE;
 				
 			}
 			else
-				renderer.transform.renderer.enabled=false;
+				renderer.enabled=false;
 			if(aRate<=Parameter.POPUP_MAX_SIZE)
 				transform.localScale +=new Vector3(aRate,0f,aRate/1.8f);
 			
@@ -150,7 +150,7 @@ public class PopUp : MonoBehaviour {
 			}
 		}
 		else
-			renderer.transform.renderer.enabled=false;
+			renderer.enabled=false;
 		
 		//for dollar sign.
 		if(aDollarSign.renderer.enabled&& !bCompetitorDollar){
@@ -191,7 +191,7 @@ public class PopUp : MonoBehaviour {
 	}
 	
 	public void popClicked(){
-		if(renderer.transform.renderer.enabled&&aRate>=Parameter.POPUP_CLICKABLE_SIZE*Parameter.POPUP_MAX_SIZE){
+		if(renderer.enabled&&aRate>=Parameter.POPUP_CLICKABLE_SIZE*Parameter.POPUP_MAX_SIZE){
 			if(aMyNation.bIsR){
 				GameLoop.lNation.aPopUp.aComboValue=0;
 			}
@@ -246,16 +246,16 @@ public class PopUp : MonoBehaviour {
 					GameLoop.factory.gainedMoneyFromRed+=aAmount;
 					
 					if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_3){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
-						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+						GameLoop.factory.aMoney+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+						GameLoop.factory.gainedMoneyFromRed+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
 					}
 					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_2){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
-						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
+						GameLoop.factory.aMoney+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
+						GameLoop.factory.gainedMoneyFromRed+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
 					}
 					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_1){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
-						GameLoop.factory.gainedMoneyFromRed+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+						GameLoop.factory.aMoney+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+						GameLoop.factory.gainedMoneyFromRed+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
 					}
 					GameLoop.factory.updateStatus();
 				}
@@ -298,16 +298,16 @@ public class PopUp : MonoBehaviour {
 					GameLoop.factory.gainedMoneyFromBlue+=aAmount;
 					
 					if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_3){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
-						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+						GameLoop.factory.aMoney+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
+						GameLoop.factory.gainedMoneyFromBlue+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_3);
 					}
 					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_2){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
-						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
+						GameLoop.factory.aMoney+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
+						GameLoop.factory.gainedMoneyFromBlue+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_2);
 					}
 					else if(aComboValue>=Parameter.COMBO_STREAK_LEVEL_1){
-						GameLoop.factory.aMoney+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
-						GameLoop.factory.gainedMoneyFromBlue+=(int)((float)aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+						GameLoop.factory.aMoney+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
+						GameLoop.factory.gainedMoneyFromBlue+=(int)(aAmount*Parameter.COMBO_EXTRA_MONEY_LEVEL_1);
 					}
 					GameLoop.factory.updateStatus();
 				}

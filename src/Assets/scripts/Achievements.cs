@@ -199,7 +199,7 @@ public class Achievements : MonoBehaviour {
 				break;
 			}
 	
-			weapons[ aIndex ]				= (Weapon)pWeaponObj.GetComponent<Weapon>();
+			weapons[ aIndex ]				= pWeaponObj.GetComponent<Weapon>();
 	
 			++aIndex;
 		}

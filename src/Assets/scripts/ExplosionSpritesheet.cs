@@ -27,8 +27,8 @@ public class ExplosionSpritesheet : MonoBehaviour {
 			isDone = true;
 		}
 		
-		Vector2 offset = new Vector2((float)index / (float)columns - (index / columns), 
-		                             (rows - 1f) / rows - (float)(index / columns) / (float)rows);
+		Vector2 offset = new Vector2((float)index / columns - (index / columns), 
+		                             (rows - 1f) / rows - (float)(index / columns) / rows);
 		renderer.sharedMaterial.SetTextureOffset("_MainTex", offset);
 		if(!isDone) index++;
 	}

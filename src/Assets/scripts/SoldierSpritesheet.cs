@@ -34,8 +34,8 @@ public class SoldierSpritesheet : MonoBehaviour {
 			index = animationStart[currentAnimation];
 		}
 		
-		Vector2 offset = new Vector2((float)index / (float)columns - (index / columns), 
-                                     (rows - 1f) / rows - (float)(index / columns) / (float)rows);
+		Vector2 offset = new Vector2((float)index / columns - (index / columns), 
+                                     (rows - 1f) / rows - (float)(index / columns) / rows);
         renderer.sharedMaterial.SetTextureOffset("_MainTex", offset);
         index++;
 	}

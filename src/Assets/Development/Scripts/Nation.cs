@@ -174,7 +174,7 @@ public class Nation : MonoBehaviour {
 				aPopulation -= Mathf.Pow(aPopulation/Parameter.NATION_POPULATION_MAX,Parameter.NATION_POPULATION_DECREASE_POLYREDUCTION - pEnemyWeapon.aCollateralDmg)*Mathf.Pow(pEnemyWeapon.aCollateralDmg,Parameter.NATION_CAP);
 			}
 			if(aPopulation < Parameter.NATION_POPULATION_MIN) aPopulation = Parameter.NATION_POPULATION_MIN;
-			aPopulation -= Mathf.Pow(aPopulation/Parameter.NATION_POPULATION_MAX,Parameter.NATION_POPULATION_DECREASE_POLYREDUCTION - (pEnemyWeapon!=null ? pEnemyWeapon.aCollateralDmg : 0))*Mathf.Sqrt((float)GameLoop.aYear);
+			aPopulation -= Mathf.Pow(aPopulation/Parameter.NATION_POPULATION_MAX,Parameter.NATION_POPULATION_DECREASE_POLYREDUCTION - (pEnemyWeapon!=null ? pEnemyWeapon.aCollateralDmg : 0))*Mathf.Sqrt(GameLoop.aYear);
 			if(aPopulation < Parameter.NATION_POPULATION_MIN) aPopulation = Parameter.NATION_POPULATION_MIN;
 			else if(aPopulation > Parameter.NATION_POPULATION_MAX) aPopulation = Parameter.NATION_POPULATION_MAX;
 			if(pEnemyWeapon!=null && highestPercentageTerritoryLostThisMonth > Parameter.NATION_BORDER_ECONOMY_DROP_THRESHOLD){
