@@ -530,7 +530,7 @@ public class Nation : MonoBehaviour {
 		}
 		int tempCounter;
 		if(pWeapon.aType >= Parameter.MISSILE){
-			tempCounter = 1;
+			tempCounter = Parameter.MISSILE_SQUAD_SIZE;
 			if(bIsR){
 				foreach(Missile aMissile in GameLoop.battlefield.rightMissiles){
 					if(aMissile.isActive == false && aMissile.waitingToBeShot == false){
@@ -566,7 +566,7 @@ public class Nation : MonoBehaviour {
 			}
 		}
 		if(pWeapon.aType >= Parameter.AIRCRAFT){
-			tempCounter = 1;
+			tempCounter = Parameter.FIGHTER_SQUAD_SIZE;
 			if(bIsR){
 				foreach(Aircraft aAircraft in GameLoop.battlefield.rightPlanes){
 					if(aAircraft.hidden){
@@ -592,7 +592,7 @@ public class Nation : MonoBehaviour {
 			}
 		}
 		if(pWeapon.aType >= Parameter.HELICOPTER){
-			tempCounter = 1;
+			tempCounter = Parameter.HELICOPTER_SQUAD_SIZE;
 			if(bIsR){
 				foreach(Helicopter aHelicopter in GameLoop.battlefield.rightChoppaaas){
 					if(aHelicopter.hidden){
@@ -616,7 +616,7 @@ public class Nation : MonoBehaviour {
 			}
 		}
 		if(pWeapon.aType >= Parameter.ARMORED_VEHICLES){
-			tempCounter = 1;
+			tempCounter = Parameter.TANK_SQUAD_SIZE;
 			if(bIsR){
 				foreach(ArmoredVehicle aTank in GameLoop.battlefield.rightTanks){
 					if(aTank.hidden){
@@ -661,10 +661,10 @@ public class Nation : MonoBehaviour {
 				GameLoop.battlefield.leftPistolSoldierOnFieldCount ++;
 			}
 		}
-		tempCounter = 1;
+		tempCounter = Parameter.TROOP_SQUAD_SIZE;
 		foreach(Infantry aInfantry in tempInfantries){
 			if(aInfantry.hidden){
-				aInfantry.unhide(pWeapon.aFirePower / 1f);
+				aInfantry.unhide(pWeapon.aFirePower / Parameter.TROOP_SQUAD_SIZE);
 				aExpectedNetFirePower += pWeapon.aFirePower;
 				bSold = true;
 				tempCounter --;
