@@ -199,8 +199,8 @@ public class Nation : MonoBehaviour {
 				aGovernment = 0;
 				return true;
 			}
-			else if(aGovernment > 100){
-				aGovernment = 100;
+			else if(aGovernment > Parameter.NATION_GOVERNMENT_MAX){
+				aGovernment = Parameter.NATION_GOVERNMENT_MAX;
 			}
 			//wi regression towards 0
 			if(bIsR){
