@@ -425,15 +425,15 @@ public class SoundSystem : MonoBehaviour
 				}
 				// If the loop wasn't returned from, there is no empty space
 				// Override the smallest delay
-				int bigestValueInd = 0;
+				int smallestValueInd = 0;
 				for(int i = 1; i < pistolSecondShotDelay.Count; i++)
 				{
-					if(pistolSecondShotDelay[i] < pistolSecondShotDelay[bigestValueInd])
+					if(pistolSecondShotDelay[i] < pistolSecondShotDelay[smallestValueInd])
 					{
-						bigestValueInd = i;
+						smallestValueInd = i;
 					}
 				}
-				pistolSecondShotDelay[bigestValueInd] = 1;
+				pistolSecondShotDelay[smallestValueInd] = 1;
 				break;
 			case Parameter.RIFLE: // rifle
 				rifleMix.mixAndPlaySound();

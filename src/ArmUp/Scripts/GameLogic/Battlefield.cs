@@ -78,7 +78,7 @@ public class Battlefield : MonoBehaviour
 	public int barracksRightOffset;
 	public int barracksLeftOffset;
 
-	private Vector3 bombScaleModifier;
+	private Vector3 bombTarget;
 	private Vector3 troopRotation;
 	private Vector3 missileRotationVectorLeft;
 	private Vector3 missileRotationVectorRight;
@@ -103,7 +103,7 @@ public class Battlefield : MonoBehaviour
 		rightPistolSoldierOnFieldCount = 0;
 		rightRifleSoldierOnFieldCount = 0;
 
-		bombScaleModifier = new Vector3(0, 0, 0);
+		bombTarget = new Vector3(0, 0, 0);
 		troopRotation = new Vector3(90, 180, 0);
 		missileRotationVectorLeft =  new Vector3(60, 90, 270);
 		missileRotationVectorRight = new Vector3(60, 270, 90);
@@ -199,17 +199,17 @@ public class Battlefield : MonoBehaviour
 			{
 				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
-			foreach(ArmoredVehicle inf in leftTanks)
+			foreach(ArmoredVehicle tank in leftTanks)
 			{
-				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				tank.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
-			foreach(Helicopter inf in leftChoppaaas)
+			foreach(Helicopter helicopter in leftChoppaaas)
 			{
-				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				helicopter.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
-			foreach(MissileLauncher inf in leftLaunchers)
+			foreach(MissileLauncher launcher in leftLaunchers)
 			{
-				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				launcher.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			foreach(Infantry inf in rightPistolInfantry)
 			{
@@ -219,17 +219,17 @@ public class Battlefield : MonoBehaviour
 			{
 				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
-			foreach(ArmoredVehicle inf in rightTanks)
+			foreach(ArmoredVehicle tank in rightTanks)
 			{
-				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				tank.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
-			foreach(Helicopter inf in rightChoppaaas)
+			foreach(Helicopter helicopter in rightChoppaaas)
 			{
-				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				helicopter.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
-			foreach(MissileLauncher inf in rightLaunchers)
+			foreach(MissileLauncher launcher in rightLaunchers)
 			{
-				inf.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				launcher.updatePosition(troopAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 			updatePlanes();
 			updatePlanes();
@@ -252,18 +252,18 @@ public class Battlefield : MonoBehaviour
 		if(planeUpdateCounter >= Parameter.TROOP_UPDATE_TIME / Parameter.FIXED_UPDATE_RATE)
 		{
 			planeUpdateCounter = 0;
-			foreach(Aircraft inf in leftPlanes)
+			foreach(Aircraft plane in leftPlanes)
 			{
-				inf.updatePosition(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
-				if(!inf.hidden)
+				plane.updatePosition(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				if(!plane.hidden)
 				{
 					GameLoop.rightIsBombed = true;
 				}
 			}
-			foreach(Aircraft inf in rightPlanes)
+			foreach(Aircraft plane in rightPlanes)
 			{
-				inf.updatePosition(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
-				if(!inf.hidden)
+				plane.updatePosition(planeAnimationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				if(!plane.hidden)
 				{
 					GameLoop.leftIsBombed = true;
 				}
@@ -317,11 +317,11 @@ public class Battlefield : MonoBehaviour
 			}
 		}
 
-		foreach(AircraftMissile bom in leftAircraftMissiles)
+		foreach(AircraftMissile missile in leftAircraftMissiles)
 		{
-			if(bom.isActive)
+			if(missile.isActive)
 			{
-				bom.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				missile.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 		
@@ -338,11 +338,11 @@ public class Battlefield : MonoBehaviour
 			}
 		}
 		
-		foreach(AircraftMissile bom in rightAircraftMissiles)
+		foreach(AircraftMissile missile in rightAircraftMissiles)
 		{
-			if(bom.isActive)
+			if(missile.isActive)
 			{
-				bom.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
+				missile.updatePosition(animationCounter >= Parameter.TROOP_UPDATE_ANIM_TIME / Parameter.FIXED_UPDATE_RATE);
 			}
 		}
 	}
@@ -359,11 +359,11 @@ public class Battlefield : MonoBehaviour
 					if(!bom.isActive)
 					{
 						dist = Random.Range(10.0f, 60.0f );
-						bombScaleModifier.x = t.transform.position.x + dist;
-						bombScaleModifier.y = t.transform.position.y - dist;
-						bombScaleModifier.z = t.transform.position.z - 1;
+						bombTarget.x = t.transform.position.x + dist;
+						bombTarget.y = t.transform.position.y - dist;
+						bombTarget.z = t.transform.position.z - 1;
 
-						bom.fromHiddenToShown(t, null, bombScaleModifier);
+						bom.fromHiddenToShown(t, null, bombTarget);
 						return;
 					}
 				}
@@ -375,11 +375,11 @@ public class Battlefield : MonoBehaviour
 					if(!bom.isActive)
 					{
 						dist = Random.Range(10.0f, 60.0f );
-						bombScaleModifier.x = t.transform.position.x - dist;
-						bombScaleModifier.y = t.transform.position.y - dist;
-						bombScaleModifier.z = t.transform.position.z ;
+						bombTarget.x = t.transform.position.x - dist;
+						bombTarget.y = t.transform.position.y - dist;
+						bombTarget.z = t.transform.position.z ;
 
-						bom.fromHiddenToShown(t, null, bombScaleModifier);
+						bom.fromHiddenToShown(t, null, bombTarget);
 						return;
 					}
 				}
