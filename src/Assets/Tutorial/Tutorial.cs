@@ -1626,43 +1626,31 @@ public class Tutorial : MonoBehaviour {
 		int identifier = current.identifier;
 		Vector3 varTmp = tBoxInitialSize;
 		
-		//shortcuts
-		GameObject para = aBox;
-		GameObject aA1 = aArrow1;
-		GameObject aA2 = aArrow2;
-		GameObject sH1 = swipeHand1;
-		GameObject sH2 = swipeHand2;
-		
-		TextMesh aT = aText;
-		Camera cAM = GameLoop.camera;
-		Vector3 arsiz = arrowInitialSize;
-		Vector3 helhive = handSize;
-		
-        aT.fontSize = 60;
+        aText.fontSize = 60;
 		//reset everything for normal game mode.
-		para.transform.position = cAM.transform.position + tutorialInitPosition;
-		aA1.transform.position = cAM.transform.position + tutorialInitPosition;
-		aA1.transform.eulerAngles = arrowRot;
+		aBox.transform.position = GameLoop.camera.transform.position + tutorialInitPosition;
+		aArrow1.transform.position = GameLoop.camera.transform.position + tutorialInitPosition;
+		aArrow1.transform.eulerAngles = arrowRot;
 		
-		aA2.transform.position = cAM.transform.position + tutorialInitPosition;
-		aA2.transform.eulerAngles = arrowRot;
+		aArrow2.transform.position = GameLoop.camera.transform.position + tutorialInitPosition;
+		aArrow2.transform.eulerAngles = arrowRot;
 		
-		sH1.transform.position = cAM.transform.position + tutorialInitPosition;
-		sH1.transform.eulerAngles = arrowRot;
+		swipeHand1.transform.position = GameLoop.camera.transform.position + tutorialInitPosition;
+		swipeHand1.transform.eulerAngles = arrowRot;
 		
-		sH2.transform.position = cAM.transform.position + tutorialInitPosition;
-		sH2.transform.eulerAngles = arrowRot;
+		swipeHand2.transform.position = GameLoop.camera.transform.position + tutorialInitPosition;
+		swipeHand2.transform.eulerAngles = arrowRot;
 		
-		aA1.transform.localScale = arsiz;
-		aA2.transform.localScale = arsiz;
+		aArrow1.transform.localScale = arrowInitialSize;
+		aArrow2.transform.localScale = arrowInitialSize;
 		
-		sH1.transform.localScale = helhive;
-		sH2.transform.localScale = helhive;
+		swipeHand1.transform.localScale = handSize;
+		swipeHand2.transform.localScale = handSize;
 		
-		aA1.renderer.enabled = false;
-		aA2.renderer.enabled = false;
-		sH1.renderer.enabled = false;
-		sH2.renderer.enabled = false;
+		aArrow1.renderer.enabled = false;
+		aArrow2.renderer.enabled = false;
+		swipeHand1.renderer.enabled = false;
+		swipeHand2.renderer.enabled = false;
 	
 		
 		if (identifier < 1400)
@@ -1687,13 +1675,13 @@ public class Tutorial : MonoBehaviour {
 						
 						if (identifier == 12)
 						{
-							para.transform.position += new Vector3(50, 15, 0);
-                            aT.fontSize = 100;
+							aBox.transform.position += new Vector3(50, 15, 0);
+                            aText.fontSize = 100;
 							varTmp /= 1.5f;
 							
-							aA1.renderer.enabled = true;
-							aA1.transform.localScale /= 1.5f;
-							aA1.transform.position += new Vector3(51.5f, 21, 0);	
+							aArrow1.renderer.enabled = true;
+							aArrow1.transform.localScale /= 1.5f;
+							aArrow1.transform.position += new Vector3(51.5f, 21, 0);	
 							
 							return varTmp;
 						}
@@ -1701,13 +1689,13 @@ public class Tutorial : MonoBehaviour {
 						
 						if (identifier == 14)
 						{
-							para.transform.position += new Vector3(40, 15, 0);
-                            aT.fontSize = 100;
+							aBox.transform.position += new Vector3(40, 15, 0);
+                            aText.fontSize = 100;
 							varTmp /= 1.5f;
 							
-							aA1.renderer.enabled = true;
-							aA1.transform.localScale /= 1.5f;
-							aA1.transform.position += new Vector3(28.5f, 14, 0);
+							aArrow1.renderer.enabled = true;
+							aArrow1.transform.localScale /= 1.5f;
+							aArrow1.transform.position += new Vector3(28.5f, 14, 0);
 							
 							
 							return varTmp;
@@ -1722,10 +1710,10 @@ public class Tutorial : MonoBehaviour {
 						
 						if (identifier == 18)
 						{
-							sH1.renderer.enabled = true;
-							sH1.transform.position -= new Vector3(0, 35f, 0);
-							sH1.transform.Rotate(0, 270, 0);
-							sH1.transform.localScale = new Vector3(0.5f, 1, 1);
+							swipeHand1.renderer.enabled = true;
+							swipeHand1.transform.position -= new Vector3(0, 35f, 0);
+							swipeHand1.transform.Rotate(0, 270, 0);
+							swipeHand1.transform.localScale = new Vector3(0.5f, 1, 1);
 							
 							return varTmp;
 						}
@@ -1743,8 +1731,8 @@ public class Tutorial : MonoBehaviour {
 				{
 					if (identifier == 101)
 					{
-						para.transform.position -= new Vector3(0, 30f, 0);
-                        aT.fontSize = 100;
+						aBox.transform.position -= new Vector3(0, 30f, 0);
+                        aText.fontSize = 100;
                         varTmp /= 1.75f;
 
 							
@@ -1763,8 +1751,8 @@ public class Tutorial : MonoBehaviour {
 			//region PURCHASE TEXT
 				if (identifier == 200)
 				{
-					para.transform.position -= new Vector3(0, 30f, 0);
-                    aT.fontSize = 100;
+					aBox.transform.position -= new Vector3(0, 30f, 0);
+                    aText.fontSize = 100;
                     varTmp /= 1.75f;
 					
 					return varTmp;
@@ -1776,7 +1764,7 @@ public class Tutorial : MonoBehaviour {
 			//region YESNO in RESEARCH
 				if (identifier == 300)
 				{
-					para.transform.position -= new Vector3(0, 30f, 0);
+					aBox.transform.position -= new Vector3(0, 30f, 0);
 						
 					return varTmp;
 				}
@@ -1797,10 +1785,10 @@ public class Tutorial : MonoBehaviour {
 				{
 					if (identifier == 400)
 					{
-						aA1.renderer.enabled = true;
-                        aA1.transform.position += new Vector3(-63f, 40f, 0);
+						aArrow1.renderer.enabled = true;
+                        aArrow1.transform.position += new Vector3(-63f, 40f, 0);
 						
-						para.transform.position -= new Vector3(0, 30f, 0);
+						aBox.transform.position -= new Vector3(0, 30f, 0);
 						
 						return varTmp;
 						
@@ -1822,10 +1810,10 @@ public class Tutorial : MonoBehaviour {
 				{
 					if (identifier == 500)
 					{
-						para.transform.position -= new Vector3(0, 30f, 0);
+						aBox.transform.position -= new Vector3(0, 30f, 0);
 						
-						aA1.renderer.enabled = true;
-                        aA1.transform.position += new Vector3(67f, 40f, 0);
+						aArrow1.renderer.enabled = true;
+                        aArrow1.transform.position += new Vector3(67f, 40f, 0);
 						
 						
 						return varTmp;
@@ -1833,10 +1821,10 @@ public class Tutorial : MonoBehaviour {
 					
 					if (identifier == 501)
 					{
-						aA1.renderer.enabled = true;
-                        aA1.transform.position += new Vector3(-63f, 40f, 0);
+						aArrow1.renderer.enabled = true;
+                        aArrow1.transform.position += new Vector3(-63f, 40f, 0);
 						
-						para.transform.position -= new Vector3(0, 30f, 0);
+						aBox.transform.position -= new Vector3(0, 30f, 0);
 						
 						return varTmp;
 					}
@@ -1849,13 +1837,13 @@ public class Tutorial : MonoBehaviour {
 				//HOME! 1
 				if (identifier == 600)
 					{
-						sH1.renderer.enabled = true;
-						sH1.transform.position += new Vector3(0, 40f, 0);
-						sH1.transform.Rotate(0, 90, 0);
-						sH1.transform.localScale = new Vector3(0.5f, 1, 1);
+						swipeHand1.renderer.enabled = true;
+						swipeHand1.transform.position += new Vector3(0, 40f, 0);
+						swipeHand1.transform.Rotate(0, 90, 0);
+						swipeHand1.transform.localScale = new Vector3(0.5f, 1, 1);
 						
-						para.transform.position -= new Vector3(0, 30f, 0);
-			            aT.fontSize = 55;
+						aBox.transform.position -= new Vector3(0, 30f, 0);
+			            aText.fontSize = 55;
 						
 						return varTmp;
 					}
@@ -1863,20 +1851,20 @@ public class Tutorial : MonoBehaviour {
 				//FIGHTSCREEN READY
 				if (identifier == 700)
 				{
-					para.transform.position += new Vector3(0, 10f, 0);
+					aBox.transform.position += new Vector3(0, 10f, 0);
 					
 					//only when on player side
 					if (GameLoop.aView == Parameter.MAIN_SCREEN)
 						{
 							//info icon
-							aA1.renderer.enabled = true;
-							aA1.transform.Rotate(new Vector3(0, 180, 0));
-							aA1.transform.localPosition = new Vector3(-0.35f, 0.0f, -0.85f);
+							aArrow1.renderer.enabled = true;
+							aArrow1.transform.Rotate(new Vector3(0, 180, 0));
+							aArrow1.transform.localPosition = new Vector3(-0.35f, 0.0f, -0.85f);
 							
 							//info icon2;
-							aA2.renderer.enabled = true;
-							aA2.transform.Rotate(new Vector3(0, 180, 0));
-							aA2.transform.localPosition = new Vector3(0.3f, 0.0f, -0.85f);
+							aArrow2.renderer.enabled = true;
+							aArrow2.transform.Rotate(new Vector3(0, 180, 0));
+							aArrow2.transform.localPosition = new Vector3(0.3f, 0.0f, -0.85f);
 							
 							varTmp /= 1.25f;
 						}
@@ -1895,10 +1883,10 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1001)
 				{	
 					//text smaller so that also the tutorial fits on nokia.
-					aT.fontSize = 65;
+					aText.fontSize = 65;
 					
 					//change position of the box
-					para.transform.position += new Vector3(0, 16f, 0);
+					aBox.transform.position += new Vector3(0, 16f, 0);
 					
 					return varTmp;
 				}
@@ -1906,7 +1894,7 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1011)
 				{
 					//change position of the box
-					para.transform.position += new Vector3(0, 16f, 0);
+					aBox.transform.position += new Vector3(0, 16f, 0);
 					
 					return varTmp;
 				}
@@ -1914,14 +1902,14 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1021)
 				{
 					//change position of the box
-					para.transform.position += new Vector3(0, 16f, 0);
+					aBox.transform.position += new Vector3(0, 16f, 0);
 					
 					//Display this only if choice is disabled.
 					if ((GameLoop.lNation.aWeaponInterest < 25)||(GameLoop.rNation.aWeaponInterest <25))
-						{sH1.renderer.enabled = true;
-						sH1.transform.position -= new Vector3(0, 35f, 0);
-						sH1.transform.Rotate(0, 270, 0);		
-						sH1.transform.localScale = new Vector3(0.5f, 1, 1);}
+						{swipeHand1.renderer.enabled = true;
+						swipeHand1.transform.position -= new Vector3(0, 35f, 0);
+						swipeHand1.transform.Rotate(0, 270, 0);		
+						swipeHand1.transform.localScale = new Vector3(0.5f, 1, 1);}
 					
 					return varTmp;					
 				}
@@ -1933,7 +1921,7 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1031)
 				{
 					//change position of the box
-					para.transform.position -= new Vector3(0, 30, 0);
+					aBox.transform.position -= new Vector3(0, 30, 0);
 					
 					return varTmp;
 				}
@@ -1941,10 +1929,10 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1041)
 				{
 					//change position of the box
-					para.transform.position -= new Vector3(0, 30, 0);
+					aBox.transform.position -= new Vector3(0, 30, 0);
 					
 					//adjust font size
-					aT.fontSize = 70;
+					aText.fontSize = 70;
 					
 					return varTmp;
 				}
@@ -1952,10 +1940,10 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1042)
 				{
 					//change position of the box
-					para.transform.position -= new Vector3(0, 30, 0);
+					aBox.transform.position -= new Vector3(0, 30, 0);
 					
 					//adjust font size
-					aT.fontSize = 70;
+					aText.fontSize = 70;
 					
 					return varTmp;
 				}
@@ -1972,15 +1960,15 @@ public class Tutorial : MonoBehaviour {
 			if (identifier == 1101)
 			{
 				
-				para.transform.position -= new Vector3(0, 30f, 0);
+				aBox.transform.position -= new Vector3(0, 30f, 0);
 				//hand right
-				sH1.renderer.enabled = true;
-				sH1.transform.position += new Vector3(0, 40f, 0);
-				sH1.transform.Rotate(0, 90, 0);
-				sH1.transform.localScale = new Vector3(0.5f, 1, 1);		
+				swipeHand1.renderer.enabled = true;
+				swipeHand1.transform.position += new Vector3(0, 40f, 0);
+				swipeHand1.transform.Rotate(0, 90, 0);
+				swipeHand1.transform.localScale = new Vector3(0.5f, 1, 1);		
 				
 				//make fonttext smaller
-				aT.fontSize = 70;
+				aText.fontSize = 70;
 						
 				
 				return varTmp;
@@ -1989,34 +1977,34 @@ public class Tutorial : MonoBehaviour {
 			//WHICH NATION 1
 			if (identifier == 1111)
 				{
-					aT.fontSize = 56;
+					aText.fontSize = 56;
 					
 					//change position of the box
-					para.transform.position += new Vector3(0, 11f, 0);
+					aBox.transform.position += new Vector3(0, 11f, 0);
 					
 					//Display this only if choice is disabled.
 					if ((GameLoop.lNation.aWeaponInterest < 25)||(GameLoop.rNation.aWeaponInterest <25))
 					{
 						
-						sH1.renderer.enabled = true;
-						sH1.transform.position -= new Vector3(0, 35f, 0);
-						sH1.transform.Rotate(0, 270, 0);		
-						sH1.transform.localScale = new Vector3(0.5f, 1, 1);
+						swipeHand1.renderer.enabled = true;
+						swipeHand1.transform.position -= new Vector3(0, 35f, 0);
+						swipeHand1.transform.Rotate(0, 270, 0);		
+						swipeHand1.transform.localScale = new Vector3(0.5f, 1, 1);
 						
 						if (GameLoop.lNation.aWeaponInterest < 25)
 						{
-							aA1.renderer.enabled = true;
-							aA1.transform.Rotate(new Vector3(0, 180, 0));
-							aA1.transform.position -= new Vector3(85.75f, 43, 0);
-							aA1.transform.localScale /= 1.8f;
+							aArrow1.renderer.enabled = true;
+							aArrow1.transform.Rotate(new Vector3(0, 180, 0));
+							aArrow1.transform.position -= new Vector3(85.75f, 43, 0);
+							aArrow1.transform.localScale /= 1.8f;
 						}
 						
 						if (GameLoop.rNation.aWeaponInterest < 25)
 						{
-							aA2.renderer.enabled = true;
-							aA2.transform.Rotate(new Vector3(0, 180, 0));
-							aA2.transform.position += new Vector3(83.4f, -43, 0);
-							aA2.transform.localScale /= 1.8f;
+							aArrow2.renderer.enabled = true;
+							aArrow2.transform.Rotate(new Vector3(0, 180, 0));
+							aArrow2.transform.position += new Vector3(83.4f, -43, 0);
+							aArrow2.transform.localScale /= 1.8f;
 						}
 						
 						}
@@ -2037,15 +2025,15 @@ public class Tutorial : MonoBehaviour {
 				{
 					if (renderSwipeHands)
 					{
-						para.transform.localScale = varTmp;
+						aBox.transform.localScale = varTmp;
 						//hand left
-						sH1.renderer.enabled = true;
-						sH1.transform.position -= new Vector3(55f, 0, 0);
+						swipeHand1.renderer.enabled = true;
+						swipeHand1.transform.position -= new Vector3(55f, 0, 0);
 						
 						//hand right
-						sH2.renderer.enabled = true;
-						sH2.transform.position += new Vector3(55f, 0, 0);
-						sH2.transform.Rotate(0, 180, 0);
+						swipeHand2.renderer.enabled = true;
+						swipeHand2.transform.position += new Vector3(55f, 0, 0);
+						swipeHand2.transform.Rotate(0, 180, 0);
 						
 					}
 					return varTmp;
@@ -2061,7 +2049,7 @@ public class Tutorial : MonoBehaviour {
 			if (identifier == 1301)
 				{
 					
-					para.transform.position += new Vector3(50, 0, 0);
+					aBox.transform.position += new Vector3(50, 0, 0);
 					
 					varTmp *= 0.8f;
 					
@@ -2071,7 +2059,7 @@ public class Tutorial : MonoBehaviour {
 			if (identifier == 1302)
 				{
 					
-					para.transform.position -= new Vector3(50, 0, 0);
+					aBox.transform.position -= new Vector3(50, 0, 0);
 					
 					varTmp *= 0.8f;
 					
@@ -2081,11 +2069,11 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1307)
 				{
 					
-					para.transform.position += new Vector3(50, 0, 0);
+					aBox.transform.position += new Vector3(50, 0, 0);
 					
-					aA1.renderer.enabled = true;
-					aA1.transform.position += new Vector3(6, 30, 0);
-					aA1.transform.localScale /= 1.8f;
+					aArrow1.renderer.enabled = true;
+					aArrow1.transform.position += new Vector3(6, 30, 0);
+					aArrow1.transform.localScale /= 1.8f;
 					
 					varTmp *= 0.8f;
 					
@@ -2095,11 +2083,11 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1308)
 				{
 					
-					para.transform.position -= new Vector3(50, 0, 0);
+					aBox.transform.position -= new Vector3(50, 0, 0);
 					
-					aA1.renderer.enabled = true;
-					aA1.transform.position += new Vector3(106, 30, 0);
-					aA1.transform.localScale /= 1.8f;
+					aArrow1.renderer.enabled = true;
+					aArrow1.transform.position += new Vector3(106, 30, 0);
+					aArrow1.transform.localScale /= 1.8f;
 					
 					varTmp *= 0.8f;
 					
@@ -2109,14 +2097,14 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1311)
 				{
 					
-					para.transform.position += new Vector3(50, 0, 0);
+					aBox.transform.position += new Vector3(50, 0, 0);
 					
-					aA1.renderer.enabled = true;
-					aA1.transform.position -= new Vector3(52, -24, 0);
-					aA1.transform.Rotate(new Vector3(0, 180, 0));
+					aArrow1.renderer.enabled = true;
+					aArrow1.transform.position -= new Vector3(52, -24, 0);
+					aArrow1.transform.Rotate(new Vector3(0, 180, 0));
 					
 					varTmp *= 0.8f;
-					aT.fontSize = 55;
+					aText.fontSize = 55;
 					
 					return varTmp;
 				}
@@ -2124,14 +2112,14 @@ public class Tutorial : MonoBehaviour {
 				if (identifier == 1312)
 				{
 					
-					para.transform.position -= new Vector3(50, 0, 0);
+					aBox.transform.position -= new Vector3(50, 0, 0);
 					
-					aA1.renderer.enabled = true;
-					aA1.transform.position += new Vector3(50, 24, 0);
-					aA1.transform.Rotate(new Vector3(0, 180, 0));
+					aArrow1.renderer.enabled = true;
+					aArrow1.transform.position += new Vector3(50, 24, 0);
+					aArrow1.transform.Rotate(new Vector3(0, 180, 0));
 					
 					varTmp *= 0.8f;
-					aT.fontSize = 55;
+					aText.fontSize = 55;
 					
 					return varTmp;
 				}
@@ -2148,11 +2136,11 @@ public class Tutorial : MonoBehaviour {
 							{
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								return varTmp;
 							}
@@ -2161,14 +2149,14 @@ public class Tutorial : MonoBehaviour {
 								//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								
-								aT.fontSize = 55;
+								aText.fontSize = 55;
 								
 								return varTmp;
 							}
@@ -2178,14 +2166,14 @@ public class Tutorial : MonoBehaviour {
 								//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								
-								aT.fontSize = 57;
+								aText.fontSize = 57;
 								
 								return varTmp;
 							}
@@ -2198,14 +2186,14 @@ public class Tutorial : MonoBehaviour {
 							//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 									}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								
-							aT.fontSize = 68;
+							aText.fontSize = 68;
 							
 							return varTmp;
 						}	
@@ -2215,23 +2203,23 @@ public class Tutorial : MonoBehaviour {
 							if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 									
-									aA1.renderer.enabled = true;
-									aA1.transform.position += new Vector3(50, 24, 0);
-									aA1.transform.Rotate(new Vector3(0, 180, 0));
+									aArrow1.renderer.enabled = true;
+									aArrow1.transform.position += new Vector3(50, 24, 0);
+									aArrow1.transform.Rotate(new Vector3(0, 180, 0));
 									
 								}
 							else
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 									
-									aA1.renderer.enabled = true;
-									aA1.transform.position += new Vector3(-52, 24, 0);
-									aA1.transform.Rotate(new Vector3(0, 180, 0));	
+									aArrow1.renderer.enabled = true;
+									aArrow1.transform.position += new Vector3(-52, 24, 0);
+									aArrow1.transform.Rotate(new Vector3(0, 180, 0));	
 									
 								}
-							aT.fontSize = 68;
+							aText.fontSize = 68;
 							varTmp *= 0.8f;
 							
 							return varTmp;
@@ -2242,23 +2230,23 @@ public class Tutorial : MonoBehaviour {
 							if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
 									
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 									
-									aA1.renderer.enabled = true;
-									aA1.transform.position += new Vector3(104, 24, 0);
-									aA1.transform.Rotate(new Vector3(0, 180, 0));
+									aArrow1.renderer.enabled = true;
+									aArrow1.transform.position += new Vector3(104, 24, 0);
+									aArrow1.transform.Rotate(new Vector3(0, 180, 0));
 									
 								}
 							else
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 									
-									aA1.renderer.enabled = true;
-									aA1.transform.position += new Vector3(-104.5f, 24, 0);
-									aA1.transform.Rotate(new Vector3(0, 180, 0));	
+									aArrow1.renderer.enabled = true;
+									aArrow1.transform.position += new Vector3(-104.5f, 24, 0);
+									aArrow1.transform.Rotate(new Vector3(0, 180, 0));	
 									
 								}
-							aT.fontSize = 68;
+							aText.fontSize = 68;
 							varTmp *= 0.8f;
 							
 							return varTmp;
@@ -2275,14 +2263,14 @@ public class Tutorial : MonoBehaviour {
 								//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								
-								aT.fontSize = 55;
+								aText.fontSize = 55;
 							
 								return varTmp;
 							}
@@ -2292,11 +2280,11 @@ public class Tutorial : MonoBehaviour {
 								//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 							
 								return varTmp;
@@ -2309,14 +2297,14 @@ public class Tutorial : MonoBehaviour {
 								//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								
-								aT.fontSize = 68;
+								aText.fontSize = 68;
 							
 								return varTmp;
 							}
@@ -2326,14 +2314,14 @@ public class Tutorial : MonoBehaviour {
 								//mirror when on right side
 								if (GameLoop.aView == Parameter.RNATION_SCREEN)
 								{
-									para.transform.position += new Vector3(40, 0, 0);
+									aBox.transform.position += new Vector3(40, 0, 0);
 								}
 								else
 								{
-									para.transform.position -= new Vector3(40, 0, 0);
+									aBox.transform.position -= new Vector3(40, 0, 0);
 								}
 								
-								aT.fontSize = 57;
+								aText.fontSize = 57;
 							
 								return varTmp;
 							}
@@ -2351,7 +2339,7 @@ public class Tutorial : MonoBehaviour {
 						
 						if (identifier == 1501)
 						{
-								aT.fontSize = 55;
+								aText.fontSize = 55;
 							
 							return varTmp;
 						}	
@@ -2370,14 +2358,14 @@ public class Tutorial : MonoBehaviour {
 				
 				if (identifier == 1701)
 					{
-						aT.fontSize = 55;
+						aText.fontSize = 55;
 						
 						
-						aA1.renderer.enabled = true;
-                        aA1.transform.position += new Vector3(-75f, -20f, 0);
+						aArrow1.renderer.enabled = true;
+                        aArrow1.transform.position += new Vector3(-75f, -20f, 0);
 						
-						aA2.renderer.enabled = true;
-                        aA2.transform.position += new Vector3(77f, -20f, 0);
+						aArrow2.renderer.enabled = true;
+                        aArrow2.transform.position += new Vector3(77f, -20f, 0);
 						
 						return varTmp;
 					}
@@ -2395,14 +2383,14 @@ public class Tutorial : MonoBehaviour {
 				//final home arrow explanation
 				if (identifier == 2001)
 					{
-						aT.fontSize = 65;
+						aText.fontSize = 65;
 						
-						para.transform.position -= new Vector3(0, 20f, 0);
+						aBox.transform.position -= new Vector3(0, 20f, 0);
 						
-						sH1.renderer.enabled = true;
-						sH1.transform.position += new Vector3(0, 35f, 0);
-						sH1.transform.Rotate(0, 90, 0);
-						sH1.transform.localScale = new Vector3(0.5f, 1, 1);
+						swipeHand1.renderer.enabled = true;
+						swipeHand1.transform.position += new Vector3(0, 35f, 0);
+						swipeHand1.transform.Rotate(0, 90, 0);
+						swipeHand1.transform.localScale = new Vector3(0.5f, 1, 1);
 						
 						return varTmp;
 					}
@@ -2425,29 +2413,29 @@ public class Tutorial : MonoBehaviour {
 		{
 			if (identifier == 2061)
 					{
-						aT.fontSize = 56;
+						aText.fontSize = 56;
 						
 						return varTmp;
 					}
 			
 			if (identifier == 2071)
 					{
-						aT.fontSize = 65;
+						aText.fontSize = 65;
 						
 						return varTmp;
 					}
 					
 				if (identifier == 2081)
 					{
-								para.transform.position -= new Vector3(40, 0, 0);
+								aBox.transform.position -= new Vector3(40, 0, 0);
 							
-						aT.fontSize = 55;
+						aText.fontSize = 55;
 						
-						aA1.renderer.enabled = true;
-                        aA1.transform.position += new Vector3(69f, -20f, 0);
+						aArrow1.renderer.enabled = true;
+                        aArrow1.transform.position += new Vector3(69f, -20f, 0);
 						
-						aA2.renderer.enabled = true;
-                        aA2.transform.position += new Vector3(105f, -10f, 0);
+						aArrow2.renderer.enabled = true;
+                        aArrow2.transform.position += new Vector3(105f, -10f, 0);
 						
 						return varTmp;
 					}
@@ -2456,28 +2444,28 @@ public class Tutorial : MonoBehaviour {
 		{
 				if (identifier == 2101)
 					{
-						aT.fontSize = 55;
+						aText.fontSize = 55;
 						
 						return varTmp;
 					}
 				
 				if (identifier == 2111)
 					{
-						aT.fontSize = 57;
+						aText.fontSize = 57;
 						
 						return varTmp;
 					}
 				
 				if (identifier == 2121)
 					{
-						aT.fontSize = 56;
+						aText.fontSize = 56;
 						
 						return varTmp;
 					}
 					
 					if (identifier == 2131)
 					{
-						aT.fontSize = 62;
+						aText.fontSize = 62;
 						
 						return varTmp;
 					}		
