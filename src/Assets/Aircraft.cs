@@ -6,14 +6,14 @@ public class Aircraft : Troop
 	{
 	}
 
-	public void init (GameObject mR, GameObject eR, GameObject b, bool pIsLeft, GameObject t)
+	public void init (GameObject pMyRacks, GameObject pEnemyRacks, GameObject pBorder, bool pIsLeft, GameObject pTroop)
 	{
 		isLeft = pIsLeft;
 
-		myRacks = mR;
-		enemyRacks = eR;
-		border = b;
-		troop = t;
+		myRacks = pMyRacks;
+		enemyRacks = pEnemyRacks;
+		border = pBorder;
+		troop = pTroop;
 		weaponType = Parameter.AIRCRAFT;
 
 		if (isLeft) {

@@ -6,13 +6,13 @@ public class Helicopter : Troop
 	{
 	}
 
-	public void init (GameObject mR, GameObject eR, GameObject b, bool pIsLeft, GameObject t)
+	public void init (GameObject pMyRacks, GameObject pEnemyRacks, GameObject pBorder, bool pIsLeft, GameObject pTroop)
 	{
 		isLeft = pIsLeft;
-		myRacks = mR;
-		enemyRacks = eR;
-		border = b;
-		troop = t;
+		myRacks = pMyRacks;
+		enemyRacks = pEnemyRacks;
+		border = pBorder;
+		troop = pTroop;
 		weaponType = Parameter.HELICOPTER;
 
 		if (isLeft) {

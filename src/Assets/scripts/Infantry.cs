@@ -14,13 +14,13 @@ using UnityEngine;
 /// </summary>
 public class Infantry : Troop{
 	
-	public void init(GameObject mR, GameObject eR, GameObject b, bool pIsLeft, GameObject t, int type){
-		weaponType = type;
+	public void init(GameObject pMyRacks, GameObject pEnemyRacks, GameObject pBorder, bool pIsLeft, GameObject pTroop, int pType){
+		weaponType = pType;
 		isLeft = pIsLeft;
-		myRacks = mR;
-		enemyRacks = eR;
-		border = b;
-		troop = t;
+		myRacks = pMyRacks;
+		enemyRacks = pEnemyRacks;
+		border = pBorder;
+		troop = pTroop;
 		
 		if(isLeft){
 			xUnhideVector = new Vector3(15, 0, 0);
