@@ -155,7 +155,7 @@ public class News : MonoBehaviour {
 				aSecondaryNewsObject.transform.Translate(-Parameter.NEWS_SECONDARY_SPEED, 0, 0);
 			} else {
 				aSecondaryCounter = 0;
-				aSecondaryNewsObject.transform.Translate(610f * Parameter.NEWS_SECONDARY_SPEED, 0, 0);
+				aSecondaryNewsObject.transform.Translate(609f * Parameter.NEWS_SECONDARY_SPEED, 0, 0);
 				aSecondaryNews.Dequeue();
 			}
 		}
@@ -529,12 +529,12 @@ public class News : MonoBehaviour {
 			} else {
 				if(GameLoop.lNation.aWeapon.aType > GameLoop.rNation.aWeapon.aType) {
 					blueWarStat = Parameter.AGENT_WAR_VERY_HIGH;
+				} else if (GameLoop.lNation.aWeapon.aType < GameLoop.rNation.aWeapon.aType) {
+					blueWarStat = Parameter.AGENT_WAR_VERY_LOW;
 				} else if(GameLoop.lNation.aWeapon.aFirePower > GameLoop.rNation.aWeapon.aFirePower) {
 					blueWarStat = Parameter.AGENT_WAR_HIGH;
 				} else if(GameLoop.lNation.aWeapon.aFirePower == GameLoop.rNation.aWeapon.aFirePower) {
 					blueWarStat = Parameter.AGENT_WAR_EQUAL;
-				} else if (GameLoop.lNation.aWeapon.aType < GameLoop.rNation.aWeapon.aType) {
-					blueWarStat = Parameter.AGENT_WAR_VERY_LOW;
 				} else if (GameLoop.lNation.aWeapon.aFirePower < GameLoop.rNation.aWeapon.aFirePower) {
 					blueWarStat = Parameter.AGENT_WAR_LOW;
 				}
@@ -615,12 +615,12 @@ public class News : MonoBehaviour {
 			} else {
 				if(GameLoop.rNation.aWeapon.aType > GameLoop.lNation.aWeapon.aType) {
 					redWarStat = Parameter.AGENT_WAR_VERY_HIGH;
+				} else if (GameLoop.rNation.aWeapon.aType < GameLoop.lNation.aWeapon.aType) {
+					redWarStat = Parameter.AGENT_WAR_VERY_LOW;
 				} else if(GameLoop.rNation.aWeapon.aFirePower > GameLoop.lNation.aWeapon.aFirePower) {
 					redWarStat = Parameter.AGENT_WAR_HIGH;
 				} else if(GameLoop.rNation.aWeapon.aFirePower == GameLoop.lNation.aWeapon.aFirePower) {
 					redWarStat = Parameter.AGENT_WAR_EQUAL;
-				} else if (GameLoop.rNation.aWeapon.aType < GameLoop.lNation.aWeapon.aType) {
-					redWarStat = Parameter.AGENT_WAR_VERY_LOW;
 				} else if (GameLoop.rNation.aWeapon.aFirePower < GameLoop.lNation.aWeapon.aFirePower) {
 					redWarStat = Parameter.AGENT_WAR_LOW;
 				}

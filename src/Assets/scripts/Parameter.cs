@@ -495,7 +495,7 @@ public class Parameter : MonoBehaviour {
 	public static string L_EVENT_SCANDEL_LV3_HEADLINE = "事件：蓝色国家的欺诈";
 	public static string EVENT_SCANDEL_LV3_TITLE = "Fraud";
 	public static string R_EVENT_SCANDEL_LV3_DESCRIB = "“不间断地贿赂红色国家的政客导致了一场丑闻。这一事件显著降低了政府和人民对战争的支持率度。”，";
-	public static string L_EVENT_SCANDEL_LV3_DESCRIB = "不间断地贿赂红色国家的政客导致了一场丑闻。这一事件显著降低了政府和人民对战争的支持度。";
+	public static string L_EVENT_SCANDEL_LV3_DESCRIB = "不间断地贿赂蓝色国家的政客导致了一场丑闻。这一事件显著降低了政府和人民对战争的支持度。";
 	public static string R_EVENT_SCANDEL_LV3_NEWS = "对红色国家的诈骗已被揭露";
 	public static string L_EVENT_SCANDEL_LV3_NEWS = "对蓝色国家的诈骗已被揭露";
 	public static float EVENT_SCANDEL_LV3_POPULATION = -35f;
@@ -506,7 +506,7 @@ public class Parameter : MonoBehaviour {
 	public static string L_EVENT_SCANDEL_LV4_HEADLINE = "事件：蓝色国家的腐败";
 	public static string EVENT_SCANDEL_LV4_TITLE = "Corruption";
 	public static string R_EVENT_SCANDEL_LV4_DESCRIB = "不间断地贿赂红色国家的政客导致了政府的腐败。这一事件大大降低了政府和人民对战争的支持度。";
-	public static string L_EVENT_SCANDEL_LV4_DESCRIB = "不间断地贿赂红色国家的政客导致了政府的腐败。这一事件大大降低了政府和人民对战争的支持度。";
+	public static string L_EVENT_SCANDEL_LV4_DESCRIB = "不间断地贿赂蓝色国家的政客导致了政府的腐败。这一事件大大降低了政府和人民对战争的支持度。";
 	public static string R_EVENT_SCANDEL_LV4_NEWS = "红色国家的腐败已被揭露";
 	public static string L_EVENT_SCANDEL_LV4_NEWS = "蓝色国家的腐败已被揭露";
 	public static float EVENT_SCANDEL_LV4_POPULATION = -60f;
@@ -519,7 +519,7 @@ public class Parameter : MonoBehaviour {
 	public static string R_EVENT_ELIMINATE_LV1_DESCRIB = "我们的杀手错过了目标。\n反对派的领袖依然活着。\n这个事件增加了反对\n党在人民中的支持度";
 	public static string L_EVENT_ELIMINATE_LV1_DESCRIB = "我们的杀手错过了目标。\n反对派的领袖依然活着。\n这个事件增加了反对党\n在人民中的支持度";
 	public static string R_EVENT_ELIMINATE_LV1_NEWS = "暗杀红色国家领导人的行动失败了。蓝色国家否认参与此次行动";
-	public static string L_EVENT_ELIMINATE_LV1_NEWS = "暗杀蓝色国家领导人的行动失败了。蓝色国家否认参与此次行动";
+	public static string L_EVENT_ELIMINATE_LV1_NEWS = "暗杀蓝色国家领导人的行动失败了。红色国家否认参与此次行动";
 	public static float EVENT_ELIMINATE_LV1_POPULATION = 10f;
 	public static float EVENT_ELIMINATE_LV1_GOVERNMENT = -40f;
 	public static int EVENT_ELIMINATE_LV1_DEADLINE = 1;
@@ -530,7 +530,7 @@ public class Parameter : MonoBehaviour {
 	public static string R_EVENT_ELIMINATE_LV2_DESCRIB = "我们的破坏行动失败了，\n反对派的领袖依然活着。\n这一事件增加了人民反对派的支持度。";
 	public static string L_EVENT_ELIMINATE_LV2_DESCRIB = "我们的破坏行动失败了，\n反对派的领袖依然活着。\n这一事件增加了人民反对派的支持度。";
 	public static string R_EVENT_ELIMINATE_LV2_NEWS = "破坏红色国家反对党的行动失败了。蓝色国家的领导人否认参与了此次行动";
-	public static string L_EVENT_ELIMINATE_LV2_NEWS = "破坏红色国家反对党的行动失败了。蓝色国家的领导人否认参与了此次行动";
+	public static string L_EVENT_ELIMINATE_LV2_NEWS = "破坏蓝色国家反对党的行动失败了。红色国家的领导人否认参与了此次行动";
 	public static float EVENT_ELIMINATE_LV2_POPULATION = 20f;
 	public static float EVENT_ELIMINATE_LV2_GOVERNMENT = -60f;
 	public static int EVENT_ELIMINATE_LV2_DEADLINE = 2;
