@@ -343,7 +343,7 @@ public class SoundSystem : MonoBehaviour
 		warningEventBribe = GameObject.Find("WarningEventBribe").GetComponent<AudioSource>();
 		warningEventCompetitor = GameObject.Find("WarningEventCompetitor").GetComponent<AudioSource>();
 		warningEventCompetitorAvoided = GameObject.Find("WarningEventCompetitorAvoided").GetComponent<AudioSource>();
-		warningEventCompetitorKicksIn = GameObject.Find("WarningEventCompetitor").GetComponent<AudioSource>();
+		warningEventCompetitorKicksIn = GameObject.Find("WarningEventCompetitorKicksIn").GetComponent<AudioSource>();
 		warningEventElimination = GameObject.Find("WarningEventElimination").GetComponent<AudioSource>();
 		warningEventPropaganda = GameObject.Find("WarningEventPropaganda").GetComponent<AudioSource>();
 		warningEventRiot = GameObject.Find("WarningEventRiot").GetComponent<AudioSource>();
@@ -393,6 +393,7 @@ public class SoundSystem : MonoBehaviour
 			PlayerPrefs.SetInt("ReturningToMenu", 0);
 			endGameStopStinger.Play();
 			gameWasEnded = true;
+			endGameStingerDelayCounter = 0;
 		}
 
 

@@ -97,6 +97,7 @@ public class Factory : MonoBehaviour {
 		}
 		
 		if (counter > Parameter.FEEDBACK_MONEY_COLOR_DELAY) {
+			counter = 0;
 			displayGain = false;
 			displayLoss = false;
 			aNumber.renderer.material.color = normalColor;

@@ -225,6 +225,7 @@ public class Competitor : MonoBehaviour
                 pClientNation.bDealCompetitor = false;
                 pClientNation.aPopUp.bCompetitorDollar = false;
                 bRightWeaponSold = false;
+                return;
             }
 
             aRightSupplyCounter++;
@@ -268,6 +269,7 @@ public class Competitor : MonoBehaviour
                 pClientNation.bDealCompetitor = false;
                 pClientNation.aPopUp.bCompetitorDollar = false;
                 bLeftWeaponSold = false;
+                return;
             }
 
             aLeftSupplyCounter++;

@@ -94,6 +94,7 @@ public class Events : MonoBehaviour {
 	private void reset() {
 		aMonthCounter = aDeadLine = 0;
 		bEventUpcoming = false;
+		bBribe = bBlackMail = bFraud = bCorruption = bAssasination = bSabotage = bCoup = bTerror = false;
 	}
 
 	public void updateStatus() {

@@ -1115,6 +1115,7 @@ public class GameLoop : MonoBehaviour {
                 flashObjects[i].material.color = flashColor;
                 flashObjects.RemoveAt(i);
                 flashCounters.RemoveAt(i);
+                i--;
             }
         }
     }
