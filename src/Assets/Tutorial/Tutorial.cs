@@ -1083,7 +1083,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.lNation.bPopulationSelected)
+					else if (GameLoop.lNation.bPopulationSelected)
 					{
 						current = current.nextStep[0];
 					
@@ -1092,7 +1092,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
+					else if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[2];
 					
@@ -1113,7 +1113,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.rNation.bPopulationSelected)
+					else if (GameLoop.rNation.bPopulationSelected)
 					{
 						current = current.nextStep[0];
 					
@@ -1122,7 +1122,7 @@ public class Tutorial : MonoBehaviour {
 						pop();
 					}
 					
-					if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
+					else if (GameLoop.aView != Parameter.LNATION_SCREEN && GameLoop.aView != Parameter.RNATION_SCREEN)
 					{
 						current = current.nextStep[2];
 					

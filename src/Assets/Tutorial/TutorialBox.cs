@@ -399,7 +399,7 @@ public class TutorialBox : MonoBehaviour
 				}
 				if ( id == 1311)
 				{
-					message = "右侧的建筑是政府大楼\n\n";
+					message = "右侧的建筑是政府\n大楼。点击政府大楼。";
 					hasNext = false;
 					nextSteps.Add ( 1405);
 					nextSteps.Add( 1406 );
