@@ -82,7 +82,6 @@ public class PopUp : MonoBehaviour {
 		aNumber.renderer.enabled=false;
 		Vector3 pos = aNumber.transform.position;
 		pos.Set(transform.position.x, transform.position.y, Parameter.HIDDEN);
-		aNumber.transform.position = pos;
 		aNumber.renderer.material.color=new Color(0.2f,0.2f,0.2f);
 		
 		//Dollar Sign
